@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace PointOfSales
+{
+    internal static partial class Program
+    {
+        private static object SW_RESTORE;
+
+        [STAThread]
+        private static void Main()
+        {
+            // The mutex is named, so every process that uses the name "PointOfSales" shares it. It
+            // starts unowned.
+            var mutex = new Mutex(false, "PointOfSales");
+            try
+            {
+                // WaitOne with a zero timeout returns at once. Only the process that gets the
+                // mutex opens the sign-in screen, and every later launch takes the else branch.
+                if (mutex.WaitOne(0, false))
+                {
+                    Application.EnableVisualStyles();
+                    Application.SetCompatibleTextRenderingDefault(false);
+                    Application.Run(new LoginForm());
+                }
+                else
+                {
+                    var current = Process.Start(mutex.ToString());
+                    var h = current.MainWindowHandle;
+                    if (IsIconic(h)) ShowWindow(h, SW_RESTORE);
+                    SetForegroundWindow(h);
+                }
+            }
+            catch (Exception ee)
+            {
+                // Any exception thrown during startup or while the sign-in form runs ends up here
+                // and marks the application offline.
+                Class1.IsConnected = 0;
+                var Chugitu = new Form();
+                var pb1 = new PictureBox();
+                pb1.Location = new Point(0, 0);
+                pb1.Size = new Size(297, 158);
+                pb1.Image = Image.FromFile(Application.StartupPath + @"/network_error.PNG");
+                pb1.Visible = true;
+                Chugitu.Controls.Add(pb1);
+                Chugitu.StartPosition = FormStartPosition.CenterScreen;
+                Chugitu.MinimizeBox = false;
+                Chugitu.MaximizeBox = false;
+                // The client area matches the 297×158 picture box, so the image fills the dialog
+                // exactly.
+                Chugitu.ClientSize = new Size(297, 158);
+                Chugitu.FormBorderStyle = FormBorderStyle.FixedDialog;
+                Chugitu.ShowDialog();
+            }
+        }
+    }
+}
