@@ -515,10 +515,10 @@ namespace Advance_Credit_Order
                                         // Rate, tax percent, price, category and HSN come from the
                                         // current product row, not from the bill. A pr_id with no
                                         // product row makes Rows[0] throw.
-                                        SQLiteCommand command1 = new SQLiteCommand("select discount_perc,basic_rate,basic_tax_percent,price,pr_cat_id,hsn_code from product where pr_id=@pr_id", con);
-                                        command1.Parameters.AddWithValue("@pr_id", tbl.Rows[i][91].ToString());
-                                        command1.ExecuteNonQuery();
-                                        SQLiteDataAdapter returns = new SQLiteDataAdapter(command1);
+                                        SQLiteCommand product_command = new SQLiteCommand("select discount_perc,basic_rate,basic_tax_percent,price,pr_cat_id,hsn_code from product where pr_id=@pr_id", con);
+                                        product_command.Parameters.AddWithValue("@pr_id", tbl.Rows[i][91].ToString());
+                                        product_command.ExecuteNonQuery();
+                                        SQLiteDataAdapter returns = new SQLiteDataAdapter(product_command);
                                         DataTable tblrr = new DataTable();
                                         returns.Fill(tblrr);
                                         // The discount type is taken from row 0 and applied to
@@ -1137,12 +1137,12 @@ namespace Advance_Credit_Order
                                         command2.Parameters.AddWithValue("@invoice_date", sqldate);
                                         command2.Parameters.AddWithValue("@invoice_time", time);
                                         command2.ExecuteNonQuery();
-                                        SQLiteCommand command1 = con.CreateCommand();
-                                        command1.CommandType = CommandType.Text;
+                                        SQLiteCommand close_command = con.CreateCommand();
+                                        close_command.CommandType = CommandType.Text;
                                         // All product lines of the bill are closed together.
                                         // sd_status 'running' is set at the same moment.
-                                        command1.CommandText = "UPDATE billed_product SET bill_status='closed',sd_status='running' where bill_id='" + Convert.ToInt32(row.Cells[7].Value).ToString() + "'";
-                                        command1.ExecuteNonQuery();
+                                        close_command.CommandText = "UPDATE billed_product SET bill_status='closed',sd_status='running' where bill_id='" + Convert.ToInt32(row.Cells[7].Value).ToString() + "'";
+                                        close_command.ExecuteNonQuery();
                                         //credit done
                                         string getpm = "select total_amount,branch,user_id  from product_billdetail where bill_id='" + Convert.ToInt32(row.Cells[7].Value).ToString() + "'";
                                         using (SQLiteCommand pay = new SQLiteCommand(getpm, con))
@@ -1331,10 +1331,10 @@ namespace Advance_Credit_Order
                                             double row_tax_amt = 0;
                                             double row_total_amt = 0;
                                             //for discount type
-                                            SQLiteCommand command1 = new SQLiteCommand("select discount_perc,basic_rate,basic_tax_percent,price,pr_cat_id from product where pr_id=@pr_id", con);
-                                            command1.Parameters.AddWithValue("@pr_id", tbl.Rows[i][91].ToString());
-                                            command1.ExecuteNonQuery();
-                                            SQLiteDataAdapter returns = new SQLiteDataAdapter(command1);
+                                            SQLiteCommand product_command = new SQLiteCommand("select discount_perc,basic_rate,basic_tax_percent,price,pr_cat_id from product where pr_id=@pr_id", con);
+                                            product_command.Parameters.AddWithValue("@pr_id", tbl.Rows[i][91].ToString());
+                                            product_command.ExecuteNonQuery();
+                                            SQLiteDataAdapter returns = new SQLiteDataAdapter(product_command);
                                             DataTable tblrr = new DataTable();
                                             returns.Fill(tblrr);
                                             if (tbl.Rows[0][93].ToString() == "CAT")

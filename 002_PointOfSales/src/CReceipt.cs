@@ -19,7 +19,7 @@ namespace PointOfSales
     {
         PrintPreviewDialog prntprvw = new PrintPreviewDialog();
         PrintDocument prntdoc = new PrintDocument();
-        PrintersSettings ps = new PrintersSettings();
+        PrinterSettings ps = new PrinterSettings();
         public string setting_list;
         public int tokenyes = 0;
         public int tokenno = 0;

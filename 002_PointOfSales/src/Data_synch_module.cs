@@ -11,16 +11,12 @@ using System.Web.UI.WebControls;
 using System.Drawing.Imaging;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using PointOfSales.forms;
 using System.IO.Ports;
 using System.Web.UI;
 using System.Management;
-using PointOfSales.Reports;
 using System.ServiceProcess;
-using PointOfSales.forms.Orders;
 using MySql.Data.MySqlClient;
 using Advance_Credit_Order;
-using Advance_Credit_Order.source;
 using Advance_Credit_Order.functions;
 using PointOfSales.functions1;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Security.Cryptography;
-using PointOfSales.PrintPreview;
 using Advance_Credit_Order;
 using System.Data.SQLite;
 using System.Configuration;

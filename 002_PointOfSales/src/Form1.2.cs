@@ -20,13 +20,6 @@ namespace PointOfSales
 {
     public partial class Form1 : Form
     {
-        public static string server_db_name;
-        public static string server_user_name;
-        public static string server_db_password;
-        /// <summary>
-        /// This value is used as the server host name, not a port. See the sign-out sync.
-        /// </summary>
-        public static string server_db_port;
 
         //load dynamic setting values to side
         private void setting_load_sidesetting()

@@ -18,11 +18,6 @@ namespace PointOfSales
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// Static, so the value is shared by every Form1 instance. cleardata sets it back to 0
-        /// after each bill.
-        /// </summary>
-        public static int flagbtnswiggy;
 
         //main
         private void print_Click(object sender, EventArgs e)

@@ -12,64 +12,14 @@ using System.Drawing.Printing;
 using System.Reflection;
 using System.Linq;
 using System.Data.SQLite;
-using PointOfSales.Class;
 using Newtonsoft.Json;
 using Advance_Credit_Order;
-using PointOfSales.Lib;
 using PointOfSales;
 
 namespace PointOfSales
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// JSON array of product, read by every category and product click.
-        /// </summary>
-        public string prodcts_list;
-        /// <summary>
-        /// JSON copy of the last non-empty top-sales result.
-        /// </summary>
-        public string topsales_list;
-        public Button discountbutton;
-        private Button sumtaotatal;
-        private Button sumqty;
-        private Button sumtax;
-        private Button sumbasic;
-        private TableLayoutPanel tableLayoutPanel4;
-        private RichTextBox richTextBox1;
-        private ComboBox comboBoxdiscpercent;
-        private TextBox disc_given_to;
-        private Panel catspanel;
-        private Panel socialpanel;
-        private TableLayoutPanel tableLayoutPanel1;
-        private TabControl tabControl1;
-        private TabPage tabPage1;
-        private TabPage tabPage2;
-        private TabPage tabPage3;
-        private TabPage tabPage4;
-        private ComboBox categorywisecomBox;
-        public TableLayoutPanel tableLayoutPanel9;
-        private TabPage tabPage5;
-        public DataGridView Cartdataview;
-        public FlowLayoutPanel panel11;
-        private DateTimePicker dateTimePicker1;
-        private DataGridViewTextBoxColumn item;
-        private DataGridViewTextBoxColumn basic_sum;
-        private DataGridViewTextBoxColumn price;
-        private DataGridViewTextBoxColumn uom;
-        private DataGridViewTextBoxColumn pr_cat_id;
-        private DataGridViewTextBoxColumn product_no;
-        private DataGridViewTextBoxColumn sales_count;
-        public int flagSwiggy = 0;
-        public int flagdiscount;
-        public int flagclose;
-        public int flagnc_module;
-        /// <summary>
-        /// Set to 1 when an ADVANCE line is added; nothing here resets it.
-        /// </summary>
-        public int advancetypetrue = 0;
-        private List<topsales> topsales;
-
         /// <summary>
         /// Fills panel11 with buttons for the first category's non-social products, coloured by
         /// picture, food type and stock.

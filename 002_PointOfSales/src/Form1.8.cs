@@ -7,10 +7,6 @@ namespace PointOfSales
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// Static, so every Form1 instance shares this value; data_fresh sets it back to 0.
-        /// </summary>
-        public static int flagbtnswiggy = 0;
 
         /// <summary>
         /// Clears the bill for a new sale. Payment choices are unchecked and re-enabled, category

@@ -8,7 +8,7 @@ namespace PointOfSales
 {
     internal static partial class Program
     {
-        private static object SW_RESTORE;
+        private const int SW_RESTORE = 9;
 
         [STAThread]
         private static void Main()

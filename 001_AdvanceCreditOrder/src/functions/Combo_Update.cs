@@ -1,4 +1,3 @@
-using Advance_Credit_Order.report.Refund;
 using System;
 using System.Data;
 using System.Data.SQLite;

@@ -47,9 +47,9 @@ namespace PointOfSales.functions1
                         // Rows marked Waiting or Hold are picked up again on every run, so a bill
                         // keeps being re-sent until its status becomes closed and it is marked
                         // synched.
-                        using (SQLiteCommand cmd = new SQLiteCommand("select * from product_billdetail  where sync_status='pending' or sync_status='Waiting' or sync_status='Hold'", localconn))
+                        using (SQLiteCommand localselect = new SQLiteCommand("select * from product_billdetail  where sync_status='pending' or sync_status='Waiting' or sync_status='Hold'", localconn))
                         using (DataTable dtbl = new DataTable())
-                        using (SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd))
+                        using (SQLiteDataAdapter sda = new SQLiteDataAdapter(localselect))
                         {
                             sda.Fill(dtbl);
                             users = dtbl.Rows.Cast<DataRow>().Select(row => new bill_details()
@@ -471,9 +471,9 @@ namespace PointOfSales.functions1
                         conn.Open(); localconn.Open();
                         // Only pending rows are read. Once a payment is marked synched, it is
                         // never picked up again by this method.
-                        using (SQLiteCommand cmd = new SQLiteCommand("select  * from payments_details  where payment_status='pending'", localconn))
+                        using (SQLiteCommand localselect = new SQLiteCommand("select  * from payments_details  where payment_status='pending'", localconn))
                         using (DataTable dtbl = new DataTable())
-                        using (SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd))
+                        using (SQLiteDataAdapter sda = new SQLiteDataAdapter(localselect))
                         {
                             sda.Fill(dtbl);
                             // Convert.ToInt32 on payment_id or bill_id throws if the value is
@@ -671,9 +671,9 @@ namespace PointOfSales.functions1
                         conn.Open(); localconn.Open();
                         // Only running items are read. Once an item is set to 'no', it is not sent
                         // again unless something sets it back to running.
-                        using (SQLiteCommand cmd = new SQLiteCommand("select  * from  billed_product  where sd_status='running'", localconn))
+                        using (SQLiteCommand localselect = new SQLiteCommand("select  * from  billed_product  where sd_status='running'", localconn))
                         using (DataTable dtbl = new DataTable())
-                        using (SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd))
+                        using (SQLiteDataAdapter sda = new SQLiteDataAdapter(localselect))
                         {
                             sda.Fill(dtbl);
                             // A NULL in any numeric column makes the Convert calls throw outside
