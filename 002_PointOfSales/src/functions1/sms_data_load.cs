@@ -21,7 +21,7 @@ namespace PointOfSales.functions1
         public  void sms_details()
         { 
             try {
-                if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send("www.google.com.mx").Status == IPStatus.Success)
+                if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(System.Configuration.ConfigurationManager.AppSettings["internet_check_host"]).Status == IPStatus.Success)
                 {
                         string sms_link = "";
                         List<Settings> table_objects2 = JsonConvert.DeserializeObject<List<Settings>>(setting_list);
