@@ -4,9 +4,6 @@ using Advance_Credit_Order.functions;
 
 namespace Advance_Credit_Order
 {
-    /// <summary>
-    /// Main has an empty body, so starting the program runs nothing and exits at once.
-    /// </summary>
     static class Program
     {
         /// <summary>
@@ -15,7 +12,8 @@ namespace Advance_Credit_Order
         [STAThread]
         static void Main()
         {
-
+            Class1.primary_system = System.Configuration.ConfigurationManager.AppSettings["primary_system"];
+            System.Windows.Forms.Application.Run(new MainForm());
         }
     }
 

@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Data.SQLite;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+
+namespace Advance_Credit_Order
+{
+    /// <summary>
+    /// The members the other pieces call: bill numbers, delivery times, settings, totals and
+    /// discounts of the three order grids, and the credit invoice number.
+    /// </summary>
+    public partial class MainForm : Form
+    {
+        public string mode_of_payment = "";
+        public string setting_list;
+        public string c_prev_mop = "";
+        public static int in_no = 0;
+        public static string invoice_no = "0";
+
+        /// <summary>
+        /// Next order number of one series (advance AD, credit CR, combo CB) in this financial
+        /// year: bno counts up within the series, bill_no is outlet prefix + series + fy + 4 digits.
+        /// </summary>
+        private string next_bill_no(string series, out int bno)
+        {
+            string head = Class1.outlet_details.Rows[0][9].ToString() + series + Class1.fy;
+            using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                conn.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand("select ifnull(max(bno),0) from product_billdetail where bill_no like @head || '%'", conn))
+                {
+                    cmd.Parameters.AddWithValue("@head", head);
+                    bno = Convert.ToInt32(cmd.ExecuteScalar()) + 1;
+                }
+            }
+            return head + bno.ToString("0000");
+        }
+
+        public void BillNoGen()
+        {
+            int bno;
+            textBox46.Text = next_bill_no("AD", out bno);
+            label64.Text = bno.ToString();
+        }
+
+        public void CRBillNoGen()
+        {
+            int bno;
+            textBox3.Text = next_bill_no("CR", out bno);
+            label69.Text = bno.ToString();
+        }
+
+        public void Combo_BillNoGen()
+        {
+            int no;
+            textBox91.Text = next_bill_no("CB", out no);
+            bno.Text = no.ToString();
+        }
+
+        /// <summary>Delivery times of a day, every half hour, as the bills store them ("hh:mm tt").</summary>
+        private static object[] delivery_times()
+        {
+            return Enumerable.Range(0, 48).Select(i => (object)DateTime.Today.AddMinutes(30 * i).ToString("hh:mm tt")).ToArray();
+        }
+
+        public void addtimetocombo() { Delivery_time.Items.Clear(); Delivery_time.Items.AddRange(delivery_times()); }
+
+        public void CRaddtimetocombo() { cr_deliveryTime.Items.Clear(); cr_deliveryTime.Items.AddRange(delivery_times()); }
+
+        public void Combo_addtimetocombo() { c_delivery_time.Items.Clear(); c_delivery_time.Items.AddRange(delivery_times()); }
+
+        public GraphicsPath GetRoundPath(RectangleF Rect, int radius)
+        {
+            float r = radius / 5.0F;
+            GraphicsPath roundPath = new GraphicsPath();
+            roundPath.AddArc(Rect.X, Rect.Y, radius, radius, 180, 90);
+            roundPath.AddLine(Rect.X + r, Rect.Y, Rect.Width - r, Rect.Y);
+            roundPath.AddArc(Rect.X + Rect.Width - radius, Rect.Y, radius, radius, 270, 90);
+            roundPath.AddLine(Rect.Width, Rect.Y + r, Rect.Width, Rect.Height - r);
+            roundPath.AddArc(Rect.X + Rect.Width - radius, Rect.Y + Rect.Height - radius, radius, radius, 0, 90);
+            roundPath.AddLine(Rect.Width - r, Rect.Height, Rect.X + r, Rect.Height);
+            roundPath.AddArc(Rect.X, Rect.Y + Rect.Height - radius, radius, radius, 90, 90);
+            roundPath.AddLine(Rect.X, Rect.Height - r, Rect.X, Rect.Y + r);
+            roundPath.CloseFigure();
+            return roundPath;
+        }
+
+        /// <summary>The active application settings, as sett and as its JSON copy setting_list.</summary>
+        public void application_setting()
+        {
+            using (SQLiteConnection connection = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                connection.Open();
+                string query = "SELECT app_setting_id,setting_name,setting_type,setting_access,setting_title FROM application_setting where setting_access !='0' and status='Active'";
+                using (SQLiteCommand cmd = new SQLiteCommand(query, connection))
+                {
+                    DataTable dataTable = new DataTable();
+                    new SQLiteDataAdapter(cmd).Fill(dataTable);
+                    sett = dataTable.Rows.Cast<DataRow>().Select(row => new Class1
+                    {
+                        app_setting_id = Convert.ToInt32(row["app_setting_id"]),
+                        setting_name = row["setting_name"].ToString(),
+                        setting_access = row["setting_access"].ToString(),
+                        setting_type = row["setting_type"].ToString(),
+                        setting_title = row["setting_title"].ToString()
+                    }).ToList();
+                    setting_list = JsonConvert.SerializeObject(sett);
+                }
+            }
+        }
+
+        /// <summary>The discount choices of the advance tab start unticked, their lists hidden.</summary>
+        public void discload()
+        {
+            cat_disc.Checked = Flat_disc.Checked = Custom_disc.Checked = false;
+            flat_combo.Text = cust_combo.Text = "0";
+            label63.Visible = textBox1.Visible = false;
+        }
+
+        /// <summary>Empties the advance and credit tabs for a new order.</summary>
+        public void clearTab1()
+        {
+            foreach (Control c in new Control[] { cust_name, cust_phone, cust_GST, textBox8, Delivery_time, Album_no, Shape, Remarks, Message, Ord_takenby, textBox1,
+                cr_custName, cr_custMbl, cr_custGST, textBox10, cr_deliveryTime, cr_album, cr_shape, cr_remarks, cr_message, cr_OrdTakenBy, cr_category, cr_product, cr_QTY, cr_totalPrice })
+                c.Text = "";
+            foreach (Control c in new Control[] { Total_basic, Total_disc, Total_taxableAmt, Total_taxAmt, textBox4, textBox76, textBox77, textBox65, Advance, lp_advance, Balance,
+                flat_combo, cust_combo, cr_TotalBasic, cr_totalDisc, cr_totalTaxable, cr_totalTax, cr_grandTot, textBox74, textBox75, textBox81, cr_comboFlat, cr_ComboCustom, textBox54, textBox2 })
+                c.Text = "0";
+            dataGridView1.Rows.Clear();
+            dataGridView2.Rows.Clear();
+            cat_disc.Checked = Flat_disc.Checked = Custom_disc.Checked = cr_cat.Checked = cr_flat.Checked = cr_custom.Checked = false;
+            label71.Visible = lp_advance.Visible = label63.Visible = textBox1.Visible = false;
+            mode_of_payment = Class1.ExPayment = Class1.presentPayment = "";
+            Class1.cr_editflag = 0;
+            Class1.flagdiscount = 0;
+        }
+
+        /// <summary>
+        /// Gives every advance-grid row the discount percent pct(row) and works out its discount,
+        /// taxable amount, taxes and total from basic rate, quantity and tax percent.
+        /// </summary>
+        private void grid_discount(Func<DataGridViewRow, double> pct)
+        {
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                double basic = Convert.ToDouble(row.Cells["Column3"].Value), qty = Convert.ToDouble(row.Cells["Column4"].Value);
+                double tax = Convert.ToDouble(row.Cells["Column7"].Value), disc = pct(row);
+                double disc_amt = Math.Round(basic * qty * disc / 100, 3), taxable = Math.Round(basic * qty - disc_amt, 3);
+                row.Cells["Column46"].Value = disc;
+                row.Cells["Column39"].Value = disc_amt;
+                row.Cells["Column38"].Value = taxable;
+                row.Cells["Column40"].Value = Math.Round(taxable * tax / 100, 2);
+                row.Cells["Column41"].Value = row.Cells["Column42"].Value = Math.Round(taxable * tax / 200, 3);
+                row.Cells["Column43"].Value = Math.Round(taxable + taxable * tax / 100, 3);
+            }
+        }
+
+        private static double percent(string text)
+        {
+            double d;
+            return double.TryParse(text, out d) ? d : 0;
+        }
+
+        /// <summary>The product's own discount percent (product.discount_perc).</summary>
+        private double product_discount(object pr_id)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                conn.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand("select discount_perc from product where pr_id=@pr_id", conn))
+                {
+                    cmd.Parameters.AddWithValue("@pr_id", Convert.ToString(pr_id));
+                    return percent(Convert.ToString(cmd.ExecuteScalar()));
+                }
+            }
+        }
+
+        public void Custom_Grid_Discount() { grid_discount(row => percent(cust_combo.Text)); }
+
+        public void Flat_Grid_Discount() { grid_discount(row => percent(flat_combo.Text)); }
+
+        /// <summary>Advance totals from the grid; the balance is the total less what is paid.</summary>
+        public void finalcalculation()
+        {
+            Func<string, double> sum = col => dataGridView1.Rows.Cast<DataGridViewRow>().Sum(r => percent(Convert.ToString(r.Cells[col].Value)));
+            Total_basic.Text = Math.Round(sum("Column5"), 2).ToString();
+            Total_disc.Text = Math.Round(sum("Column39"), 2).ToString();
+            Total_taxableAmt.Text = Math.Round(sum("Column38"), 2).ToString();
+            Total_taxAmt.Text = Math.Round(sum("Column40"), 2).ToString();
+            textBox4.Text = Math.Round(sum("Column43")).ToString();
+            textBox65.Text = (percent(textBox4.Text) - percent(textBox77.Text)).ToString();
+        }
+
+        /// <summary>Category discount on the advance tab: each product's own percent, or none.</summary>
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+            grid_discount(row => cat_disc.Checked ? product_discount(row.Cells["Column1"].Value) : 0);
+            finalcalculation();
+        }
+
+        private void comboBox14_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (Flat_disc.Checked) { Flat_Grid_Discount(); finalcalculation(); }
+        }
+
+        private void comboBox15_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (Custom_disc.Checked) { Custom_Grid_Discount(); finalcalculation(); }
+        }
+
+        /// <summary>
+        /// Credit totals with the discount ticked (custom, category or flat), row by row as
+        /// CR_insert stores them: discount on basic rate times quantity, tax on what is left.
+        /// </summary>
+        public void CRfinalcalculation()
+        {
+            double basic_tot = 0, disc_tot = 0, taxable_tot = 0, tax_tot = 0;
+            foreach (DataGridViewRow row in dataGridView2.Rows)
+            {
+                double basic = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn4"].Value));
+                double qty = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn5"].Value));
+                double tax = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn7"].Value));
+                double disc = cr_custom.Checked ? percent(cr_ComboCustom.Text) : cr_cat.Checked ? product_discount(row.Cells["dataGridViewTextBoxColumn1"].Value) : cr_flat.Checked ? percent(cr_comboFlat.Text) : 0;
+                double disc_amt = Math.Round(basic * qty * disc / 100), taxable = Math.Round(basic * qty - disc_amt, 2);
+                basic_tot += basic * qty; disc_tot += disc_amt; taxable_tot += taxable; tax_tot += Math.Round(taxable * tax / 100, 2);
+            }
+            cr_TotalBasic.Text = Math.Round(basic_tot, 2).ToString();
+            cr_totalDisc.Text = disc_tot.ToString();
+            cr_totalTaxable.Text = Math.Round(taxable_tot, 2).ToString();
+            cr_totalTax.Text = Math.Round(tax_tot, 2).ToString();
+            double grand = Math.Round(taxable_tot + tax_tot);
+            textBox81.Text = Math.Round(grand - (taxable_tot + tax_tot), 2).ToString();
+            cr_grandTot.Text = textBox75.Text = grand.ToString();
+        }
+
+        public void CRDiscount() { CRfinalcalculation(); }
+
+        public void Remove_CRDiscount() { CRfinalcalculation(); }
+
+        private void checkBox5_CheckedChanged(object sender, EventArgs e) { CRfinalcalculation(); }
+
+        private void comboBox16_SelectedIndexChanged(object sender, EventArgs e) { CRfinalcalculation(); }
+
+        /// <summary>Combo totals from its grid.</summary>
+        public void combo_calculation()
+        {
+            Func<string, double> sum = col => dataGridView4.Rows.Cast<DataGridViewRow>().Sum(r => percent(Convert.ToString(r.Cells[col].Value)));
+            tot_taxable.Text = Math.Round(sum("Column17"), 2).ToString();
+            tot_tax.Text = Math.Round(sum("Column19"), 2).ToString();
+            textBox82.Text = Math.Round(sum("Column21")).ToString();
+        }
+
+        /// <summary>The chosen combination: its id is the order type, its categories fill catCombo.</summary>
+        private void Combo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                conn.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand("select comb_id from combination where combination=@combination", conn))
+                {
+                    cmd.Parameters.AddWithValue("@combination", Combo.Text);
+                    comboID.Text = Convert.ToString(cmd.ExecuteScalar());
+                }
+                using (SQLiteCommand cmd = new SQLiteCommand("select pr_cat_name from product_category where combination=@comb_id and status='Active' order by pr_cat_name", conn))
+                {
+                    cmd.Parameters.AddWithValue("@comb_id", comboID.Text);
+                    DataTable dt = new DataTable();
+                    new SQLiteDataAdapter(cmd).Fill(dt);
+                    catCombo.Items.Clear();
+                    foreach (DataRow r in dt.Rows) catCombo.Items.Add(r[0].ToString());
+                }
+            }
+        }
+
+        /// <summary>Next credit invoice number: prefix + "CR" + fy + 4 digits, as Combo_Invoice numbers them.</summary>
+        public void cr_invoice()
+        {
+            using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                conn.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand("select ifnull(max(in_no),0) from product_billdetail where mop='CREDIT' and invoice_date BETWEEN @fy_start and @fy_end", conn))
+                {
+                    cmd.Parameters.AddWithValue("@fy_start", Class1.fy_start);
+                    cmd.Parameters.AddWithValue("@fy_end", Class1.fy_end);
+                    in_no = Convert.ToInt32(cmd.ExecuteScalar()) + 1;
+                }
+            }
+            invoice_no = Class1.outlet_details.Rows[0][9].ToString() + "CR" + Class1.fy + in_no.ToString("0000");
+        }
+
+        /// <summary>A chosen category fills the product list of its tab (ids in textBox15 / textBox41).</summary>
+        private string category_id(string name)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                conn.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand("select pr_cat_id from product_category where pr_cat_name=@name", conn))
+                {
+                    cmd.Parameters.AddWithValue("@name", name);
+                    return Convert.ToString(cmd.ExecuteScalar());
+                }
+            }
+        }
+
+        private void Category_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            textBox15.Text = category_id(Category.Text);
+            new functions.Basic_Functions().ADprload();
+        }
+
+        private void cr_category_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            textBox41.Text = category_id(cr_category.Text);
+            new functions.Basic_Functions().CRprload();
+        }
+
+        /// <summary>Opening the order list shows the pending orders.</summary>
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tabControl1.SelectedTab == tabPage11) order_list_refresh();
+        }
+    }
+}
