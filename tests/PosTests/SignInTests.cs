@@ -1,0 +1,69 @@
+using System;
+using System.Configuration;
+using System.Data.SQLite;
+using System.Linq;
+using System.Windows.Forms;
+using PointOfSales;
+using Xunit;
+
+namespace PosTests
+{
+    /// <summary>
+    /// Sign-in through LoginForm as Program runs it, against the head office stand-in (stubs/headoffice) at
+    /// POS_SERVER_HOST (default 127.0.0.1). This machine is made the primary till, so sign-in loads the masters.
+    /// </summary>
+    public class SignInTests
+    {
+        static LoginForm OpenSignIn()
+        {
+            TestDb.Create();
+            TestDb.Execute("insert into outlet_deatils (outId,branch,server_db,server_user,server_password,server_port) values (1,@branch,'pos_headoffice','pos','pos_pass',@host)",
+                new SQLiteParameter("@branch", "Jayanagar"),
+                new SQLiteParameter("@host", Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1"));
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings["primary_system"].Value = Environment.MachineName;
+            config.Save();
+            ConfigurationManager.RefreshSection("appSettings");
+            LoginForm login = new LoginForm();
+            login.Show();
+            return login;
+        }
+
+        static void SignIn(Form login, string user, string password)
+        {
+            login.Controls.Find("username_box", true)[0].Text = user;
+            login.Controls.Find("password_box", true)[0].Text = password;
+            ((Button)login.Controls.Find("signin_button", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void Signing_in_opens_the_billing_screen_with_the_head_offices_categories()
+        {
+            LoginForm login = OpenSignIn();
+            SignIn(login, "ravi", "ravi123");
+
+            Form billing = Application.OpenForms["Form1"];
+            Assert.NotNull(billing);
+            string[] categories = billing.Controls.Find("catdisplay", true)[0].Controls.Cast<Control>().Select(c => c.Text).ToArray();
+            Assert.Contains(categories, c => c.Contains("BAKERY"));
+            Assert.Contains(categories, c => c.Contains("BISCUITS"));
+            Assert.Equal(1, LoginForm.user_id);
+            Assert.Equal("running", TestDb.Scalar("select login_status from login_track where user_id=1"));
+            billing.Close();
+            Assert.True(login.IsDisposed);
+        }
+
+        [Fact]
+        public void A_wrong_password_is_refused_and_the_sign_in_stays()
+        {
+            LoginForm login = OpenSignIn();
+            SignIn(login, "ravi", "wrong");
+
+            Assert.Null(Application.OpenForms["Form1"]);
+            Assert.True(login.Visible);
+            Assert.NotEqual("", login.Controls.Find("message_label", true)[0].Text);
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from login_track"));
+            login.Close();
+        }
+    }
+}
