@@ -432,7 +432,6 @@ namespace PointOfSales
             //
             this.sumtaotatal.Dock = System.Windows.Forms.DockStyle.Fill;
             this.sumtaotatal.Text = "0";
-            this.sumtaotatal.Font = new System.Drawing.Font("Georgia", 14F, System.Drawing.FontStyle.Bold);
             this.sumtaotatal.Name = "sumtaotatal";
             //
             // radioButton3
@@ -1545,6 +1544,7 @@ namespace PointOfSales
             //
             this.ClientSize = new System.Drawing.Size(1280, 984);
             this.Controls.Add(this.maintableLayout);
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Name = "FormSanthe";
             this.Text = "Santhe";
             this.Load += new System.EventHandler(this.FormSanthe_Load);

@@ -109,6 +109,8 @@ namespace PointOfSales
                     }
                 }
                 catch { }
+                // The loaders' Form1 filled outlet_details before loadoutlets ran; Form1 reads Rows[0].
+                Class1.outlet_details.Clear();
             }
             using (SQLiteConnection con = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
             {

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
 using PointOfSales;
 using Xunit;
 
@@ -10,16 +11,24 @@ namespace PosTests
 {
     /// <summary>
     /// Sign-in through LoginForm as Program runs it, against the head office stand-in (stubs/headoffice) at
-    /// POS_SERVER_HOST (default 127.0.0.1). This machine is made the primary till, so sign-in loads the masters.
+    /// POS_SERVER_HOST (default 127.0.0.1). This machine is made the primary till, so sign-in loads the masters; the
+    /// stand-in's rows are set 'pending' again first, as the head office holds them for a till that has none.
     /// </summary>
     public class SignInTests
     {
+        static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
+
         static LoginForm OpenSignIn()
         {
+            using (MySqlConnection server = new MySqlConnection("Database=pos_headoffice;Port=3306;Data Source=" + HeadOffice + ";User Id=pos;Password=pos_pass;SslMode=Required"))
+            {
+                server.Open();
+                foreach (string table in new[] { "application_setting", "outlet_deatils", "combination", "users", "product_category", "product", "credit_customer", "masters_creation" })
+                    new MySqlCommand("update " + table + " set data_transfer='pending'", server).ExecuteNonQuery();
+            }
             TestDb.Create();
             TestDb.Execute("insert into outlet_deatils (outId,branch,server_db,server_user,server_password,server_port) values (1,@branch,'pos_headoffice','pos','pos_pass',@host)",
-                new SQLiteParameter("@branch", "Jayanagar"),
-                new SQLiteParameter("@host", Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1"));
+                new SQLiteParameter("@branch", "Jayanagar"), new SQLiteParameter("@host", HeadOffice));
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             config.AppSettings.Settings["primary_system"].Value = Environment.MachineName;
             config.Save();
