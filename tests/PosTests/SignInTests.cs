@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data.SQLite;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using PointOfSales;
@@ -29,20 +30,38 @@ namespace PosTests
             TestDb.Create();
             TestDb.Execute("insert into outlet_deatils (outId,branch,server_db,server_user,server_password,server_port) values (1,@branch,'pos_headoffice','pos','pos_pass',@host)",
                 new SQLiteParameter("@branch", "Jayanagar"), new SQLiteParameter("@host", HeadOffice));
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            config.AppSettings.Settings["primary_system"].Value = Environment.MachineName;
-            config.Save();
-            ConfigurationManager.RefreshSection("appSettings");
             LoginForm login = new LoginForm();
             login.Show();
             return login;
         }
 
+        /// <summary>Signs in as the primary till (this machine), then puts the test config's primary_system back.</summary>
         static void SignIn(Form login, string user, string password)
         {
             login.Controls.Find("username_box", true)[0].Text = user;
             login.Controls.Find("password_box", true)[0].Text = password;
-            ((Button)login.Controls.Find("signin_button", true)[0]).PerformClick();
+            string primary = SetPrimarySystem(Environment.MachineName);
+            try
+            {
+                ((Button)login.Controls.Find("signin_button", true)[0]).PerformClick();
+            }
+            finally
+            {
+                SetPrimarySystem(primary);
+            }
+        }
+
+        /// <summary>
+        /// Sets the appSetting in this process only. Mono builds ConfigurationManager.AppSettings afresh from its
+        /// cached Configuration at each read and ignores RefreshSection, so the cached one is changed.
+        /// </summary>
+        static string SetPrimarySystem(string machine)
+        {
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+            string before = config.AppSettings.Settings["primary_system"].Value;
+            config.AppSettings.Settings["primary_system"].Value = machine;
+            return before;
         }
 
         [Fact]
