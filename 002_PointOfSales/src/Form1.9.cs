@@ -404,11 +404,17 @@ namespace PointOfSales
         /// <summary>
         /// Any cell edit recomputes the totals, including quantity values written by code in the
         /// click handler.
+        /// Mono raises CellValueChanged for every write, even of an equal value, so the cells that
+        /// calculation itself writes are not recomputed again while it runs.
         /// </summary>
+        private bool in_calculation;
         private void Cartdataview_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            if (in_calculation) return;
+            in_calculation = true;
             calculation();
             finalcalculation();
+            in_calculation = false;
         }
 
         #region radiobutton options
