@@ -404,7 +404,7 @@ namespace PointOfSales
                             {
                                 row[35] = "0";
                             }
-                            Cartdataview.Rows.Add(row);
+                            Class1.last_grid = Cartdataview.Rows.Add(row);
                             // The plus, minus and remove icons go into the row at
                             // Class1.last_grid, not at the index Rows.Add returned, so that index
                             // has to refer to the new row. A missing icon file throws here.
@@ -519,7 +519,7 @@ namespace PointOfSales
                                 {
                                     row[35] = "0";
                                 }
-                                Cartdataview.Rows.Add(row);
+                                Class1.last_grid = Cartdataview.Rows.Add(row);
                                 Bitmap img_di = new Bitmap(Application.StartupPath + "/increment.png");
                                 ((DataGridViewImageCell)Cartdataview.Rows[Class1.last_grid].Cells[0]).Value = img_di;
                                 Bitmap img_dd = new Bitmap(Application.StartupPath + "/decrement.png");

@@ -630,7 +630,7 @@ namespace PointOfSales
 
 
 
-                            Cartdataview.Rows.Add(row);
+                            Class1.last_grid = Cartdataview.Rows.Add(row);
 
                             // A missing icon file makes new Bitmap throw; the catch below reports
                             // it.
@@ -785,7 +785,7 @@ namespace PointOfSales
                                             row[35] = "0";
                                         }
 
-                                        Cartdataview.Rows.Add(row);
+                                        Class1.last_grid = Cartdataview.Rows.Add(row);
                                         Bitmap btm = new Bitmap(Application.StartupPath + "/increment.png");
                                         ((DataGridViewImageCell)Cartdataview.Rows[Class1.last_grid].Cells[0]).Value = btm;
                                         Bitmap btm2 = new Bitmap(Application.StartupPath + "/decrement.png");
