@@ -330,7 +330,7 @@ namespace PointOfSales
             foreach (Button btn in panel11.Controls)
             {
                 // Clips each button to a rounded rectangle with 25-pixel corner ellipses.
-                btn.Region = Region.FromHrgn(CreateRoundRectRgn(2, 3, btn.Width, btn.Height, 25, 25));
+                btn.Region = new Region(GetRoundPath(new RectangleF(2, 3, btn.Width, btn.Height), 25));
             }
             richTextBox1.Text = "";
         }
