@@ -455,7 +455,8 @@ namespace PointOfSales
             }
             catch (Exception)
             {
-                throw new Exception();
+                // Mono cannot set the working set (Win32Exception); the hint is skipped, so the
+                // reset that calls this still runs.
             }
         }
 
