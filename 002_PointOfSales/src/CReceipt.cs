@@ -54,6 +54,11 @@ namespace PointOfSales
         PointF end_point3 = new PointF(250.0F, 152.0F);
         StringBuilder freeItems = new StringBuilder();
         /// <summary>
+        /// Text laid out in a rectangle (names that wrap) is drawn unclipped: on a printer's page Mono's libgdiplus
+        /// clips it with the rectangle left in page units against the printer's dots, so all but the top lines vanished.
+        /// </summary>
+        readonly StringFormat noClip = new StringFormat(StringFormatFlags.NoClip);
+        /// <summary>
         /// Sends the receipt straight to Class1.DefaultPrinter. The preview dialog is set up but
         /// never shown. StandardPrintController prints without the progress dialog.
         /// </summary>
@@ -317,7 +322,7 @@ namespace PointOfSales
                                     {
                                         if (dt3.Rows.Count > 0)
                                         {
-                                            e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2);
+                                            e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2, noClip);
 
                                         }
                                     }
@@ -326,7 +331,7 @@ namespace PointOfSales
                                 {
                                     if (dt3.Rows.Count > 0)
                                     {
-                                        e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2);
+                                        e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2, noClip);
                                     }
                                 }
 
@@ -493,7 +498,7 @@ namespace PointOfSales
                                         // which is past the 175 box, so the name has wrapped. That
                                         // pushes the HSN line down 30 instead of 14.
                                         my_text_size = e.Graphics.MeasureString(my_text, font);
-                                        e.Graphics.DrawString(dt1.Rows[i][0].ToString(), new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect);
+                                        e.Graphics.DrawString(dt1.Rows[i][0].ToString(), new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect, noClip);
                                         e.Graphics.DrawString(dt1.Rows[i][2].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 210, height, strFormat);
                                         e.Graphics.DrawString(dt1.Rows[i][1].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 235, height, strFormat);
                                         e.Graphics.DrawString(dt1.Rows[i][13].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 275, height, strFormat);
@@ -511,12 +516,12 @@ namespace PointOfSales
                                                     if (my_text_size.Width <= 360)
                                                     {
                                                         rect1 = new System.Drawing.Rectangle(30, height + 14, 150, 25);
-                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, noClip);
                                                         e.Graphics.DrawString("CGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 165, height + 14);
                                                         e.Graphics.DrawString("SGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 220, height + 14);
                                                         rect1 = new Rectangle(80, height + 14, 150, 25);
                                                         height += 14;
-                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, noClip);
                                                         e.Graphics.DrawString(dt1.Rows[i][14].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 195, height);
                                                         e.Graphics.DrawString(dt1.Rows[i][15].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 254, height);
                                                         
@@ -526,12 +531,12 @@ namespace PointOfSales
                                                     else
                                                     {
                                                         rect1 = new System.Drawing.Rectangle(30, height + 30, 150, 25);
-                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, noClip);
                                                         e.Graphics.DrawString("CGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 165, height + 30);
                                                         e.Graphics.DrawString("SGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 220, height + 30);
                                                         rect1 = new Rectangle(80, height + 30, 150, 25);
                                                         height += 30;
-                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, noClip);
                                                         e.Graphics.DrawString(dt1.Rows[i][14].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 195, height);
                                                         e.Graphics.DrawString(dt1.Rows[i][15].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 254, height);
                                                         height += 15;
@@ -722,7 +727,7 @@ namespace PointOfSales
                                     height += 12;
                                     rect4 = new RectangleF(90, height, 200, 25);
                                     e.Graphics.DrawString("Offered Items : ", new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 20, height);
-                                    e.Graphics.DrawString(" " + freeItems.ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect4);
+                                    e.Graphics.DrawString(" " + freeItems.ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect4, noClip);
                                     height += 15;
                                 }
                                 else
@@ -948,14 +953,14 @@ namespace PointOfSales
                                                 // 35 units are used instead of 20.
                                                 if (my_text_size.Width <= 235)
                                                 {
-                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
+                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, noClip);
                                                     e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
                                                     height += 20;
                                                 }
                                                 else
                                                 {
-                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
+                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, noClip);
                                                     e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
                                                     height += 35;
@@ -1100,7 +1105,7 @@ namespace PointOfSales
                                                     my_text_size = e.Graphics.MeasureString(my_text, font);
                                                     if (my_text_size.Width <= 235)
                                                     {
-                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
+                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, noClip);
                                                         e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
 
@@ -1108,7 +1113,7 @@ namespace PointOfSales
                                                     }
                                                     else
                                                     {
-                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
+                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, noClip);
                                                         e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
 

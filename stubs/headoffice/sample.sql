@@ -12,7 +12,8 @@ INSERT INTO users VALUES
 INSERT INTO product_category VALUES
   (1, 'BAKERY', 5, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending'),
   (2, 'BISCUITS', 10, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending'),
-  (3, 'ONLINE ORDERS', 0, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending');
+  (3, 'ONLINE ORDERS', 0, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending'),
+  (4, 'KITCHEN', 0, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending');
 INSERT INTO product VALUES
   (1, 'VEG PUFF', '1905', 101, 'VP01', 'PCS', 20, 5, 1, 2.5, 0.5, 2.5, 0.5, 21, 0, 100, 'Active', 1, 'Jayanagar',
    0, 0, '0', 'paid', '0', 'VEG', '0', 5, 1, '', 'pending', '2024-01-01', '0'),
@@ -25,7 +26,9 @@ INSERT INTO product VALUES
   (5, 'MARIE BISCUIT FREE', '1905', 202, 'MB02', 'PKT', 0, 0, 0, 0, 0, 0, 0, 0, 0, 50, 'Active', 2, 'Jayanagar',
    0, 0, '0', 'free', '0', 'VEG', '0', 5, 5, '', 'pending', '2024-01-01', '0'),
   (6, 'PARTY BOX', '1905', 301, 'PB01', 'NOS', 200, 5, 10, 2.5, 5, 2.5, 5, 210, 0, 20, 'Active', 3, 'Jayanagar',
-   0, 0, '1', 'paid', '0', 'VEG', '0', 2, 6, '', 'pending', '2024-01-01', '0');
+   0, 0, '1', 'paid', '0', 'VEG', '0', 2, 6, '', 'pending', '2024-01-01', '0'),
+  (7, 'MASALA DOSA', '9963', 401, 'MD01', 'NOS', 60, 5, 3, 2.5, 1.5, 2.5, 1.5, 63, 0, 0, 'Active', 4, 'Jayanagar',
+   1, 1, '0', 'paid', '0', 'VEG', '0', 0, 7, '', 'pending', '2024-01-01', '0');
 INSERT INTO application_setting VALUES
   (1, 'CASH', '1', 'Payment', 'CASH', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (2, 'CARD', '1', 'Payment', 'CARD', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
@@ -45,7 +48,19 @@ INSERT INTO application_setting VALUES
   (16, 'TOKEN', '1', 'token', 'Token', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (17, 'TOKEN_COUNT', '0', 'token_counter', 'Token count', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (18, 'SMS_LINK', '1', 'http://127.0.0.1:8089/sms_links?branch=', 'SMS links', 'Active', 'Jayanagar', '2024-01-01',
-   'pending');
+   'pending'),
+  (19, 'CATEGORY_SECTION_DISPLAY', '1', 'Display', 'Category row', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (20, 'SWIGGY', '1', 'Other_Payment', 'SWIGGY', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (21, 'ZOMATO', '1', 'Other_Payment', 'ZOMATO', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (22, 'SOCIAL_ORDER_RECIPT_PRINT', '1', 'Display', 'Social order receipt', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  -- Switched off (access '0'); set '1' to use them.
+  (23, 'NC_MODULE_POPUP', '0', 'Payment_popup', 'NC details', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (24, 'PRODUCT_DISP_DEFAULT/TOPSALES', '0', 'Display', 'Top sales view', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (25, 'CUSTOMER_DETAILS_COLLECTION', '0', 'Customer', 'Customer details (1-3)', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (26, 'SUPPLIER_OR_CASHIER_NO_INPUT', '0', 'Cashier', 'Cashier number input', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (27, 'SUPPLIER_OR_CASHIER_NO_DISPLAY', '0', 'Cashier', 'Supplier (1) or cashier (2) number', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (28, 'DEFAULT_DISCOUNT', '0', 'Discount', 'Default discount', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (29, 'CATEGORY_WISE_DISCOUNT', '0', 'Discount', 'Category-wise discount', 'Active', 'Jayanagar', '2024-01-01', 'pending');
 INSERT INTO masters_creation VALUES
   (1, 'Flat_discount', '5', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),
   (2, 'Flat_discount', '10', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),

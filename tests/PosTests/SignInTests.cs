@@ -19,7 +19,7 @@ namespace PosTests
     {
         static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
 
-        static LoginForm OpenSignIn()
+        internal static LoginForm OpenSignIn(params string[] local)
         {
             using (MySqlConnection server = new MySqlConnection("Database=pos_headoffice;Port=3306;Data Source=" + HeadOffice + ";User Id=pos;Password=pos_pass;SslMode=Required"))
             {
@@ -27,7 +27,7 @@ namespace PosTests
                 foreach (string table in new[] { "application_setting", "outlet_deatils", "combination", "users", "product_category", "product", "credit_customer", "masters_creation" })
                     new MySqlCommand("update " + table + " set data_transfer='pending'", server).ExecuteNonQuery();
             }
-            TestDb.Create();
+            TestDb.Create(local);
             TestDb.Execute("insert into outlet_deatils (outId,branch,server_db,server_user,server_password,server_port) values (1,@branch,'pos_headoffice','pos','pos_pass',@host)",
                 new SQLiteParameter("@branch", "Jayanagar"), new SQLiteParameter("@host", HeadOffice));
             LoginForm login = new LoginForm();
@@ -36,7 +36,7 @@ namespace PosTests
         }
 
         /// <summary>Signs in as the primary till (this machine), then puts the test config's primary_system back.</summary>
-        static void SignIn(Form login, string user, string password)
+        internal static void SignIn(Form login, string user, string password)
         {
             login.Controls.Find("username_box", true)[0].Text = user;
             login.Controls.Find("password_box", true)[0].Text = password;
