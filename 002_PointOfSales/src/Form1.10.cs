@@ -841,6 +841,23 @@ namespace PointOfSales
             }
         }
 
+        /// <summary>The social-order tab is complete once the order id is typed: button13 then checks it.</summary>
+        private void idtextBox_TextChanged(object sender, EventArgs e)
+        {
+            button13.Enabled = idtextBox.Text != "";
+        }
+
+        /// <summary>The advance panel is accepted once customer, mobile and order number are filled in.</summary>
+        private void advance_details_TextChanged(object sender, EventArgs e)
+        {
+            advance_accept.Enabled = adnance_cust.Text != "" && advance_mobile.Text != "" && advance_order_no.Text != "";
+        }
+
+        private void advance_accept_Click(object sender, EventArgs e)
+        {
+            tabControl1.Visible = false;
+        }
+
         private void richTextBox1_Enter(object sender, EventArgs e)
         {
 

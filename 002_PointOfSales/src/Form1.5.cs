@@ -85,7 +85,7 @@ namespace PointOfSales
                             {
                                 foreach (DataGridViewRow dataGridViewRow in Cartdataview.Rows)
                                 {
-                                    // Each cart row is tested. An ADVANCE row goes straight to
+                                    // The first cart row decides. An ADVANCE row goes straight to
                                     // print_insert with placeholder customer details. A null item
                                     // cell throws here, and the outer catch ends the click
                                     // silently.
@@ -103,6 +103,8 @@ namespace PointOfSales
                                         c_phone = "0";
                                         print_insert();
                                     }
+                                    // One bill, one prompt: saving it has emptied the cart.
+                                    break;
                                 }
                             }
                             else
@@ -123,12 +125,12 @@ namespace PointOfSales
                         // from the normal categories.
                         if (Class1.category_section == 1)
                         {
+                            normal_category_Load();
                             if (Class1.PODUCT_DISP == 1)
                             {
                                 gettopSalesItems();
                                 topsales_display();
                             }
-                            normal_category_Load();
                             // This mirrors the row sizing in normal_category_Load but leaves the
                             // column count unchanged.
                             if (catdisplay.Controls.Count <= 6)

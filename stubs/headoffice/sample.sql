@@ -17,7 +17,7 @@ INSERT INTO product_category VALUES
 INSERT INTO product VALUES
   (1, 'VEG PUFF', '1905', 101, 'VP01', 'PCS', 20, 5, 1, 2.5, 0.5, 2.5, 0.5, 21, 0, 100, 'Active', 1, 'Jayanagar',
    0, 0, '0', 'paid', '0', 'VEG', '0', 5, 1, '', 'pending', '2024-01-01', '0'),
-  (2, 'PLUM CAKE', '1905', 102, 'PC01', 'KG', 400, 5, 20, 2.5, 10, 2.5, 10, 420, 0, 10, 'Active', 1, 'Jayanagar',
+  (2, 'PLUM CAKE', '1905', 102, 'PC01', 'KG', 400, 5, 20, 2.5, 10, 2.5, 10, 420, 5, 10, 'Active', 1, 'Jayanagar',
    0, 0, '0', 'paid', '0', 'EGG', '1', 2, 2, '', 'pending', '2024-01-01', '0'),
   (3, 'ADVANCE', '0', 103, 'ADV', 'NOS', 1, 0, 0, 0, 0, 0, 0, 1, 0, 0, 'Active', 1, 'Jayanagar',
    0, 0, '0', 'paid', '0', 'VEG', '0', 0, 3, '', 'pending', '2024-01-01', '0'),

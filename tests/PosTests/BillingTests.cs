@@ -60,11 +60,14 @@ namespace PosTests
 
         public static readonly List<string> Messages = new List<string>();
 
+        /// <summary>The test's own dialogs (cashier pad, customer details): answered first, true when handled.</summary>
+        static Func<Form, bool> Dialogs = f => false;
+
         /// <summary>
-        /// Runs a step while a timer answers the modal windows it opens: <paramref name="dialog"/> gets the first
-        /// chance; message boxes are noted in Messages and accepted.
+        /// Runs a step while a timer answers the modal windows it opens: Dialogs gets the first chance; message
+        /// boxes are noted in Messages and accepted.
         /// </summary>
-        static void Answer(Action step, Func<Form, bool> dialog = null)
+        static void Answer(Action step)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
@@ -72,7 +75,7 @@ namespace PosTests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!f.Modal || !f.Visible) continue;
-                    if (dialog != null && dialog(f)) continue;
+                    if (Dialogs(f)) continue;
                     Messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as string ?? f.Text);
                     var ok = f.AcceptButton as Button ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
                     if (ok != null) ok.PerformClick(); else f.Close();
@@ -98,25 +101,251 @@ namespace PosTests
             return "";
         }
 
+        static Button Category(Form1 till, string name) => till.catdisplay.Controls.OfType<Button>().First(b => b.Text.Trim() == name);
+
+        /// <summary>A product or category button: the ones a picked category or the social mode builds answer MouseUp, the others Click.</summary>
+        static void Press(Button button) { Answer(button.PerformClick); Tap(button); }
+
+        static void Pay(Form1 till, string mode) => Answer(() => till.Controls.Find(mode, true).OfType<RadioButton>().First().PerformClick());
+
+        static void Keypad(Form1 till, string keys)
+        {
+            var names = new Dictionary<char, string> { ['1'] = "button21", ['2'] = "button22", ['3'] = "button27", ['4'] = "button28", ['5'] = "button29",
+                ['6'] = "button30", ['7'] = "button31", ['8'] = "button32", ['9'] = "button33", ['0'] = "button34", ['.'] = "button35", ['<'] = "button36" };
+            foreach (char k in keys) Click(till, names[k]);
+        }
+
+        static string Text(Form1 till, string name) => Find<Control>(till, name).Text;
+
+        static string Row(string sql) => Convert.ToString(TestDb.Scalar(sql));
+
+        static string Setting(int id, string name, string access, string type = "General") =>
+            "insert into application_setting values(" + id + ",'" + name + "','" + access + "','" + type + "','" + name + "','Active','Jayanagar')";
+
         [Fact]
-        public void Explore()
+        public void Cart_takes_products_of_a_category_and_changes_them_by_plus_minus_keypad_remove_search_and_refresh()
         {
             var till = Till();
             try
             {
-                File.WriteAllText("/tmp/h006/explore.txt", string.Join("\n", till.catdisplay.Controls.Cast<Control>().Select(c => c.Name + "=" + c.Text.Trim()))
-                    + "\n--\n" + string.Join("\n", till.panel11.Controls.Cast<Control>().Select(c => c.Name + "=" + c.Text))
-                    + "\n--\n" + string.Join("\n", till.Controls.Find("tableLayoutPanel1", true)[0].Controls.Cast<Control>().Select(c => c.Name + "=" + c.Enabled))
-                    + "\n--\n" + string.Join("\n", till.Controls.Find("tableLayoutPanel4", true)[0].Controls.Cast<Control>().Select(c => c.Name + "=" + c.Enabled)));
-                Click(till, "2");
-                Tap(Product(till, "MARIE BISCUIT"));
-                Tap(Product(till, "MARIE BISCUIT"));
-                File.AppendAllText("/tmp/h006/explore.txt", "\n--cart\n" + string.Join("\n", till.Cartdataview.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)))));
-                var since = DateTime.UtcNow;
-                File.AppendAllText("/tmp/h006/explore.txt", "\nprinter=" + Shared("DefaultPrinter") + " print enabled=" + Find<Control>(till, "print_button").Enabled + " radios=" + string.Join(",", Find<Control>(till, "tableLayoutPanel4").Controls.OfType<RadioButton>().Select(r => r.Name + r.Checked)));
+                Press(Category(till, "BISCUITS"));
+                Assert.Equal(new[] { "MARIE BISCUIT", "MARIE BISCUIT FREE" }, till.panel11.Controls.Cast<Control>().Select(c => c.Text));
+                Press(Product(till, "MARIE BISCUIT"));
+                Press(Product(till, "MARIE BISCUIT"));
+                Assert.Equal("2", Convert.ToString(till.Cartdataview.Rows[0].Cells["quantity"].Value));
+                Assert.Equal("84", Text(till, "sumtaotatal"));
+                Cell(till, 0, 0);
+                Assert.Equal("126", Text(till, "sumtaotatal"));
+                Cell(till, 0, 6);
+                Assert.Equal("84", Text(till, "sumtaotatal"));
+                Cell(till, 0, 3);
+                Keypad(till, "12<5");
+                Assert.Equal("15", Text(till, "item_qty_no"));
+                Click(till, "discount_accept");
+                Assert.Equal("15", Convert.ToString(till.Cartdataview.Rows[0].Cells["quantity"].Value));
+                Assert.Equal("630", Text(till, "sumtaotatal"));
+                // The free pack has no rate: its price is keyed in, and the payment modes wait for it.
+                Press(Product(till, "MARIE BISCUIT FREE"));
+                Assert.False(Find<Control>(till, "tableLayoutPanel4").Enabled);
+                Cell(till, 1, 2);
+                Keypad(till, "30");
+                Click(till, "discount_accept");
+                Assert.Equal("30", Convert.ToString(till.Cartdataview.Rows[1].Cells["Basc"].Value));
+                Assert.Equal("660", Text(till, "sumtaotatal"));
+                Cell(till, 1, 5);
+                Assert.Equal(1, till.Cartdataview.Rows.Count);
+                Assert.Equal("630", Text(till, "sumtaotatal"));
+                Press(Category(till, "BAKERY"));
+                Find<Control>(till, "richTextBox1").Text = "pl1";
+                Assert.Equal("pl", Text(till, "richTextBox1"));
+                Assert.Equal(new[] { "PLUM CAKE" }, till.panel11.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Text));
+                Click(till, "refresh_button");
+                Assert.Equal(0, till.Cartdataview.Rows.Count);
+                Assert.Equal("0", Text(till, "sumtaotatal"));
+            }
+            finally { till.Close(); }
+        }
+
+        [Fact]
+        public void A_flat_discount_given_by_and_to_is_saved_with_the_bill_and_a_cancelled_one_restores_the_total()
+        {
+            var till = Till();
+            try
+            {
+                Press(Product(till, "PLUM CAKE"));
+                Assert.Equal("420", Text(till, "sumtaotatal"));
+                Click(till, "button20");
+                Find<Control>(till, "disc_given_by").Text = "Manager1";
+                Find<Control>(till, "disc_given_to").Text = "Ravi";
+                Assert.Equal("Manager", Text(till, "disc_given_by"));
+                var percent = Find<ComboBox>(till, "comboBoxdiscpercent");
+                percent.SelectedIndex = percent.Items.IndexOf("10");
+                Click(till, "disc_acceptbutton");
+                Assert.Equal("378", Text(till, "sumtaotatal"));
+                // The discount button opens the panel again, now offering to cancel.
+                Click(till, "button20");
+                Click(till, "discountcancelbutton");
+                Assert.Equal("420", Text(till, "sumtaotatal"));
+                Click(till, "button20");
+                Find<Control>(till, "disc_given_by").Text = "Manager";
+                Find<Control>(till, "disc_given_to").Text = "Ravi";
+                percent.SelectedIndex = percent.Items.IndexOf("10");
+                Click(till, "disc_acceptbutton");
+                Pay(till, "CASH");
                 Click(till, "print_button");
-                File.AppendAllText("/tmp/h006/explore.txt", "\n--msgs\n" + string.Join("\n", Messages) + "\n" + TestDb.Scalar("select invoice_no||'|'||total_amount||'|'||mop from product_billdetail"));
-                File.AppendAllText("/tmp/h006/explore.txt", "\n--pdf\n" + Printed(since, "MARIE"));
+                Assert.Equal("400.0|40.0|360.0|18.0|378.0|Manager|Ravi", Row("select total_basic_price||'|'||disc_total_amt||'|'||basic_aft_disc||'|'||tax_aft_disc||'|'||total_amount||'|'||disc_given_by||'|'||disc_given_to from product_billdetail"));
+                Assert.Equal("10.0|40.0|378.0", Row("select disc_per||'|'||disc_amount||'|'||total_price from billed_product"));
+            }
+            finally { till.Close(); }
+        }
+
+        [Fact]
+        public void Card_multi_and_nc_bills_record_their_payments()
+        {
+            var till = Till(Setting(901, "NC_MODULE_POPUP", "1", "Payment_popup"));
+            try
+            {
+                Press(Product(till, "VEG PUFF"));
+                Pay(till, "CARD");
+                Click(till, "print_button");
+                Press(Product(till, "PLUM CAKE"));
+                Pay(till, "MULTI");
+                Find<Control>(till, "multi_cash").Text = "300";
+                Assert.Equal("120", Text(till, "multi_balance"));
+                Assert.False(Find<Control>(till, "multi_accept").Enabled);
+                Find<Control>(till, "multi_card").Text = "120";
+                Assert.Equal("0", Text(till, "multi_balance"));
+                Click(till, "multi_accept");
+                Click(till, "print_button");
+                Press(Product(till, "VEG PUFF"));
+                Pay(till, "NC");
+                Find<Control>(till, "nc_type").Text = "STAFF";
+                Find<Control>(till, "nc_cust_name").Text = "Kiran";
+                var approver = Find<ComboBox>(till, "nc_approved_by");
+                approver.SelectedIndex = approver.Items.IndexOf("MANAGER");
+                Click(till, "nc_accept");
+                Click(till, "print_button");
+                Assert.Equal("CARD|21.0;MULTI|420.0;NC|21.0", Row("select group_concat(mop||'|'||total_amount,';') from product_billdetail"));
+                Assert.Equal("CARD|21.0|1;CASH|300.0|2;CARD|120.0|2;PAYTM|0.0|2;NC|21.0|3", Row("select group_concat(payment_types||'|'||multi_payment||'|'||bill_id,';') from payments_details"));
+                Assert.Equal("300.0|120.0|0.0", Row("select multi_cash||'|'||multi_card||'|'||multi_paytm from product_billdetail where mop='MULTI'"));
+                Assert.Equal("Kiran|STAFF|MANAGER", Row("select nc_cust_name||'|'||nc_cust_phone||'|'||nc_approved_by from product_billdetail where mop='NC'"));
+            }
+            finally { till.Close(); }
+        }
+
+        /// <summary>The cashier-number pad: 1, 1, ENTER (cashier 11 of the sample masters).</summary>
+        static readonly HashSet<Form> Answered = new HashSet<Form>();
+
+        static bool Cashier(Form f)
+        {
+            var pad = f.Controls.OfType<TableLayoutPanel>().FirstOrDefault();
+            if (pad == null || !Answered.Add(f)) return pad != null;
+            foreach (var key in new[] { "1", "1", "ENTER" }) pad.Controls.OfType<Button>().First(b => b.Text == key).PerformClick();
+            return true;
+        }
+
+        static bool Customer(Form f)
+        {
+            if (f.Text != "Customer Details") return false;
+            if (!Answered.Add(f)) return true;
+            var boxes = f.Controls.OfType<TextBox>().ToList();
+            boxes[0].Text = "MEENA";
+            boxes[1].Text = "9000000004";
+            ((Button)f.AcceptButton).PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void A_printed_bill_is_numbered_saved_counted_and_printed_with_its_token_slip_cashier_and_customer()
+        {
+            Dialogs = f => Customer(f) || Cashier(f);
+            var till = Till(Setting(901, "PRODUCT_DISP_DEFAULT/TOPSALES", "1", "Display"), Setting(902, "CUSTOMER_DETAILS_COLLECTION", "1", "Customer"),
+                Setting(903, "SUPPLIER_OR_CASHIER_NO_INPUT", "1", "Cashier"), Setting(904, "SUPPLIER_OR_CASHIER_NO_DISPLAY", "2", "Cashier"));
+            try
+            {
+                Assert.Equal("11", Text(till, "label37"));
+                Assert.Equal("JN" + Shared("fy") + "000001", Text(till, "label34"));
+                Press(Category(till, "KITCHEN"));
+                Press(Product(till, "MASALA DOSA"));
+                Press(Category(till, "BAKERY"));
+                Press(Product(till, "VEG PUFF"));
+                var since = DateTime.UtcNow;
+                string invoice = "JN" + Shared("fy") + "000001";
+                Click(till, "print_button");
+                Assert.Equal(invoice + "|1|84.0|CASH|closed|MEENA|9000000004|11", Row("select invoice_no||'|'||in_no||'|'||total_amount||'|'||mop||'|'||status||'|'||cust_name||'|'||cust_phone||'|'||user_id from product_billdetail"));
+                Assert.Equal("MASALA DOSA|1.0|63.0;VEG PUFF|1.0|21.0", Row("select group_concat(product_name||'|'||quantity||'|'||total_price,';') from billed_product"));
+                Assert.Equal("CASH|84.0", Row("select payment_types||'|'||multi_payment from payments_details"));
+                Assert.Equal("99.0|1;-1.0|1", Row("select group_concat(product_stock||'|'||sales_count,';') from product where pr_id in (1,7)"));
+                string receipt = Printed(since, invoice);
+                Assert.Contains("MASALA DOSA", receipt);
+                Assert.Contains("VEG PUFF", receipt);
+                Assert.Contains("Cashier No:", receipt);
+                Assert.Matches(@"Grand Total\s+84", receipt);
+                Assert.Matches(@"TOKEN :1[\s\S]*MASALA DOSA", receipt);
+                Assert.Equal("1", Row("select setting_access from application_setting where setting_name='TOKEN_COUNT'"));
+                // The screen shows the best sellers next, and the next number.
+                Assert.Equal(new[] { "MASALA DOSA", "VEG PUFF" }, till.panel11.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t));
+                Assert.Equal("JN" + Shared("fy") + "000002", Text(till, "label34"));
+            }
+            finally { Dialogs = f => false; till.Close(); }
+        }
+
+        [Fact]
+        public void A_social_order_is_billed_on_its_own_payment_mode_and_its_order_id_only_once()
+        {
+            var till = Till();
+            try
+            {
+                for (int bill = 1; bill <= 2; bill++)
+                {
+                    Click(till, "button37");
+                    Assert.Equal(new[] { "ONLINE ORDERS" }, till.catdisplay.Controls.Cast<Control>().Select(c => c.Text.Trim()));
+                    Press(Category(till, "ONLINE ORDERS"));
+                    Press(Product(till, "PARTY BOX"));
+                    Pay(till, "SWIGGY");
+                    Assert.False(Find<Control>(till, "button13").Enabled);
+                    Find<Control>(till, "idtextBox").Text = "SW1001";
+                    Find<Control>(till, "nametextBox").Text = "Arun";
+                    Messages.Clear();
+                    Click(till, "button13");
+                    if (bill == 1) Click(till, "print_button");
+                }
+                Assert.Equal(new[] { "ID already Exist!! Enter Valid ID" }, Messages);
+                Assert.False(Find<Control>(till, "print_button").Enabled);
+                Assert.Equal("SWIGGY|210.0|SW1001|Arun", Row("select mop||'|'||total_amount||'|'||picked_up_id||'|'||picked_up_name from product_billdetail"));
+                Assert.Equal("PARTY BOX", Row("select product_name from billed_product"));
+            }
+            finally { till.Close(); }
+        }
+
+        [Fact]
+        public void An_advance_is_saved_pending_with_its_delivery_date_and_the_customer_gets_an_sms()
+        {
+            string log = Environment.GetEnvironmentVariable("POS_SMS_LOG") ?? Path.Combine(TestDb.RepoRoot, "stubs", "run", "sms.log");
+            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
+            var till = Till();
+            try
+            {
+                Press(Product(till, "ADVANCE"));
+                Assert.True(Find<Control>(till, "tabControl1").Visible);
+                Cell(till, 0, 3);
+                Keypad(till, "500");
+                Click(till, "discount_accept");
+                Assert.False(Find<Control>(till, "advance_accept").Enabled);
+                Find<Control>(till, "adnance_cust").Text = "Kiran";
+                Find<Control>(till, "advance_mobile").Text = "9000000005";
+                Find<Control>(till, "advance_order_no").Text = "7001";
+                Find<DateTimePicker>(till, "advance_order_date").Value = DateTime.Today.AddDays(2);
+                Click(till, "advance_accept");
+                Assert.False(Find<Control>(till, "tabControl1").Visible);
+                Pay(till, "CASH");
+                Click(till, "print_button");
+                string delivery = DateTime.Today.AddDays(2).ToString("yyyy-MM-dd");
+                Assert.Equal("7001|pending|" + delivery + "|Kiran|9000000005|500.0|CASH", Row("select bno||'|'||status||'|'||delivery_date||'|'||cust_name||'|'||cust_phone||'|'||total_amount||'|'||mop from product_billdetail"));
+                string sms = "";
+                for (int i = 0; i < 50 && !sms.Contains("7001"); i++, Thread.Sleep(200))
+                    using (var r = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) { r.BaseStream.Seek(before, SeekOrigin.Begin); sms = r.ReadToEnd(); }
+                Assert.Contains("9000000005\tDear Kiran, your order no 7001 and the delivery is on " + DateTime.Today.AddDays(2).ToString("dd-MM-yyyy"), sms);
             }
             finally { till.Close(); }
         }
