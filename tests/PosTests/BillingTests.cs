@@ -60,6 +60,12 @@ namespace PosTests
 
         public static readonly List<string> Messages = new List<string>();
 
+        /// <summary>
+        /// In the test host's AppDomain each UrlEncode of an SMS text makes Mono's System.Web put its web configuration
+        /// in place of the test's App.config (the program's own domain keeps its .exe.config); Answer puts it back.
+        /// </summary>
+        static readonly FieldInfo ConfigSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+
         /// <summary>The test's own dialogs (cashier pad, customer details): answered first, true when handled.</summary>
         static Func<Form, bool> Dialogs = f => false;
 
@@ -69,6 +75,7 @@ namespace PosTests
         /// </summary>
         static void Answer(Action step)
         {
+            object appConfig = ConfigSystem.GetValue(null);
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
@@ -83,7 +90,7 @@ namespace PosTests
             };
             timer.Start();
             try { step(); Application.DoEvents(); }
-            finally { timer.Stop(); }
+            finally { timer.Stop(); ConfigSystem.SetValue(null, appConfig); }
         }
 
         /// <summary>Text of the PDF CUPS-PDF wrote into ~/PDF after <paramref name="since"/> that holds <paramref name="expected"/>.</summary>
