@@ -30,6 +30,9 @@ namespace PosTests
             foreach (var image in Directory.GetFiles(Path.Combine(TestDb.RepoRoot, "002_PointOfSales", "images")))
                 if (!File.Exists(Path.Combine(Application.StartupPath, Path.GetFileName(image))))
                     File.Copy(image, Path.Combine(Application.StartupPath, Path.GetFileName(image)));
+            // A fresh start of the program: its shared flags (Class1) back to 0.
+            foreach (var flag in typeof(Form1).Assembly.GetType("PointOfSales.Class1").GetFields().Where(f => f.FieldType == typeof(int)))
+                flag.SetValue(null, 0);
             LoginForm login = SignInTests.OpenSignIn(local);
             Answer(() => SignInTests.SignIn(login, "ravi", "ravi123"));
             var till = (Form1)Application.OpenForms["Form1"];
