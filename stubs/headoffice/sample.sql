@@ -66,7 +66,8 @@ INSERT INTO masters_creation VALUES
   (2, 'Flat_discount', '10', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),
   (3, 'Cat_discount', '5', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),
   (4, 'Cashier_no', '11', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),
-  (5, 'declaration', 'Goods once sold will not be taken back.', 'Active', 'Jayanagar', '', '2024-01-01', 'pending');
+  (5, 'declaration', 'Goods once sold will not be taken back.', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),
+  (6, 'Cat_discount', '15', 'Active', 'Jayanagar', '', '2024-01-01', 'pending');
 INSERT INTO credit_customer VALUES
   (1, 'Green Leaf Hotel', '9000000010', '29AAAAA0000A1Z5', 'Jayanagar', 'Active', '3 9th Main, Jayanagar',
    '2024-01-01', 'pending');

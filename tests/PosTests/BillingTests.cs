@@ -359,5 +359,93 @@ namespace PosTests
             }
             finally { till.Close(); }
         }
+
+        static void Discount(Form1 till, string mode, string percent = null)
+        {
+            TestDb.Execute("update application_setting set setting_access = case setting_name when @mode then 1 else 0 end where setting_type = 'Discount'",
+                new System.Data.SQLite.SQLiteParameter("@mode", mode));
+            Click(till, "button20");
+            Find<Control>(till, "disc_given_by").Text = "Manager";
+            Find<Control>(till, "disc_given_to").Text = "Ravi";
+            if (percent != null)
+            {
+                var combo = Find<ComboBox>(till, mode == "FLAT_DISCOUNT" ? "comboBoxdiscpercent" : "categorywisecomBox");
+                combo.SelectedIndex = combo.Items.IndexOf(percent);
+            }
+            Click(till, "disc_acceptbutton");
+        }
+
+        [Theory]
+        [InlineData("DEFAULT_DISCOUNT", null, "420", "20|0")]      // each line at its product's rate: plum cake 5%, veg puff none
+        [InlineData("CATEGORY_WISE_DISCOUNT", "15", "378", "60|0")] // the picked rate, on lines whose product has a rate
+        [InlineData("FLAT_DISCOUNT", "10", "397", "40|2")]          // the picked rate on every line
+        public void Discounts_take_their_rates_per_line_by_mode(string mode, string percent, string total, string perLine)
+        {
+            var till = Till();
+            try
+            {
+                Press(Product(till, "PLUM CAKE"));
+                Press(Product(till, "VEG PUFF"));
+                Assert.Equal("441", Text(till, "sumtaotatal"));
+                Discount(till, mode, percent);
+                Assert.Equal(total, Text(till, "sumtaotatal"));
+                Assert.Equal(perLine, string.Join("|", till.Cartdataview.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["disc_amt"].Value)));
+            }
+            finally { till.Close(); }
+        }
+
+        [Fact]
+        public void Multi_split_balance_refuses_more_than_the_bill_and_accepts_only_an_exact_split()
+        {
+            var till = Till();
+            try
+            {
+                Press(Product(till, "PLUM CAKE"));
+                Pay(till, "MULTI");
+                Assert.Equal("420", Text(till, "multi_balance"));
+                Messages.Clear();
+                Answer(() => Find<Control>(till, "multi_cash").Text = "500");
+                Assert.Equal(new[] { "Please enter valid amount" }, Messages);
+                Assert.Equal("0", Text(till, "multi_cash"));
+                Assert.Equal("420", Text(till, "multi_balance"));
+                Find<Control>(till, "multi_card").Text = "300";
+                Find<Control>(till, "multi_paytm").Text = "200";
+                Assert.Equal("0", Text(till, "multi_paytm"));
+                Assert.Equal("120", Text(till, "multi_balance"));
+                Assert.False(Find<Control>(till, "multi_accept").Enabled);
+                Find<Control>(till, "multi_paytm").Text = "120";
+                Assert.Equal("0", Text(till, "multi_balance"));
+                Assert.True(Find<Control>(till, "multi_accept").Enabled);
+                Assert.False(Find<Control>(till, "multi_cash").Enabled);
+            }
+            finally { till.Close(); }
+        }
+
+        [Fact]
+        public void Invoices_are_numbered_per_day_on_a_santhe_till_and_per_financial_year_otherwise()
+        {
+            var till = Till();
+            try
+            {
+                string fy = (string)Shared("fy"), today = DateTime.Today.ToString("yyyy-MM-dd"), fyStart = (string)Shared("fy_start");
+                string yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+                foreach (var bill in new[] { "9|" + yesterday + "|CASH", "3|" + today + "|CASH", "20|" + today + "|CREDIT", "57|" + DateTime.Parse(fyStart).AddDays(-1).ToString("yyyy-MM-dd") + "|CASH" })
+                    TestDb.Execute("insert into product_billdetail (in_no, invoice_date, mop) values (@n, @d, @m)", new System.Data.SQLite.SQLiteParameter("@n", bill.Split('|')[0]),
+                        new System.Data.SQLite.SQLiteParameter("@d", bill.Split('|')[1]), new System.Data.SQLite.SQLiteParameter("@m", bill.Split('|')[2]));
+                // The sample outlet has the santhe button: numbers run per day, credit bills aside.
+                Assert.Equal(1, Shared("flag_santhe_enabled"));
+                Press(Product(till, "VEG PUFF"));
+                Click(till, "print_button");
+                Assert.Equal("JN" + fy + "000004", Row("select invoice_no from product_billdetail where bill_id = (select max(bill_id) from product_billdetail)"));
+                Assert.Equal("JN" + fy + "000005", Text(till, "label34"));
+                // Without it they run through the financial year (yesterday's 9 counts, last year's 57 does not).
+                typeof(Form1).Assembly.GetType("PointOfSales.Class1").GetField("flag_santhe_enabled").SetValue(null, 0);
+                Press(Product(till, "VEG PUFF"));
+                Click(till, "print_button");
+                Assert.Equal("JN" + fy + "000010", Row("select invoice_no from product_billdetail where bill_id = (select max(bill_id) from product_billdetail)"));
+                Assert.Equal("JN" + fy + "000011", Text(till, "label34"));
+            }
+            finally { till.Close(); }
+        }
     }
 }
