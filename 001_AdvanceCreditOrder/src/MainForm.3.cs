@@ -1275,7 +1275,7 @@ namespace Advance_Credit_Order
                                         Total_disc.Text = "0";
                                         Total_taxableAmt.Text = "0";
                                         Total_taxAmt.Text = "0";
-                                        textBox65.Text = Convert.ToDouble(tbl.Rows[0][34]).ToString();
+                                        textBox65.Text = Balance.Text = Convert.ToDouble(tbl.Rows[0][27]).ToString();
                                         if (tbl.Rows[0][39].ToString() == "NC")
                                         {
                                             textBox12.Text = tbl.Rows[0][49].ToString();

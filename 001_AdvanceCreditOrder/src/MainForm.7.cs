@@ -111,6 +111,7 @@ namespace Advance_Credit_Order
                         setting_title = row["setting_title"].ToString()
                     }).ToList();
                     setting_list = JsonConvert.SerializeObject(sett);
+                    textBox55.Text = textBox9.Text = branch_name.Text = Class1.branch_name;
                 }
             }
         }
@@ -254,6 +255,7 @@ namespace Advance_Credit_Order
             tot_taxable.Text = Math.Round(sum("Column17"), 2).ToString();
             tot_tax.Text = Math.Round(sum("Column19"), 2).ToString();
             textBox82.Text = Math.Round(sum("Column21")).ToString();
+            textBox24.Text = (percent(textBox82.Text) - percent(textBox80.Text)).ToString();
         }
 
         /// <summary>The chosen combination: its id is the order type, its categories fill catCombo.</summary>
@@ -324,6 +326,208 @@ namespace Advance_Credit_Order
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (tabControl1.SelectedTab == tabPage11) order_list_refresh();
+        }
+
+        /// <summary>The product of the chosen category, as its order grid needs it (the first if names repeat).</summary>
+        private DataRow product_row(string name, string category)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                conn.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand("select p.pr_id,p.product_name,p.uom,p.basic_rate,p.basic_tax_percent,p.price,p.pr_cat_id,p.hsn_code,p.product_no from product p,product_category c where p.pr_cat_id=c.pr_cat_id and p.product_name=@name and c.pr_cat_name=@category", conn))
+                {
+                    cmd.Parameters.AddWithValue("@name", name);
+                    cmd.Parameters.AddWithValue("@category", category);
+                    DataTable dt = new DataTable();
+                    new SQLiteDataAdapter(cmd).Fill(dt);
+                    return dt.Rows.Count == 0 ? null : dt.Rows[0];
+                }
+            }
+        }
+
+        /// <summary>
+        /// A chosen product goes into the advance grid as one piece, priced from the product row the
+        /// way the order-edit path prices a bill line; the ticked discount and the totals follow.
+        /// </summary>
+        private void Product_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DataRow p = product_row(Product.Text, Category.Text);
+            if (p == null) return;
+            double basic = percent(p["basic_rate"].ToString()), tax = percent(p["basic_tax_percent"].ToString());
+            dataGridView1.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), basic.ToString(), "1", basic, tax.ToString(), Math.Round(basic * tax / 100, 2),
+                p["price"].ToString(), Math.Round(basic + basic * tax / 100), p["pr_cat_id"].ToString(), new Bitmap(Application.StartupPath + "/remove.png"), tax / 2, tax / 2,
+                Math.Round(basic * tax / 200, 3), Math.Round(basic * tax / 200, 3), 0, basic, 0, 0, 0, 0, Category.Text, 0, basic, p["hsn_code"].ToString(), p["product_no"].ToString());
+            grid_discount(row => cat_disc.Checked ? product_discount(row.Cells["Column1"].Value) : Flat_disc.Checked ? percent(flat_combo.Text) : Custom_disc.Checked ? percent(cust_combo.Text) : 0);
+            finalcalculation();
+        }
+
+        /// <summary>Opens the print preview, then the print dialog, and prints the bill in Class1.bill_id, as the credit save does.</summary>
+        private void print_order()
+        {
+            PrintDialog pd = new PrintDialog();
+            PrintPreviewDialog dialog = new PrintPreviewDialog();
+            printDocument1.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("MyPaper", 840, 1240);
+            dialog.WindowState = FormWindowState.Maximized;
+            dialog.ClientSize = this.Size;
+            dialog.Document = printDocument1;
+            dialog.ShowDialog();
+            pd.Document = printDocument1;
+            if (pd.ShowDialog() == DialogResult.OK)
+            {
+                printDocument1.Print();
+            }
+        }
+
+        /// <summary>Sends one SMS through a link of the head office (the link already holds its query string).</summary>
+        private static void send_sms(string link, string to, string message)
+        {
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    client.DownloadString(link + "&to=" + to + "&message=" + System.Web.HttpUtility.UrlEncode(message, System.Text.Encoding.GetEncoding("ISO-8859-1")));
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// The save button of the advance tab: a new order (Insert, or InsertWithDisc when a
+        /// discount is ticked), an edit from the order list (Update / UpdateWithDisc, with the edit
+        /// notice) or a hand-over on the delivery day (advance_invoice); then the order form or the
+        /// invoice is printed and the tab emptied for the next order.
+        /// </summary>
+        private void save_update_Click(object sender, EventArgs e)
+        {
+            bool disc = cat_disc.Checked || Flat_disc.Checked || Custom_disc.Checked;
+            if (dataGridView1.Rows.Count == 0 || cust_name.Text == "" || cust_phone.Text == "" || Delivery_time.Text == "" || (Ord_takenby.Text == "" && Class1.billflag != 1))
+            {
+                MessageBox.Show("Enter the customer name and mobile, the delivery time, the order taker and at least one item");
+                return;
+            }
+            if (disc && textBox1.Text == "" && Class1.billflag != 1)
+            {
+                MessageBox.Show("Enter The Discount Given By:");
+                textBox1.Focus();
+                return;
+            }
+            if (Class1.billflag == 1)
+            {
+                advance_invoice();
+            }
+            else if (Class1.editflag == 1)
+            {
+                if (disc) new functions.UpdateWithDisc().Update_disc(); else new functions.Update().update();
+                send_sms(Class1.advanceOrder_edit_intimation_link, Class1.advanceOrder_edit_intimation_num, "The order no " + textBox46.Text + ", has been modified by " + Ord_takenby.Text + ".");
+            }
+            else
+            {
+                if (disc) new functions.InsertWithDisc().insert_disc(); else new functions.Insert().insert();
+            }
+            print_order();
+            clearTab1();
+            Class1.editflag = Class1.billflag = 0;
+            BillNoGen();
+            order_list_refresh();
+        }
+
+        /// <summary>
+        /// Hand-over of an advance order on its delivery day: the balance is paid in the chosen mode
+        /// (one payments_details row, or one per MULTI part), the bill takes the next invoice number
+        /// of the year (prefix + fy + 6 digits, as Combo_Invoice numbers it), is settled and closed,
+        /// and the customer is told it was delivered.
+        /// </summary>
+        public void advance_invoice()
+        {
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            double bal = percent(Balance.Text);
+            using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
+            {
+                conn.Open();
+                Func<string, object[], object> run = (sql, values) =>
+                {
+                    using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+                    {
+                        for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                        return cmd.ExecuteScalar();
+                    }
+                };
+                int no = Convert.ToInt32(run("select ifnull(max(in_no),0)+1 from product_billdetail where mop!='CREDIT' and invoice_date BETWEEN @p0 and @p1", new object[] { Class1.fy_start, Class1.fy_end }));
+                int pm_no = Convert.ToInt32(run("select ifnull(max(paid_amount),0)+1 from payments_details where bill_id=@p0", new object[] { Class1.bill_id }));
+                string mode = bal > 0 ? Class1.presentPayment : "";
+                var parts = mode == "MULTI" ? new[] { new[] { "CARD", multi_card.Text }, new[] { "CASH", multi_cash.Text }, new[] { "PAYTM", multi_paytm.Text }, new[] { "PHONEPE", multi_Phonepe.Text } }
+                    : new[] { new[] { mode, bal.ToString() } };
+                foreach (var part in parts.Where(x => bal > 0 && percent(x[1]) != 0))
+                    run("insert into payments_details(payment_date,payment_types,multi_payment,branch,bill_id,user_name,payment_status,paid_amount)values(@p0,@p1,@p2,@p3,@p4,@p5,'pending',@p6)",
+                        new object[] { today, part[0], part[1], textBox55.Text, Class1.bill_id, Class1.userid, pm_no });
+                run("UPDATE product_billdetail SET in_no=@p0,invoice_no=@p1,invoice_date=@p2,invoice_time=@p3,final_mop=case when @p4='' then final_mop else @p4 end,balance_amount='0',paid_amt=@p5,total_paid_amount=total_amount,stlmnt_date=@p2,stlmnt_status='settled',status='closed' where bill_id=@p6",
+                    new object[] { no, Class1.outlet_details.Rows[0][9].ToString() + Class1.fy + no.ToString("000000"), today, DateTime.Now.ToString("hh:mm tt"), mode, bal, Class1.bill_id });
+                run("UPDATE billed_product SET bill_status='closed',sd_status='pending' where bill_id=@p0", new object[] { Class1.bill_id });
+            }
+            send_sms(Class1.advanceOrder_invoice_msg_link, cust_phone.Text, "Dear " + cust_name.Text + ", your order no " + textBox46.Text + ", has been delivered. We thank you for your order. Hope to see you soon. Regards, Team " + Class1.branch_title);
+        }
+
+        /// <summary>A chosen combo category fills the combo product list (its id in textBox92).</summary>
+        private void catCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            textBox92.Text = category_id(catCombo.Text);
+            new functions.Basic_Functions().COMBO_prload();
+        }
+
+        /// <summary>A chosen combo product goes into the combo grid as one piece, in the columns Combo_Insert reads.</summary>
+        private void pr_Combo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DataRow p = product_row(pr_Combo.Text, catCombo.Text);
+            if (p == null) return;
+            double basic = percent(p["basic_rate"].ToString()), tax = percent(p["basic_tax_percent"].ToString()), half = Math.Round(basic * tax / 200, 3);
+            dataGridView4.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), "1", new Bitmap(Application.StartupPath + "/remove.png"), catCombo.Text, basic,
+                basic, tax, Math.Round(basic * tax / 100, 2), tax / 2, tax / 2, half, half, half, half, basic, Math.Round(basic + basic * tax / 100, 2), p["hsn_code"].ToString(), p["product_no"].ToString());
+            combo_calculation();
+        }
+
+        /// <summary>The advance of a combo order: paid so far (textBox84) plus this advance is textBox80, the rest the balance.</summary>
+        private void CAdvance_TextChanged(object sender, EventArgs e)
+        {
+            textBox80.Text = (percent(textBox84.Text) + percent(CAdvance.Text)).ToString();
+            textBox24.Text = (percent(textBox82.Text) - percent(textBox80.Text)).ToString();
+            combo_check_negetive();
+            tableLayoutPanel14.Enabled = percent(CAdvance.Text) != 0;
+        }
+
+        /// <summary>
+        /// The save button of the combo tab: a new combo order (Combo_Insert), an edit (Combo_Update)
+        /// or the hand-over invoice (Combo_Invoice, the balance textBox25 paid now); then printed.
+        /// </summary>
+        private void c_save_Click(object sender, EventArgs e)
+        {
+            if (dataGridView4.Rows.Count == 0 || c_cust_name.Text == "" || c_cust_mbl.Text == "" || c_delivery_time.Text == "")
+            {
+                MessageBox.Show("Enter the customer name and mobile, the delivery time and at least one item");
+                return;
+            }
+            if (Class1.combo_bill == 1)
+            {
+                textBox24.Text = textBox25.Text;
+                new functions.Combo_Invoice().comb_invoice_creation();
+            }
+            else if (Class1.combo_edit == 1)
+            {
+                new functions.Combo_Update().combo_Update();
+            }
+            else
+            {
+                new functions.Combo_Insert().combo_in();
+            }
+            Class1.bill_id = Class1.combo_bill_id;
+            print_order();
+            Class1.combo_bill = Class1.combo_edit = 0;
+            dataGridView4.Rows.Clear();
+            CAdvance.Text = "0";
+            Combo.Enabled = panel13.Enabled = dataGridView4.Enabled = tableLayoutPanel11.Enabled = tableLayoutPanel12.Enabled = tableLayoutPanel15.Enabled = true;
+            Combo_BillNoGen();
+            order_list_refresh();
         }
     }
 }

@@ -235,6 +235,7 @@ namespace Advance_Credit_Order
             this.cr_grandTot = new System.Windows.Forms.TextBox();
             this.button2 = new System.Windows.Forms.Button();
             this.cr_save = new System.Windows.Forms.Button();
+            this.c_save = new System.Windows.Forms.Button();
             this.c_cust_name = new System.Windows.Forms.ComboBox();
             this.c_cust_mbl = new System.Windows.Forms.ComboBox();
             this.c_cust_gst = new System.Windows.Forms.TextBox();
@@ -1905,6 +1906,10 @@ namespace Advance_Credit_Order
             this.cr_save.TabIndex = 192;
             this.cr_save.Text = "Save";
             this.cr_save.UseVisualStyleBackColor = true;
+            this.c_save.Location = new System.Drawing.Point(900, 600);
+            this.c_save.Name = "c_save";
+            this.c_save.Size = new System.Drawing.Size(82, 26);
+            this.c_save.Text = "Save";
             // tabPage11_top
             this.label_textBox78.Location = new System.Drawing.Point(3, 7);
             this.label_textBox78.Name = "label_textBox78";
@@ -2204,6 +2209,8 @@ namespace Advance_Credit_Order
             this.tabPage2.Leave += new System.EventHandler(this.tabPage2_Leave);
             this.dataGridView3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView3_CellContentClick);
             this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
+            // Mono's print preview leaves its own controller on the document: after each run the document goes to the printer again.
+            this.printDocument1.EndPrint += (s, e) => this.printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
             this.panel2.Paint += new System.Windows.Forms.PaintEventHandler(this.panel2_Paint);
             this.tabPage4.Enter += new System.EventHandler(this.multi_load);
             this.tabPage16.Enter += new System.EventHandler(this.combo_multi_load);
@@ -2226,6 +2233,15 @@ namespace Advance_Credit_Order
             this.Category.SelectedIndexChanged += new System.EventHandler(this.Category_SelectedIndexChanged);
             this.cr_category.SelectedIndexChanged += new System.EventHandler(this.cr_category_SelectedIndexChanged);
             this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+            this.Product.SelectedIndexChanged += new System.EventHandler(this.Product_SelectedIndexChanged);
+            this.save_update.Click += new System.EventHandler(this.save_update_Click);
+            this.cr_save.Click += new System.EventHandler(this.button2_Click);
+            this.dataGridView1.RowsAdded += (s, e) => this.save_update.Enabled = true;
+            this.dataGridView2.RowsAdded += (s, e) => this.cr_save.Enabled = this.button2.Enabled = true;
+            this.catCombo.SelectedIndexChanged += new System.EventHandler(this.catCombo_SelectedIndexChanged);
+            this.pr_Combo.SelectedIndexChanged += new System.EventHandler(this.pr_Combo_SelectedIndexChanged);
+            this.CAdvance.TextChanged += new System.EventHandler(this.CAdvance_TextChanged);
+            this.c_save.Click += new System.EventHandler(this.c_save_Click);
             this.Controls.Add(this.tabControl1);
             this.tabControl1.Controls.Add(this.tabPage1);
             this.tabControl1.Controls.Add(this.tabPage2);
@@ -2546,6 +2562,7 @@ namespace Advance_Credit_Order
             this.tabPage2.Controls.Add(this.cr_grandTot);
             this.tabPage2.Controls.Add(this.button2);
             this.tabPage2.Controls.Add(this.cr_save);
+            this.tabPage15.Controls.Add(this.c_save);
             this.tabPage11.Controls.Add(this.label_textBox78);
             this.tabPage11.Controls.Add(this.textBox78);
             this.tabPage11.Controls.Add(this.label_dateTimePicker7);
@@ -2786,6 +2803,7 @@ namespace Advance_Credit_Order
         public System.Windows.Forms.TextBox cr_grandTot;
         public System.Windows.Forms.Button button2;
         public System.Windows.Forms.Button cr_save;
+        public System.Windows.Forms.Button c_save;
         public System.Windows.Forms.ComboBox c_cust_name;
         public System.Windows.Forms.ComboBox c_cust_mbl;
         public System.Windows.Forms.TextBox c_cust_gst;
