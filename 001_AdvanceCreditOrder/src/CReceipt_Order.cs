@@ -60,6 +60,7 @@ namespace Advance_Credit_Order
 
             // Each call adds another handler, so calling this twice on the same instance draws the
             // page twice and doubles the tax and total sums for that print.
+            prntdoc.PrintPage += MainForm.mono_page;
             prntdoc.PrintPage += new PrintPageEventHandler(print_Receipt);
 
             prntprvw.Document = prntdoc;

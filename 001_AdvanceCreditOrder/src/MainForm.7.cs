@@ -361,6 +361,20 @@ namespace Advance_Credit_Order
             finalcalculation();
         }
 
+        /// <summary>
+        /// Under Mono a printer page is drawn in points where Windows draws in hundredths of an
+        /// inch, and text laid out in a rectangle is lost; the page is set to points scaled to
+        /// hundredths before the bill is drawn (not on the preview, which is right as it is).
+        /// </summary>
+        public static void mono_page(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") != null && !((System.Drawing.Printing.PrintDocument)sender).PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
+        }
+
         /// <summary>Opens the print preview, then the print dialog, and prints the bill in Class1.bill_id, as the credit save does.</summary>
         private void print_order()
         {

@@ -2208,6 +2208,7 @@ namespace Advance_Credit_Order
             this.tabPage1.Leave += new System.EventHandler(this.tabPage1_Leave);
             this.tabPage2.Leave += new System.EventHandler(this.tabPage2_Leave);
             this.dataGridView3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView3_CellContentClick);
+            this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(MainForm.mono_page);
             this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
             // Mono's print preview leaves its own controller on the document: after each run the document goes to the printer again.
             this.printDocument1.EndPrint += (s, e) => this.printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
