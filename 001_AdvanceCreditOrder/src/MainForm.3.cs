@@ -667,7 +667,7 @@ namespace Advance_Credit_Order
                                             total_amt,
                                             tbl.Rows[i][67].ToString(),
                                             price,
-                                            tbl.Rows[i][65].ToString(),
+                                            tbl.Rows[i][80].ToString(),
                                             tblrr.Rows[0][5].ToString(),
                                             tbl.Rows[i][95].ToString()
                                             );

@@ -347,7 +347,8 @@ namespace Advance_Credit_Order
 
         /// <summary>
         /// A chosen product goes into the advance grid as one piece, priced from the product row the
-        /// way the order-edit path prices a bill line; the ticked discount and the totals follow.
+        /// way the order-edit path prices a bill line (the category column holds the category id,
+        /// as billed_product.cat_name does); the ticked discount and the totals follow.
         /// </summary>
         private void Product_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -356,7 +357,7 @@ namespace Advance_Credit_Order
             double basic = percent(p["basic_rate"].ToString()), tax = percent(p["basic_tax_percent"].ToString());
             dataGridView1.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), basic.ToString(), "1", basic, tax.ToString(), Math.Round(basic * tax / 100, 2),
                 p["price"].ToString(), Math.Round(basic + basic * tax / 100), p["pr_cat_id"].ToString(), new Bitmap(Application.StartupPath + "/remove.png"), tax / 2, tax / 2,
-                Math.Round(basic * tax / 200, 3), Math.Round(basic * tax / 200, 3), 0, basic, 0, 0, 0, 0, Category.Text, 0, basic, p["hsn_code"].ToString(), p["product_no"].ToString());
+                Math.Round(basic * tax / 200, 3), Math.Round(basic * tax / 200, 3), 0, basic, 0, 0, 0, 0, p["pr_cat_id"].ToString(), 0, basic, p["hsn_code"].ToString(), p["product_no"].ToString());
             grid_discount(row => cat_disc.Checked ? product_discount(row.Cells["Column1"].Value) : Flat_disc.Checked ? percent(flat_combo.Text) : Custom_disc.Checked ? percent(cust_combo.Text) : 0);
             finalcalculation();
         }
@@ -392,9 +393,10 @@ namespace Advance_Credit_Order
             }
         }
 
-        /// <summary>Sends one SMS through a link of the head office (the link already holds its query string).</summary>
+        /// <summary>Sends one SMS through a link of the head office (the link already holds its query string); none without a link, as Insert does.</summary>
         private static void send_sms(string link, string to, string message)
         {
+            if (link == "") return;
             try
             {
                 using (System.Net.WebClient client = new System.Net.WebClient())
@@ -496,7 +498,7 @@ namespace Advance_Credit_Order
             DataRow p = product_row(pr_Combo.Text, catCombo.Text);
             if (p == null) return;
             double basic = percent(p["basic_rate"].ToString()), tax = percent(p["basic_tax_percent"].ToString()), half = Math.Round(basic * tax / 200, 3);
-            dataGridView4.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), "1", new Bitmap(Application.StartupPath + "/remove.png"), catCombo.Text, basic,
+            dataGridView4.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), "1", new Bitmap(Application.StartupPath + "/remove.png"), p["pr_cat_id"].ToString(), basic,
                 basic, tax, Math.Round(basic * tax / 100, 2), tax / 2, tax / 2, half, half, half, half, basic, Math.Round(basic + basic * tax / 100, 2), p["hsn_code"].ToString(), p["product_no"].ToString());
             combo_calculation();
         }
@@ -542,6 +544,24 @@ namespace Advance_Credit_Order
             Combo.Enabled = panel13.Enabled = dataGridView4.Enabled = tableLayoutPanel11.Enabled = tableLayoutPanel12.Enabled = tableLayoutPanel15.Enabled = true;
             Combo_BillNoGen();
             order_list_refresh();
+        }
+    }
+
+    /// <summary>
+    /// The order screen's date picker: its Text takes any date text, as on Windows (the code sets
+    /// dates read back from the database, "yyyy-MM-dd", into pickers showing "dd-MM-yyyy"; Mono's
+    /// picker parses only its own custom format).
+    /// </summary>
+    public class DatePicker : DateTimePicker
+    {
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                DateTime date;
+                if (DateTime.TryParse(value, out date)) Value = date; else base.Text = value;
+            }
         }
     }
 }

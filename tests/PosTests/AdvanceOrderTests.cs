@@ -33,6 +33,14 @@ namespace PosTests
             // The forms load their images from the startup folder, here the test host's.
             foreach (var image in new[] { "remove.png", "network_error.PNG" })
                 System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, image), System.IO.Path.Combine(Application.StartupPath, image), true);
+            // Under the test host Mono's System.Web, asked for its encoder by HttpUtility, puts its own configuration
+            // in place (a web one, without this test's connection string); an encoder set beforehand keeps it out.
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+            // A program start: no order open for edit or hand-over.
+            Class1.editflag = Class1.billflag = Class1.cr_editflag = Class1.combo_edit = Class1.combo_bill = 0;
+            // The SMS links sms_data_load fetches at sign-in: the gateway of the head office stand-in.
+            Class1.advanceOrder_place_msg_link = Class1.advanceOrder_edit_intimation_link = Class1.advanceOrder_invoice_msg_link = "http://127.0.0.1:8089/sms?sender=TEST";
+            Class1.advanceOrder_edit_intimation_num = "9000000000";
             var form = new MainForm();
             form.Show();
             Application.DoEvents();
@@ -51,6 +59,31 @@ namespace PosTests
         internal static void Pay(MainForm form, string mode)
         {
             form.tableLayoutPanel1.Controls.OfType<RadioButton>().Single(r => r.Text == mode).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Places an order for one PLUM CAKE (420 with tax) with a cash advance, as the first test does.</summary>
+        internal static void Place(MainForm form, string advance)
+        {
+            Customer(form, "Ravi Kumar", "9000000003");
+            Ui.Pick(form, "Category", "BAKERY");
+            Ui.Pick(form, "Product", "PLUM CAKE");
+            form.Advance.Text = advance;
+            Pay(form, "CASH");
+            Ui.Click(form, "save_update");
+        }
+
+        /// <summary>Clicks a button cell of the order list row of the bill (9 view, 10 edit, 11 hand over).</summary>
+        internal static void ListAction(MainForm form, int column)
+        {
+            form.tabControl1.SelectedTab = form.tabPage11;
+            Application.DoEvents();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f != form && f.Modal) { Ui.Messages.Add(f.Text); (f.AcceptButton as Button ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK"))?.PerformClick(); if (f is PrintPreviewDialog) f.Close(); } };
+            timer.Start();
+            typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form.dataGridView3, new object[] { new DataGridViewCellEventArgs(column, 0) });
+            timer.Stop();
             Application.DoEvents();
         }
 
@@ -75,6 +108,55 @@ namespace PosTests
                 Assert.Equal("CASH|100.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details"));
                 Assert.Contains(bill, Ui.PrintedSince(since, bill));
                 Assert.Equal("JNAD" + Class1.fy + "0002", form.textBox46.Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Edited_order_keeps_its_lines_and_adds_the_new_advance()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Place(form, "100");
+                ListAction(form, 10);
+                Assert.Equal(1, Class1.editflag);
+                form.Ord_takenby.Text = "ravi";
+                Ui.Pick(form, "Category", "BAKERY");
+                Ui.Pick(form, "Product", "VEG PUFF");
+                form.Advance.Text = "50";
+                Pay(form, "CASH");
+                var since = DateTime.UtcNow;
+                Ui.Click(form, "save_update");
+                Assert.Equal("441.0|150.0|291.0", TestDb.Scalar("select total_amount||'|'||advance_amount||'|'||balance_amount from product_billdetail"));
+                Assert.Equal("PLUM CAKE 400.0 400.0;VEG PUFF 20.0 20.0", TestDb.Scalar("select group_concat(product_name||' '||price||' '||item_taxable_amt,';') from (select * from billed_product order by bill_pr_id)"));
+                Assert.Equal("CASH 100.0;CASH 50.0", TestDb.Scalar("select group_concat(payment_types||' '||multi_payment,';') from payments_details"));
+                Assert.Contains("PLUM CAKE", Ui.PrintedSince(since, "VEG PUFF"));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Hand_over_settles_the_balance_and_invoices_the_order()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Place(form, "100");
+                ListAction(form, 11);
+                Assert.Equal("320", form.Balance.Text);
+                Pay(form, "CARD");
+                var since = DateTime.UtcNow;
+                Ui.Click(form, "save_update");
+                string invoice = "JN" + Class1.fy + "000001";
+                Assert.Equal(invoice + "|closed|0.0|CARD", TestDb.Scalar("select invoice_no||'|'||status||'|'||balance_amount||'|'||final_mop from product_billdetail"));
+                Assert.Equal("CASH 100.0;CARD 320.0", TestDb.Scalar("select group_concat(payment_types||' '||multi_payment,';') from payments_details"));
+                Assert.Contains("Invoice No", Ui.PrintedSince(since, invoice));
+                form.tabControl1.SelectedTab = form.tabPage11;
+                Application.DoEvents();
+                Assert.Equal(0, form.dataGridView3.Rows.Count);
             }
             finally { form.Close(); }
         }
