@@ -398,7 +398,7 @@ namespace Advance_Credit_Order
                 using (SQLiteConnection cn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     cn.Open();
-                    string query = "select discount_perc,basic_rate,basic_tax_percent from product where pr_id=@pr_id";
+                    string query = "select discount_perc,basic_rate,basic_tax_percent,hsn_code,product_no from product where pr_id=@pr_id";
                     using (SQLiteCommand cmd = new SQLiteCommand(query, cn))
                     {
                         cmd.Parameters.AddWithValue("@pr_id", textBox42.Text);
@@ -438,21 +438,19 @@ namespace Advance_Credit_Order
                         final_rest = (total_after_discount) + (aftr_tax);
                         total_val_without_tax = ((basic_rate) * (Convert.ToDouble(cr_QTY.Text)));
 
-                        // Only a product with both a nonzero tax and a nonzero discount gets its
-                        // computed tax and discount columns. If either one is "0", all of those
-                        // columns are written as "0", while total_after_discount and final_rest
-                        // still carry the computed values.
+                        // Both branches fill the columns dataGridView2 has; the category id, HSN code
+                        // and product number go last, as the order-edit path loads them.
                         if ((dt.Rows[0][2].ToString() != "0") && (dt.Rows[0][0].ToString() != "0"))
                         {
                             // The column order of this Add call must match the column order of
                             // dataGridView2; values are placed by position, not by name.
                             dataGridView2.Rows.Add(textBox42.Text, cr_product.Text, label28.Text, textBox43.Text, cr_QTY.Text, total_val_without_tax, textBox44.Text, textBox45.Text, cr_price.Text, cr_totalPrice.Text,
-                       textBox41.Text, "X", cgst_percent, sgst_percent, cgst_amt.ToString("#.##"), sgst_amt.ToString("#.##"), discount_amount.ToString("#.##"), total_after_discount.ToString("#.##"), aftr_tax.ToString("#.##"), cgst_after_discount.ToString("#.##"), sgst_after_discount.ToString("#.##"), final_rest.ToString("#.##"), cr_category.Text, textBox51.Text);
+                       textBox41.Text, null, textBox41.Text, dt.Rows[0][3].ToString(), dt.Rows[0][4].ToString());
                         }
                         else
                         {
                             dataGridView2.Rows.Add(textBox42.Text, cr_product.Text, label28.Text, textBox43.Text, cr_QTY.Text, total_val_without_tax, textBox44.Text, textBox45.Text, cr_price.Text, cr_totalPrice.Text,
-                       textBox41.Text, "X", cgst_percent, sgst_percent, "0", "0", "0", total_after_discount.ToString("#.##"), "0", "0", "0", final_rest.ToString("#.##"), cr_category.Text, textBox51.Text);
+                       textBox41.Text, null, textBox41.Text, dt.Rows[0][3].ToString(), dt.Rows[0][4].ToString());
                         }
                         textBox54.Text = (Convert.ToDouble(textBox54.Text) + Convert.ToDouble(cr_QTY.Text)).ToString();
                         textBox42.Text = "0";

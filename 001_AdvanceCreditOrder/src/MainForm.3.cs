@@ -91,7 +91,7 @@ namespace Advance_Credit_Order
                                 this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                 previewDialog.WindowState = FormWindowState.Maximized;
                                 previewDialog.ClientSize = this.Size;
-                                ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                no_print_button(previewDialog);
                                 previewDialog.Document = printDocument1;
                                 // The preview is modal. The print dialog opens only after it is
                                 // closed, and cancelling that dialog prints nothing.
@@ -115,7 +115,7 @@ namespace Advance_Credit_Order
                                     this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                     previewDialog.WindowState = FormWindowState.Maximized;
                                     previewDialog.ClientSize = this.Size;
-                                    ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                    no_print_button(previewDialog);
                                     previewDialog.Document = printDocument1;
                                     previewDialog.ShowDialog();
                                     printDialog1.Document = printDocument1;
@@ -135,7 +135,7 @@ namespace Advance_Credit_Order
                                     this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                     previewDialog.WindowState = FormWindowState.Maximized;
                                     previewDialog.ClientSize = this.Size;
-                                    ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                    no_print_button(previewDialog);
                                     previewDialog.Document = printDocument1;
                                     previewDialog.ShowDialog();
                                     // No Document is attached here. The dialog is used only to
@@ -1199,7 +1199,7 @@ namespace Advance_Credit_Order
                                         this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                         previewDialog.WindowState = FormWindowState.Maximized;
                                         previewDialog.ClientSize = this.Size;
-                                        ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                        no_print_button(previewDialog);
                                         previewDialog.Document = printDocument1;
                                         previewDialog.ShowDialog();
                                         printDialog1.Document = printDocument1;

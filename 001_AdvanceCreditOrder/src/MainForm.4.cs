@@ -289,7 +289,7 @@ namespace Advance_Credit_Order
 
                                 dialog.WindowState = FormWindowState.Maximized;
                                 dialog.ClientSize = this.Size;
-                                ((ToolStripButton)((ToolStrip)dialog.Controls[1]).Items[0]).Enabled = false;
+                                no_print_button(dialog);
                                 dialog.Document = printDocument1;
                                 dialog.ShowDialog();
                                 pd.Document = printDocument1;
@@ -299,10 +299,10 @@ namespace Advance_Credit_Order
                                 }
 
                                     // The bill view is cleared first, and only then is the next
-                                    // bill number generated. BillNoGen therefore runs against an
+                                    // bill number generated. CRBillNoGen therefore runs against an
                                     // emptied form.
                                     clearTab1();
-                                    BillNoGen();
+                                    CRBillNoGen();
                              }
                             else if (!cr_custom.Checked && !cr_cat.Checked && !cr_flat.Checked )
                             {
@@ -333,7 +333,7 @@ namespace Advance_Credit_Order
                                 printDocument1.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("MyPaper", 840, 1240);
                                 dialog.WindowState = FormWindowState.Maximized;
                                 dialog.ClientSize = this.Size;
-                                ((ToolStripButton)((ToolStrip)dialog.Controls[1]).Items[0]).Enabled = false;
+                                no_print_button(dialog);
                                 dialog.Document = printDocument1;
                                 dialog.ShowDialog();
                                 pd.Document = printDocument1;
@@ -343,7 +343,7 @@ namespace Advance_Credit_Order
                                 }
 
                                     clearTab1();
-                                    BillNoGen();
+                                    CRBillNoGen();
                                 
                             }
                            
@@ -415,7 +415,7 @@ namespace Advance_Credit_Order
                                 printDocument1.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("MyPaper", 840, 1240);
                                 dialog.WindowState = FormWindowState.Maximized;
                                 dialog.ClientSize = this.Size;
-                                ((ToolStripButton)((ToolStrip)dialog.Controls[1]).Items[0]).Enabled = false;
+                                no_print_button(dialog);
                                 dialog.Document = printDocument1;
                                 dialog.ShowDialog();
                                 pd.Document = printDocument1;
@@ -425,7 +425,7 @@ namespace Advance_Credit_Order
                                 }
 
                                 clearTab1();
-                                    BillNoGen();
+                                    CRBillNoGen();
                                     sql_conn.Close();
                                 }
                                 else if (!cr_custom.Checked && !cr_cat.Checked && !cr_flat.Checked )
@@ -459,7 +459,7 @@ namespace Advance_Credit_Order
                                 printDocument1.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("MyPaper", 840, 1240);
                                 dialog.WindowState = FormWindowState.Maximized;
                                 dialog.ClientSize = this.Size;
-                                ((ToolStripButton)((ToolStrip)dialog.Controls[1]).Items[0]).Enabled = false;
+                                no_print_button(dialog);
                                 dialog.Document = printDocument1;
                                 dialog.ShowDialog();
                                 pd.Document = printDocument1;
@@ -469,7 +469,7 @@ namespace Advance_Credit_Order
                                 }
 
                                     clearTab1();
-                                    BillNoGen();
+                                    CRBillNoGen();
                                     sql_conn.Close();
                                 }
                                 

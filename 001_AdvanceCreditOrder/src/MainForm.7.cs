@@ -376,6 +376,17 @@ namespace Advance_Credit_Order
             }
         }
 
+        /// <summary>
+        /// Disables the print button of a preview (the bill is printed through the print dialog
+        /// that follows): the second control's first item on Windows, the first button of the
+        /// tool bar in Mono's preview.
+        /// </summary>
+        public static void no_print_button(PrintPreviewDialog dialog)
+        {
+            foreach (ToolStrip strip in dialog.Controls.OfType<ToolStrip>()) strip.Items[0].Enabled = false;
+            foreach (ToolBar bar in dialog.Controls.OfType<ToolBar>()) bar.Buttons[0].Enabled = false;
+        }
+
         /// <summary>Opens the print preview, then the print dialog, and prints the bill in Class1.bill_id, as the credit save does.</summary>
         private void print_order()
         {
@@ -384,6 +395,7 @@ namespace Advance_Credit_Order
             printDocument1.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("MyPaper", 840, 1240);
             dialog.WindowState = FormWindowState.Maximized;
             dialog.ClientSize = this.Size;
+            no_print_button(dialog);
             dialog.Document = printDocument1;
             dialog.ShowDialog();
             pd.Document = printDocument1;

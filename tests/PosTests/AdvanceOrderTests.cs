@@ -18,10 +18,10 @@ namespace PosTests
                 "INSERT INTO application_setting VALUES(4,'CREDIT_ORDER_MODULE',1,'Module','Credit orders','Active','Jayanagar')",
                 "INSERT INTO application_setting VALUES(5,'COMBO_ORDER_MODULE',1,'Module','Combo orders','Active','Jayanagar')",
                 "INSERT INTO product_category VALUES(1,'BAKERY',5,0,'Active','Jayanagar','1','0')",
-                "INSERT INTO product(pr_id,product_name,hsn_code,product_no,uom,basic_rate,basic_tax_percent,price,discount_perc,product_status,pr_cat_id,social_order) " +
-                "VALUES(1,'VEG PUFF','1905',101,'PCS',20,5,21,10,'Active',1,'0')",
-                "INSERT INTO product(pr_id,product_name,hsn_code,product_no,uom,basic_rate,basic_tax_percent,price,discount_perc,product_status,pr_cat_id,social_order) " +
-                "VALUES(2,'PLUM CAKE','1905',102,'KG',400,5,420,0,'Active',1,'0')",
+                "INSERT INTO product(pr_id,product_name,hsn_code,product_no,uom,basic_rate,basic_tax_percent,basic_tax_amount,price,discount_perc,product_status,pr_cat_id,social_order) " +
+                "VALUES(1,'VEG PUFF','1905',101,'PCS',20,5,1,21,10,'Active',1,'0')",
+                "INSERT INTO product(pr_id,product_name,hsn_code,product_no,uom,basic_rate,basic_tax_percent,basic_tax_amount,price,discount_perc,product_status,pr_cat_id,social_order) " +
+                "VALUES(2,'PLUM CAKE','1905',102,'KG',400,5,20,420,0,'Active',1,'0')",
                 "INSERT INTO combination VALUES(1,'TEA TIME COMBO',2,60)",
                 "INSERT INTO credit_customer VALUES(1,'Green Leaf Hotel','9000000010','29AAAAA0000A1Z5','Jayanagar','Active','3 9th Main')" }.Concat(more).ToArray());
         }
@@ -41,6 +41,8 @@ namespace PosTests
             // The SMS links sms_data_load fetches at sign-in: the gateway of the head office stand-in.
             Class1.advanceOrder_place_msg_link = Class1.advanceOrder_edit_intimation_link = Class1.advanceOrder_invoice_msg_link = "http://127.0.0.1:8089/sms?sender=TEST";
             Class1.advanceOrder_edit_intimation_num = "9000000000";
+            // This till is the primary one (no network check against another till).
+            Class1.primary_system = Environment.MachineName;
             var form = new MainForm();
             form.Show();
             Application.DoEvents();
