@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Advance_Credit_Order;
+using Xunit;
+
+namespace PosTests
+{
+    public class ComboOrderTests
+    {
+        static void Pay(MainForm form, string mode)
+        {
+            form.tableLayoutPanel14.Controls.OfType<RadioButton>().Single(r => r.Text == mode).PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void Combo_order_is_placed_and_invoiced_at_hand_over()
+        {
+            AdvanceOrderTests.Outlet();
+            var form = AdvanceOrderTests.Open();
+            try
+            {
+                form.tabControl1.SelectedTab = form.tabPage15;
+                Application.DoEvents();
+                Ui.Pick(form, "Combo", "TEA TIME COMBO");
+                Ui.Pick(form, "catCombo", "BAKERY");
+                Ui.Pick(form, "pr_Combo", "VEG PUFF");
+                Ui.Pick(form, "pr_Combo", "PLUM CAKE");
+                form.c_cust_name.Text = "Meena";
+                form.c_cust_mbl.Text = "9000000004";
+                form.c_delivery_time.Text = "06:00 PM";
+                form.c_ord_tkn_edited.Text = "asha";
+                form.CAdvance.Text = "100";
+                Pay(form, "CASH");
+                var since = DateTime.UtcNow;
+                Ui.Click(form, "c_save");
+                string bill = "JNCB" + Class1.fy + "0001";
+                Assert.Equal(bill + "|1|441.0|100.0|341.0", TestDb.Scalar("select bill_no||'|'||order_type||'|'||total_amount||'|'||advance_amount||'|'||balance_amount from product_billdetail"));
+                Assert.Equal("VEG PUFF;PLUM CAKE", TestDb.Scalar("select group_concat(product_name,';') from billed_product"));
+                Assert.Equal("CASH|100.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details"));
+                Assert.Contains("TEA TIME COMBO", Ui.PrintedSince(since, bill));
+                Assert.Equal("JNCB" + Class1.fy + "0002", form.textBox91.Text);
+                AdvanceOrderTests.ListAction(form, 11);
+                Pay(form, "CARD");
+                since = DateTime.UtcNow;
+                Ui.Click(form, "c_save");
+                string invoice = "JN" + Class1.fy + "000001";
+                Assert.Equal(invoice + "|closed|0.0", TestDb.Scalar("select invoice_no||'|'||status||'|'||balance_amount from product_billdetail"));
+                Assert.Equal("CASH 100.0;CARD 341.0", TestDb.Scalar("select group_concat(payment_types||' '||multi_payment,';') from payments_details"));
+                Assert.Contains("Invoice No", Ui.PrintedSince(since, invoice));
+            }
+            finally { form.Close(); }
+        }
+    }
+}
