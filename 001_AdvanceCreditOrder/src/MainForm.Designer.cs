@@ -2210,8 +2210,9 @@ namespace Advance_Credit_Order
             this.dataGridView3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView3_CellContentClick);
             this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(MainForm.mono_page);
             this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
-            // Mono's print preview leaves its own controller on the document: once a preview is drawn, the document goes to the printer again.
-            this.printDocument1.EndPrint += (s, e) => { if (this.printDocument1.PrintController.IsPreview) this.BeginInvoke(new System.Action(() => this.printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController())); };
+            // Mono leaves the controller of each run on the document (a preview's keeps the next print from the printer, a
+            // print's keeps the next preview from its window): after each run the document gets a plain one again.
+            this.printDocument1.EndPrint += (s, e) => this.BeginInvoke(new System.Action(() => this.printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController()));
             this.panel2.Paint += new System.Windows.Forms.PaintEventHandler(this.panel2_Paint);
             this.tabPage4.Enter += new System.EventHandler(this.multi_load);
             this.tabPage16.Enter += new System.EventHandler(this.combo_multi_load);

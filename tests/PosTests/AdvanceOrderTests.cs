@@ -26,7 +26,8 @@ namespace PosTests
                 "INSERT INTO credit_customer VALUES(1,'Green Leaf Hotel','9000000010','29AAAAA0000A1Z5','Jayanagar','Active','3 9th Main')" }.Concat(more).ToArray());
         }
 
-        internal static MainForm Open()
+        /// <summary>Starts the order screen, on its own or inside <paramref name="host"/> as the point of sale's window hosts it.</summary>
+        internal static MainForm Open(Form host = null)
         {
             // The till runs in the Indian culture (dates dd-MM-yyyy), which the printed forms parse in.
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
@@ -44,6 +45,12 @@ namespace PosTests
             // This till is the primary one (no network check against another till).
             Class1.primary_system = Environment.MachineName;
             var form = new MainForm();
+            if (host != null)
+            {
+                form.TopLevel = false;
+                host.Controls.Add(form);
+                host.Show();
+            }
             form.Show();
             Application.DoEvents();
             form.printDocument1.DocumentName = "h007test";

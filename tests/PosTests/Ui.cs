@@ -6,6 +6,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
+// The tests share one local database (App.config's pos.db) and the screen's static state: one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PosTests
 {
     /// <summary>Answers the modal windows a job opens (preview closed, print and message boxes accepted) and reads printed PDFs back.</summary>
@@ -50,7 +53,7 @@ namespace PosTests
             string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             for (int i = 0; i < 100; i++)
             {
-                foreach (var pdf in Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= since.AddSeconds(-1)) : new FileInfo[0])
+                foreach (var pdf in Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= since) : new FileInfo[0])
                 {
                     var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                     string text = p.StandardOutput.ReadToEnd();
