@@ -435,12 +435,6 @@ namespace Advance_Credit_Order
                 MessageBox.Show("Enter the customer name and mobile, the delivery time, the order taker and at least one item");
                 return;
             }
-            if (disc && textBox1.Text == "" && Class1.billflag != 1)
-            {
-                MessageBox.Show("Enter The Discount Given By:");
-                textBox1.Focus();
-                return;
-            }
             if (Class1.billflag == 1)
             {
                 advance_invoice();

@@ -23,6 +23,7 @@ namespace PosTests
                 "INSERT INTO product(pr_id,product_name,hsn_code,product_no,uom,basic_rate,basic_tax_percent,basic_tax_amount,price,discount_perc,product_status,pr_cat_id,social_order) " +
                 "VALUES(2,'PLUM CAKE','1905',102,'KG',400,5,20,420,0,'Active',1,'0')",
                 "INSERT INTO combination VALUES(1,'TEA TIME COMBO',2,60)",
+                "INSERT INTO masters_creation VALUES(1,'Flat_discount','10','Active','Jayanagar','')",
                 "INSERT INTO credit_customer VALUES(1,'Green Leaf Hotel','9000000010','29AAAAA0000A1Z5','Jayanagar','Active','3 9th Main')" }.Concat(more).ToArray());
         }
 
@@ -87,9 +88,7 @@ namespace PosTests
         {
             form.tabControl1.SelectedTab = form.tabPage11;
             Application.DoEvents();
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f != form && f.Modal) { Ui.Messages.Add(f.Text); (f.AcceptButton as Button ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK"))?.PerformClick(); if (f is PrintPreviewDialog) f.Close(); } };
-            timer.Start();
+            var timer = Ui.Answering(form);
             typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(form.dataGridView3, new object[] { new DataGridViewCellEventArgs(column, 0) });
             timer.Stop();
@@ -166,6 +165,83 @@ namespace PosTests
                 form.tabControl1.SelectedTab = form.tabPage11;
                 Application.DoEvents();
                 Assert.Equal(0, form.dataGridView3.Rows.Count);
+            }
+            finally { form.Close(); }
+        }
+    
+        [Fact]
+        public void Multi_advance_is_split_into_a_payment_row_per_mode_only_when_the_parts_add_up()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Customer(form, "Ravi Kumar", "9000000003");
+                Ui.Pick(form, "Category", "BAKERY");
+                Ui.Pick(form, "Product", "PLUM CAKE");
+                form.Advance.Text = "300";
+                Pay(form, "MULTI");
+                Assert.Equal("300", form.textBox21.Text);
+                form.multi_card.Text = "100";
+                Ui.Click(form, "button6");
+                Assert.Contains("Entered Amount Should be equal to Paid Amount", Ui.Messages.Last());
+                form.multi_cash.Text = "200";
+                Ui.Click(form, "button6");
+                Ui.Click(form, "save_update");
+                Assert.Equal("MULTI|100.0|200.0|0.0|0.0|120.0", TestDb.Scalar("select mop||'|'||multi_card||'|'||multi_cash||'|'||multi_paytm||'|'||multi_phonepay||'|'||balance_amount from product_billdetail"));
+                Assert.Equal("CARD 100.0;CASH 200.0", TestDb.Scalar("select group_concat(payment_types||' '||multi_payment,';') from payments_details"));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Discounts_come_off_the_basic_price_before_tax()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Customer(form, "Ravi Kumar", "9000000003");
+                Ui.Pick(form, "Category", "BAKERY");
+                Ui.Pick(form, "Product", "PLUM CAKE");
+                Ui.Pick(form, "Product", "VEG PUFF");
+                form.cat_disc.Checked = true;
+                Assert.Equal("420", form.Total_basic.Text);
+                Assert.Equal("2", form.Total_disc.Text);
+                Assert.Equal("439", form.textBox4.Text);
+                form.cat_disc.Checked = false;
+                form.Flat_disc.Checked = true;
+                Ui.Pick(form, "flat_combo", "10");
+                Assert.Equal("42", form.Total_disc.Text);
+                Assert.Equal("18.9", form.Total_taxAmt.Text);
+                Assert.Equal("397", form.textBox4.Text);
+                form.Advance.Text = "100";
+                Pay(form, "CASH");
+                Ui.Click(form, "save_update");
+                Assert.Equal("397.0|297.0", TestDb.Scalar("select total_amount||'|'||balance_amount from product_billdetail"));
+                Assert.Equal("PLUM CAKE FLAT 10.0 40.0 360.0 378.0;VEG PUFF FLAT 10.0 2.0 18.0 18.9", TestDb.Scalar("select group_concat(product_name||' '||disc_type||' '||disc_per||' '||disc_amount||' '||item_taxable_amt||' '||total_price,';') from billed_product"));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Orders_past_their_delivery_date_are_not_reopened_and_only_due_orders_are_handed_over()
+        {
+            Outlet("INSERT INTO product_billdetail(bill_id,bno,bill_no,bill_date,cust_name,cust_phone,status,stlmnt_status,delivery_date,delivery_time,mop,order_type,total_amount,advance_amount,balance_amount) " +
+                   "VALUES(1,1,'JNAD26270001','2020-01-01','Ravi Kumar','9000000003','pending','pending','2020-01-02','05:00 PM','CASH','0',420,100,320)",
+                   "INSERT INTO billed_product(cat_name,product_name,quantity,basic_rate,tax_percentage,bill_id,pr_id) VALUES(1,'PLUM CAKE',1,400,5,1,2)");
+            var form = Open();
+            try
+            {
+                ListAction(form, 10);
+                Assert.Equal("COULD NOT PROCESS THE ORDER...", Ui.Messages.Last());
+                ListAction(form, 11);
+                Assert.Equal("POST DATED ORDER!!!", Ui.Messages.Last());
+                Assert.Equal(0, Class1.billflag);
+                TestDb.Execute("update product_billdetail set delivery_date=date('now','+1 day')");
+                ListAction(form, 11);
+                Assert.Equal("POST DATED ORDER!!!", Ui.Messages.Last());
+                Assert.Equal("pending", TestDb.Scalar("select status from product_billdetail"));
             }
             finally { form.Close(); }
         }

@@ -18,6 +18,14 @@ namespace PosTests
 
         public static void Click(Form form, string name)
         {
+            var timer = Answering(form);
+            try { ((Button)form.Controls.Find(name, true).Single()).PerformClick(); }
+            finally { timer.Stop(); }
+        }
+
+        /// <summary>Starts answering the modal windows opened over <paramref name="form"/>; stop the timer it returns.</summary>
+        public static System.Windows.Forms.Timer Answering(Form form)
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
@@ -34,8 +42,7 @@ namespace PosTests
                 }
             };
             timer.Start();
-            try { ((Button)form.Controls.Find(name, true).Single()).PerformClick(); }
-            finally { timer.Stop(); }
+            return timer;
         }
 
         public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
