@@ -570,4 +570,22 @@ namespace Advance_Credit_Order
             }
         }
     }
+
+    /// <summary>
+    /// The order screen's combo box: text that is none of its items leaves no item chosen, as on
+    /// Windows (the code empties the boxes by their Text; Mono's box keeps the old item chosen, so
+    /// choosing it again raised no SelectedIndexChanged).
+    /// </summary>
+    public class ListComboBox : ComboBox
+    {
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (value != null && SelectedIndex >= 0 && FindStringExact(value) < 0) SelectedIndex = -1;
+                base.Text = value;
+            }
+        }
+    }
 }

@@ -45,5 +45,40 @@ namespace PosTests
             }
             finally { form.Close(); }
         }
+    
+        [Fact]
+        public void Credit_order_found_by_phone_is_edited_under_its_number()
+        {
+            AdvanceOrderTests.Outlet();
+            var form = AdvanceOrderTests.Open();
+            try
+            {
+                form.tabControl1.SelectedTab = form.tabPage2;
+                Application.DoEvents();
+                Ui.Pick(form, "cr_custMbl", "9000000010");
+                Assert.Equal("Green Leaf Hotel|29AAAAA0000A1Z5|3 9th Main", form.cr_custName.Text + "|" + form.cr_custGST.Text + "|" + form.textBox10.Text);
+                Ui.Pick(form, "cr_category", "BAKERY");
+                Ui.Pick(form, "cr_product", "PLUM CAKE");
+                form.cr_QTY.Text = "2";
+                form.bunifuImageButton4.PerformClick();
+                form.cr_deliveryTime.Text = "05:00 PM";
+                form.cr_OrdTakenBy.Text = "asha";
+                Ui.Click(form, "cr_save");
+                AdvanceOrderTests.ListAction(form, 10);
+                Assert.Equal(1, Class1.cr_editflag);
+                Ui.Pick(form, "cr_category", "BAKERY");
+                Ui.Pick(form, "cr_product", "VEG PUFF");
+                form.cr_QTY.Text = "1";
+                form.bunifuImageButton4.PerformClick();
+                form.cr_OrdTakenBy.Text = "ravi";
+                var since = DateTime.UtcNow;
+                Ui.Click(form, "cr_save");
+                string bill = "JNCR" + Class1.fy + "0001";
+                Assert.Equal(bill + "|861.0|ravi", TestDb.Scalar("select bill_no||'|'||total_amount||'|'||ord_edited_by from product_billdetail"));
+                Assert.Equal("PLUM CAKE 2.0;VEG PUFF 1.0", TestDb.Scalar("select group_concat(product_name||' '||quantity,';') from billed_product where cat_name!='0'"));
+                Assert.Contains("VEG PUFF", Ui.PrintedSince(since, bill));
+            }
+            finally { form.Close(); }
+        }
     }
 }
