@@ -30,4 +30,6 @@ if [ ! -f "$EXE" ]; then
 fi
 sed -i "s|<add key=\"primary_system\" value=\"[^\"]*\" />|<add key=\"primary_system\" value=\"$(hostname)\" />|" "$EXE.config"
 export MONO_IOMAP=all
+# The till's regional setting: an Indian outlet, dates dd-MM-yyyy (the order forms parse them so).
+export LANG=en_IN.UTF-8
 exec mono "$EXE"

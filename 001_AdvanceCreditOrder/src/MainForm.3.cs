@@ -681,6 +681,7 @@ namespace Advance_Credit_Order
                                         // label78 to be set already.
                                         command12.ExecuteNonQuery();
                                     }
+                                    finalcalculation();
                                     Total_taxAmt.Text = Convert.ToDouble(tbl.Rows[0][22]).ToString();
                                     textBox65.Text = Convert.ToDouble(tbl.Rows[0][27]).ToString();
                                     textBox4.Text = tbl.Rows[0][25].ToString();

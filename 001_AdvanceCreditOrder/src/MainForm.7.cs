@@ -111,7 +111,7 @@ namespace Advance_Credit_Order
                         setting_title = row["setting_title"].ToString()
                     }).ToList();
                     setting_list = JsonConvert.SerializeObject(sett);
-                    textBox55.Text = textBox9.Text = branch_name.Text = Class1.branch_name;
+                    textBox55.Text = textBox9.Text = branch_name.Text = Class1.branch_name = Class1.branch;
                 }
             }
         }
