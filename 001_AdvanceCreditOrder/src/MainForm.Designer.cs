@@ -1124,11 +1124,12 @@ namespace Advance_Credit_Order
             this.cr_message.Name = "cr_message";
             this.cr_message.Size = new System.Drawing.Size(110, 24);
             this.cr_message.TabIndex = 94;
-            this.label_cr_OrdTakenBy.Location = new System.Drawing.Point(5, 70);
+            // Outside panel7, which the credit edit locks: the editor's name is asked for there.
+            this.label_cr_OrdTakenBy.Location = new System.Drawing.Point(756, 594);
             this.label_cr_OrdTakenBy.Name = "label_cr_OrdTakenBy";
             this.label_cr_OrdTakenBy.Size = new System.Drawing.Size(75, 18);
             this.label_cr_OrdTakenBy.Text = "Taken by";
-            this.cr_OrdTakenBy.Location = new System.Drawing.Point(83, 66);
+            this.cr_OrdTakenBy.Location = new System.Drawing.Point(834, 590);
             this.cr_OrdTakenBy.Name = "cr_OrdTakenBy";
             this.cr_OrdTakenBy.Size = new System.Drawing.Size(110, 24);
             this.cr_OrdTakenBy.TabIndex = 95;
@@ -2393,8 +2394,8 @@ namespace Advance_Credit_Order
             this.panel7.Controls.Add(this.cr_remarks);
             this.panel7.Controls.Add(this.label_cr_message);
             this.panel7.Controls.Add(this.cr_message);
-            this.panel7.Controls.Add(this.label_cr_OrdTakenBy);
-            this.panel7.Controls.Add(this.cr_OrdTakenBy);
+            this.tabPage2.Controls.Add(this.label_cr_OrdTakenBy);
+            this.tabPage2.Controls.Add(this.cr_OrdTakenBy);
             this.panel7.Controls.Add(this.label_dateTimePicker10);
             this.panel7.Controls.Add(this.dateTimePicker10);
             this.panel7.Controls.Add(this.label_textBox3);
