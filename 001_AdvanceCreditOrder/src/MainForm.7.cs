@@ -518,6 +518,12 @@ namespace Advance_Credit_Order
             tableLayoutPanel14.Enabled = percent(CAdvance.Text) != 0;
         }
 
+        /// <summary>What is paid of a combo order (textBox80, also as an order is loaded) leaves the rest as its balance.</summary>
+        private void textBox80_TextChanged(object sender, EventArgs e)
+        {
+            textBox24.Text = (percent(textBox82.Text) - percent(textBox80.Text)).ToString();
+        }
+
         /// <summary>
         /// The save button of the combo tab: a new combo order (Combo_Insert), an edit (Combo_Update)
         /// or the hand-over invoice (Combo_Invoice, the balance textBox25 paid now); then printed.

@@ -1907,7 +1907,7 @@ namespace Advance_Credit_Order
             this.cr_save.TabIndex = 192;
             this.cr_save.Text = "Save";
             this.cr_save.UseVisualStyleBackColor = true;
-            this.c_save.Location = new System.Drawing.Point(900, 600);
+            this.c_save.Location = new System.Drawing.Point(3, 700);
             this.c_save.Name = "c_save";
             this.c_save.Size = new System.Drawing.Size(82, 26);
             this.c_save.Text = "Save";
@@ -2244,6 +2244,7 @@ namespace Advance_Credit_Order
             this.catCombo.SelectedIndexChanged += new System.EventHandler(this.catCombo_SelectedIndexChanged);
             this.pr_Combo.SelectedIndexChanged += new System.EventHandler(this.pr_Combo_SelectedIndexChanged);
             this.CAdvance.TextChanged += new System.EventHandler(this.CAdvance_TextChanged);
+            this.textBox80.TextChanged += new System.EventHandler(this.textBox80_TextChanged);
             this.c_save.Click += new System.EventHandler(this.c_save_Click);
             this.Controls.Add(this.tabControl1);
             this.tabControl1.Controls.Add(this.tabPage1);

@@ -15,7 +15,7 @@ namespace PosTests
         }
 
         [Fact]
-        public void Combo_order_is_placed_and_invoiced_at_hand_over()
+        public void Combo_order_is_placed_edited_and_invoiced_at_hand_over()
         {
             AdvanceOrderTests.Outlet();
             var form = AdvanceOrderTests.Open();
@@ -41,6 +41,10 @@ namespace PosTests
                 Assert.Equal("CASH|100.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details"));
                 Assert.Contains("TEA TIME COMBO", Ui.PrintedSince(since, bill));
                 Assert.Equal("JNCB" + Class1.fy + "0002", form.textBox91.Text);
+                AdvanceOrderTests.ListAction(form, 10);
+                form.c_ord_tkn_edited.Text = "ravi";
+                Ui.Click(form, "c_save");
+                Assert.Equal(bill + "|441.0|100.0|341.0", TestDb.Scalar("select bill_no||'|'||total_amount||'|'||advance_amount||'|'||balance_amount from product_billdetail"));
                 AdvanceOrderTests.ListAction(form, 11);
                 Pay(form, "CARD");
                 since = DateTime.UtcNow;
