@@ -222,6 +222,7 @@ namespace PointOfSales
             {
                 if (qty != item.quantity)
                 {
+                    message_label.Text = "";
                     item.quantity = qty;
                     calculation();
                 }
