@@ -493,7 +493,8 @@ namespace PointOfSales
                                         // which is past the 175 box, so the name has wrapped. That
                                         // pushes the HSN line down 30 instead of 14.
                                         my_text_size = e.Graphics.MeasureString(my_text, font);
-                                        e.Graphics.DrawString(dt1.Rows[i][0].ToString(), new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect);
+                                        // Under Mono a string laid out in a rectangle is clipped away; NoClip keeps it.
+                                        e.Graphics.DrawString(dt1.Rows[i][0].ToString(), new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect, new StringFormat(StringFormatFlags.NoClip));
                                         e.Graphics.DrawString(dt1.Rows[i][2].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 210, height, strFormat);
                                         e.Graphics.DrawString(dt1.Rows[i][1].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 235, height, strFormat);
                                         e.Graphics.DrawString(dt1.Rows[i][13].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 275, height, strFormat);
@@ -511,12 +512,12 @@ namespace PointOfSales
                                                     if (my_text_size.Width <= 360)
                                                     {
                                                         rect1 = new System.Drawing.Rectangle(30, height + 14, 150, 25);
-                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
                                                         e.Graphics.DrawString("CGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 165, height + 14);
                                                         e.Graphics.DrawString("SGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 220, height + 14);
                                                         rect1 = new Rectangle(80, height + 14, 150, 25);
                                                         height += 14;
-                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
                                                         e.Graphics.DrawString(dt1.Rows[i][14].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 195, height);
                                                         e.Graphics.DrawString(dt1.Rows[i][15].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 254, height);
                                                         
@@ -526,12 +527,12 @@ namespace PointOfSales
                                                     else
                                                     {
                                                         rect1 = new System.Drawing.Rectangle(30, height + 30, 150, 25);
-                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
                                                         e.Graphics.DrawString("CGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 165, height + 30);
                                                         e.Graphics.DrawString("SGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 220, height + 30);
                                                         rect1 = new Rectangle(80, height + 30, 150, 25);
                                                         height += 30;
-                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
+                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
                                                         e.Graphics.DrawString(dt1.Rows[i][14].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 195, height);
                                                         e.Graphics.DrawString(dt1.Rows[i][15].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 254, height);
                                                         height += 15;

@@ -749,7 +749,7 @@ namespace PointOfSales
                             row[32] = item.sales_item_type.ToString();
                             row[33] = item.product_no.ToString();
 
-                            Cartdataview.Rows.Add(row);
+                            Class1.last_grid = Cartdataview.Rows.Add(row);
 
                             Bitmap bm;
                             // new Bitmap throws when remove.png is absent. The row is already
@@ -842,7 +842,7 @@ namespace PointOfSales
                                         row[32] = item.sales_item_type.ToString();
                                         row[33] = item.product_no.ToString();
                                        
-                                        Cartdataview.Rows.Add(row);
+                                        Class1.last_grid = Cartdataview.Rows.Add(row);
                                        
 
                                         Bitmap bm;
@@ -886,7 +886,7 @@ namespace PointOfSales
                                     row[32] = item.sales_item_type.ToString();
                                     row[33] = item.product_no.ToString();
                                     
-                                    Cartdataview.Rows.Add(row);
+                                    Class1.last_grid = Cartdataview.Rows.Add(row);
                                    
 
 

@@ -492,12 +492,19 @@ namespace PointOfSales
         /// <summary>
         /// Validation reads only quantity and type, which calculation() does not rewrite, so
         /// running it before the totals does not change its result.
+        /// Mono raises CellValueChanged for every write, even of an equal value, so the cells that
+        /// calculation itself writes are not recomputed again while it runs; it also raises it for
+        /// each cell while Rows.Add fills a new row, so a row without its type yet waits.
         /// </summary>
+        private bool in_calculation;
         private void Cartdataview_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            if (in_calculation || Cartdataview.Rows[e.RowIndex].Cells["type"].Value == null) return;
+            in_calculation = true;
             santhevalidation();
             calculation();
             finalcalculation();
+            in_calculation = false;
         }
         /// <summary>
         /// Enforces buy-two-get-one-free by switching which category button is usable ("PAID

@@ -248,7 +248,8 @@ namespace PointOfSales
             }
             catch (System.Exception)
             {
-                throw new Exception();
+                // Mono cannot set the working set (Win32Exception); the hint is skipped, so the
+                // reset and the save that call this still run.
             }
 
         }
