@@ -1,0 +1,290 @@
+using System;
+using System.Configuration;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using PointOfSales;
+using Xunit;
+
+namespace PosTests
+{
+    /// <summary>
+    /// The santhe till as the program reaches it: sign-in as the primary till against the head office stand-in
+    /// (POS_SERVER_HOST), then Form1's santhe button; the sample outlet's BISCUITS category (MARIE BISCUIT paid,
+    /// MARIE BISCUIT FREE free).
+    /// </summary>
+    public class SantheTests
+    {
+        static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
+
+        /// <summary>Signs in as ravi, runs the extra local SQL (after the masters load), clicks santhe.</summary>
+        static Form OpenSanthe(params string[] localSql)
+        {
+            using (MySqlConnection server = new MySqlConnection("Database=pos_headoffice;Port=3306;Data Source=" + HeadOffice + ";User Id=pos;Password=pos_pass;SslMode=Required"))
+            {
+                server.Open();
+                foreach (string table in new[] { "application_setting", "outlet_deatils", "users", "product_category", "product", "masters_creation" })
+                    new MySqlCommand("update " + table + " set data_transfer='pending'", server).ExecuteNonQuery();
+            }
+            TestDb.Create();
+            TestDb.Execute("insert into outlet_deatils (outId,branch,server_db,server_user,server_password,server_port) values (1,@branch,'pos_headoffice','pos','pos_pass',@host)",
+                new SQLiteParameter("@branch", "Jayanagar"), new SQLiteParameter("@host", HeadOffice));
+            LoginForm login = new LoginForm();
+            login.Show();
+            login.Controls.Find("username_box", true)[0].Text = "ravi";
+            login.Controls.Find("password_box", true)[0].Text = "ravi123";
+            string primary = SetPrimarySystem(Environment.MachineName);
+            try { Click(login, "signin_button"); }
+            finally { SetPrimarySystem(primary); }
+            // The cashier-number setting is static in FormSanthe: '2' turns it off, '1' on.
+            TestDb.Execute("insert into application_setting (app_setting_id,setting_name,setting_access,setting_type,setting_title) values (90,'SUPPLIER_OR_CASHIER_NO_INPUT','2','General','Cashier no')");
+            foreach (string sql in localSql) TestDb.Execute(sql);
+            Click(Application.OpenForms["Form1"], "santhe");
+            Form santhe = Application.OpenForms["FormSanthe"];
+            Assert.NotNull(santhe);
+            return santhe;
+        }
+
+        static string SetPrimarySystem(string machine)
+        {
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+            string before = config.AppSettings.Settings["primary_system"].Value;
+            config.AppSettings.Settings["primary_system"].Value = machine;
+            return before;
+        }
+
+        static T Find<T>(Control form, string name) where T : Control => form.Controls.Find(name, true).OfType<T>().First();
+
+        static void Click(Control form, string name) => Find<Button>(form, name).PerformClick();
+
+        /// <summary>A category button by its text.</summary>
+        static Button Category(Form santhe, string text) => Find<Control>(santhe, "catdisplay").Controls.OfType<Button>().First(b => b.Text == text);
+
+        /// <summary>A product button by its text, released: the product buttons add on mouse-up.</summary>
+        static void AddProduct(Form santhe, string name)
+        {
+            Button product = Find<Control>(santhe, "panel10").Controls.OfType<Button>().First(b => b.Text == name);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(product, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
+        /// <summary>Two paid and one free biscuit, the smallest bill the rule lets through.</summary>
+        static void FillValidCart(Form santhe)
+        {
+            Category(santhe, "PAID BISCUITS").PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT");
+            AddProduct(santhe, "MARIE BISCUIT");
+            Category(santhe, "FREE BISCUITS").PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT FREE");
+        }
+
+        static void RemoveLine(DataGridView cart, int row)
+        {
+            cart.CurrentCell = cart.Rows[row].Cells[1];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cart, new object[] { new DataGridViewCellEventArgs(5, row) });
+        }
+
+        static RadioButton Payment(Form santhe, string mode) => Find<Control>(santhe, "tableLayoutPanel4").Controls.OfType<RadioButton>().First(r => r.Name == mode);
+
+        static Button SideButton(Form santhe, string name) => Find<Control>(santhe, "tableLayoutPanel1").Controls.OfType<Button>().First(b => b.Name == name);
+
+        /// <summary>The text of the first receipt PDF (CUPS-PDF, ~/PDF) written since start that holds the text.</summary>
+        static string Receipt(DateTime start, string text)
+        {
+            for (int wait = 0; wait < 60; wait++, Thread.Sleep(500))
+                foreach (FileInfo pdf in new DirectoryInfo(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF")).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start))
+                {
+                    Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string receipt = pdftotext.StandardOutput.ReadToEnd();
+                    pdftotext.WaitForExit();
+                    if (receipt.Contains(text)) return receipt;
+                }
+            return "";
+        }
+
+        static void CloseAll()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray()) f.Close();
+        }
+
+        [Fact]
+        public void Biscuits_go_into_the_cart_merge_move_scroll_and_come_out_again()
+        {
+            // 36 more paid biscuits so that the product panel scrolls.
+            Form santhe = OpenSanthe("insert into product (pr_id,product_name,hsn_code,product_no,uom,basic_rate,basic_tax_percent,basic_tax_amount,sgst_tax,sgst_tax_amount,cgst_tax,cgst_tax_amount,price,discount_perc,product_stock,product_status,pr_cat_id,branch,token,tokengroup,social_order,sales_item_type,product_type,product_image_path) " +
+                "with recursive n(i) as (select 1 union all select i+1 from n where i<36) select 500+i,'PACK '||i,'1905',500+i,'PKT',10,5,0.5,2.5,0.25,2.5,0.25,10.5,0,50,'Active',2,'Jayanagar',0,0,'0','paid','VEG','' from n");
+            DataGridView cart = Find<DataGridView>(santhe, "Cartdataview");
+            Category(santhe, "PAID BISCUITS").PerformClick();
+            Panel products = Find<Panel>(santhe, "panel10");
+            Assert.Equal(37, products.Controls.Count);
+            Click(santhe, "button23");
+            Assert.Equal(-100, products.AutoScrollPosition.Y);
+            Click(santhe, "button24");
+            Assert.Equal(0, products.AutoScrollPosition.Y);
+
+            AddProduct(santhe, "MARIE BISCUIT");
+            AddProduct(santhe, "PACK 1");
+            Category(santhe, "FREE BISCUITS").PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT FREE");
+            Category(santhe, "PAID BISCUITS").PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT");
+            Assert.Equal(new[] { "MARIE BISCUIT", "PACK 1", "MARIE BISCUIT FREE" }, cart.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["item"].Value.ToString()));
+            Assert.Equal("2", cart.Rows[0].Cells["quantity"].Value.ToString());
+            Assert.Equal("80", cart.Rows[0].Cells["basic_sum"].Value);
+            Assert.All(cart.Rows.Cast<DataGridViewRow>(), r => Assert.NotNull(r.Cells["close"].Value));
+            // 84 for the paid biscuits with their tax, 10.5 for the pack: 94.5 rounds half to even.
+            Assert.Equal("94", Find<Control>(santhe, "sumtaotatal").Text);
+
+            cart.ClearSelection();
+            cart.Rows[0].Selected = true;
+            Click(santhe, "button25");
+            Assert.Equal("PACK 1", cart.Rows[0].Cells["item"].Value);
+            cart.ClearSelection();
+            cart.Rows[1].Cells[1].Selected = true;
+            Click(santhe, "button26");
+            Assert.Equal("MARIE BISCUIT", cart.Rows[0].Cells["item"].Value);
+            Assert.Equal("94", Find<Control>(santhe, "sumtaotatal").Text);
+
+            RemoveLine(cart, 1);
+            Assert.Equal(new[] { "MARIE BISCUIT", "MARIE BISCUIT FREE" }, cart.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["item"].Value.ToString()));
+            Assert.Equal("84", Find<Control>(santhe, "sumtaotatal").Text);
+            CloseAll();
+        }
+
+
+        [Fact]
+        public void Multi_opens_the_split_panel_and_nc_bills_the_cart()
+        {
+            Form santhe = OpenSanthe();
+            FillValidCart(santhe);
+            Button print = SideButton(santhe, "print_button");
+            TabControl tabs = Find<TabControl>(santhe, "tabControl1");
+
+            Payment(santhe, "MULTI").PerformClick();
+            Assert.True(tabs.Visible);
+            Assert.Equal("tabPage3", tabs.SelectedTab.Name);
+            Assert.Equal("84", Find<TextBox>(santhe, "bill_amount").Text);
+            Assert.Equal("84", Find<TextBox>(santhe, "multi_balance").Text);
+            Assert.False(print.Enabled);
+
+            Payment(santhe, "NC").PerformClick();
+            Assert.True(print.Enabled);
+            print.PerformClick();
+            Assert.Equal("NC", TestDb.Scalar("select mop from product_billdetail"));
+            Assert.Equal("NC|84.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details"));
+            CloseAll();
+        }
+
+        [Fact]
+        public void Print_saves_the_bill_prints_the_receipt_and_asks_for_the_cashier_number()
+        {
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Form santhe = OpenSanthe("update application_setting set setting_access='1' where setting_name='SUPPLIER_OR_CASHIER_NO_INPUT'");
+            FillValidCart(santhe);
+            Payment(santhe, "CASH").PerformClick();
+            string asked = null;
+            System.Windows.Forms.Timer cashier = new System.Windows.Forms.Timer { Interval = 200 };
+            cashier.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "");
+                if (dialog == null) return;
+                cashier.Stop();
+                asked = dialog.Controls.OfType<Label>().First().Text;
+                foreach (string key in new[] { "1", "1", "ENTER" })
+                    dialog.Controls.Find("num", true).OfType<Button>().First(b => b.Text == key).PerformClick();
+            };
+            cashier.Start();
+            SideButton(santhe, "print_button").PerformClick();
+
+            Assert.Equal("CASHIER No:", asked);
+            string invoice = (string)TestDb.Scalar("select invoice_no from product_billdetail where in_no=1 and mop='CASH' and total_amount=84");
+            Assert.StartsWith("JN", invoice);
+            Assert.EndsWith("000001", invoice);
+            Assert.Equal("MARIE BISCUIT 2.0 84.0 paid|MARIE BISCUIT FREE 1.0 0.0 free", TestDb.Scalar("select group_concat(product_name||' '||quantity||' '||total_price||' '||sales_type,'|') from billed_product where bill_id=1"));
+            Assert.Equal("CASH|84.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details where bill_id=1"));
+            Assert.Equal(0, Find<DataGridView>(santhe, "Cartdataview").Rows.Count);
+
+            string receipt = Receipt(start, "MARIE BISCUIT FREE");
+            Assert.Contains(invoice, receipt);
+            Assert.Matches("Grand Total +84", receipt);
+            CloseAll();
+        }
+
+        [Fact]
+        public void New_bill_empties_the_cart_and_sign_out_shows_the_main_screen_with_the_next_invoice_number()
+        {
+            Form santhe = OpenSanthe("insert into product_billdetail (in_no,invoice_no,invoice_date,mop) values (5,'JN5',date('now','localtime'),'CASH')");
+            Form1 main = (Form1)Application.OpenForms["Form1"];
+            DataGridView cart = Find<DataGridView>(santhe, "Cartdataview");
+            Category(santhe, "PAID BISCUITS").PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT");
+            AddProduct(santhe, "MARIE BISCUIT");
+
+            SideButton(santhe, "refresh_button").PerformClick();
+            Assert.Equal(0, cart.Rows.Count);
+            Assert.Equal("0", Find<Control>(santhe, "sumtaotatal").Text);
+            Assert.True(Category(santhe, "PAID BISCUITS").Enabled);
+            Assert.False(Category(santhe, "FREE BISCUITS").Enabled);
+
+            SideButton(santhe, "button17").PerformClick();
+            Assert.True(santhe.IsDisposed);
+            Assert.True(main.Visible);
+            Assert.EndsWith("000006", main.label34.Text);
+            CloseAll();
+        }
+
+        [Fact]
+        public void One_free_biscuit_is_owed_for_every_two_paid_and_payment_waits_for_it()
+        {
+            Form santhe = OpenSanthe();
+            DataGridView cart = Find<DataGridView>(santhe, "Cartdataview");
+            Button paid = Category(santhe, "PAID BISCUITS"), free = Category(santhe, "FREE BISCUITS");
+            Control modes = Find<Control>(santhe, "tableLayoutPanel4");
+            // P: paid biscuits open, F: free biscuits open, $: a payment mode can be chosen.
+            Func<string> state = () => (paid.Enabled ? "P" : "") + (free.Enabled ? "F" : "") + (modes.Enabled && modes.Controls.Cast<Control>().Any(r => r.Enabled) ? "$" : "");
+            Assert.Equal("P", state());
+            paid.PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT");
+            Assert.Equal("P", state());
+            AddProduct(santhe, "MARIE BISCUIT");
+            Assert.Equal("F", state());
+            free.PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT FREE");
+            Assert.Equal("P$", state());
+            paid.PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT");
+            Assert.Equal("P", state());
+            AddProduct(santhe, "MARIE BISCUIT");
+            Assert.Equal("F", state());
+            free.PerformClick();
+            AddProduct(santhe, "MARIE BISCUIT FREE");
+            Assert.Equal("P$", state());
+            Assert.Equal("2", cart.Rows[1].Cells["quantity"].Value.ToString());
+
+            RemoveLine(cart, 0);
+            Assert.Equal("P", state());
+            RemoveLine(cart, 0);
+            Assert.Equal("P", state());
+            CloseAll();
+        }
+
+        [Fact]
+        public void Invoice_numbers_count_within_the_day_and_skip_credit_bills()
+        {
+            Form santhe = OpenSanthe("insert into product_billdetail (in_no,invoice_no,invoice_date,mop) values " +
+                "(7,'JN7',date('now','localtime','-1 day'),'CASH'), (9,'JN9',date('now','localtime'),'CREDIT'), (4,'JN4',date('now','localtime'),'CARD')");
+            FillValidCart(santhe);
+            Payment(santhe, "CASH").PerformClick();
+            SideButton(santhe, "print_button").PerformClick();
+
+            Assert.Equal(5L, TestDb.Scalar("select in_no from product_billdetail where mop='CASH' and invoice_date=date('now','localtime')"));
+            Assert.EndsWith("000005", (string)TestDb.Scalar("select invoice_no from product_billdetail where in_no=5"));
+            CloseAll();
+        }
+    }
+}
