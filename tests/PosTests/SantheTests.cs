@@ -93,8 +93,8 @@ namespace PosTests
 
         static Button SideButton(Form santhe, string name) => Find<Control>(santhe, "tableLayoutPanel1").Controls.OfType<Button>().First(b => b.Name == name);
 
-        /// <summary>The text of the first receipt PDF (CUPS-PDF, ~/PDF) written since start that holds the text.</summary>
-        static string Receipt(DateTime start, string text)
+        /// <summary>The text of the first receipt PDF (CUPS-PDF, ~/PDF) written since start that matches the pattern.</summary>
+        static string Receipt(DateTime start, string pattern)
         {
             for (int wait = 0; wait < 60; wait++, Thread.Sleep(500))
                 foreach (FileInfo pdf in new DirectoryInfo(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF")).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start))
@@ -102,7 +102,7 @@ namespace PosTests
                     Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                     string receipt = pdftotext.StandardOutput.ReadToEnd();
                     pdftotext.WaitForExit();
-                    if (receipt.Contains(text)) return receipt;
+                    if (System.Text.RegularExpressions.Regex.IsMatch(receipt, pattern)) return receipt;
                 }
             return "";
         }
@@ -186,6 +186,7 @@ namespace PosTests
             DateTime start = DateTime.Now.AddSeconds(-1);
             Form santhe = OpenSanthe("update application_setting set setting_access='1' where setting_name='SUPPLIER_OR_CASHIER_NO_INPUT'");
             FillValidCart(santhe);
+            FillValidCart(santhe);
             Payment(santhe, "CASH").PerformClick();
             string asked = null;
             System.Windows.Forms.Timer cashier = new System.Windows.Forms.Timer { Interval = 200 };
@@ -202,16 +203,17 @@ namespace PosTests
             SideButton(santhe, "print_button").PerformClick();
 
             Assert.Equal("CASHIER No:", asked);
-            string invoice = (string)TestDb.Scalar("select invoice_no from product_billdetail where in_no=1 and mop='CASH' and total_amount=84");
+            string invoice = (string)TestDb.Scalar("select invoice_no from product_billdetail where in_no=1 and mop='CASH' and total_amount=168");
             Assert.StartsWith("JN", invoice);
             Assert.EndsWith("000001", invoice);
-            Assert.Equal("MARIE BISCUIT 2.0 84.0 paid|MARIE BISCUIT FREE 1.0 0.0 free", TestDb.Scalar("select group_concat(product_name||' '||quantity||' '||total_price||' '||sales_type,'|') from billed_product where bill_id=1"));
-            Assert.Equal("CASH|84.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details where bill_id=1"));
+            Assert.Equal("MARIE BISCUIT 4.0 168.0 paid|MARIE BISCUIT FREE 2.0 0.0 free", TestDb.Scalar("select group_concat(product_name||' '||quantity||' '||total_price||' '||sales_type,'|') from billed_product where bill_id=1"));
+            Assert.Equal("CASH|168.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details where bill_id=1"));
             Assert.Equal(0, Find<DataGridView>(santhe, "Cartdataview").Rows.Count);
 
-            string receipt = Receipt(start, "MARIE BISCUIT FREE");
+            string receipt = Receipt(start, "Grand Total +168");
             Assert.Contains(invoice, receipt);
-            Assert.Matches("Grand Total +84", receipt);
+            Assert.Matches("MARIE BISCUIT +40 +4 +160", receipt);
+            Assert.Contains("MARIE BISCUIT FREE", receipt);
             CloseAll();
         }
 
