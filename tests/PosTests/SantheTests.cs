@@ -16,8 +16,9 @@ namespace PosTests
     /// <summary>
     /// The santhe till as the program reaches it: sign-in as the primary till against the head office stand-in
     /// (POS_SERVER_HOST), then Form1's santhe button; the sample outlet's BISCUITS category (MARIE BISCUIT paid,
-    /// MARIE BISCUIT FREE free).
+    /// MARIE BISCUIT FREE free). They share the local database and the open forms, so they run apart from the others.
     /// </summary>
+    [CollectionDefinition("Santhe", DisableParallelization = true), Collection("Santhe")]
     public class SantheTests
     {
         static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
