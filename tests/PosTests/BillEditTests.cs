@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using PointOfSales;
 using Xunit;
 
-// The tests share one local database file (App.config's pos.db) and the program's statics, so they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace PosTests
 {
     /// <summary>
