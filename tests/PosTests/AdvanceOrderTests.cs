@@ -40,6 +40,7 @@ namespace PosTests
             System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             // A program start: no order open for edit or hand-over.
             Class1.editflag = Class1.billflag = Class1.cr_editflag = Class1.combo_edit = Class1.combo_bill = 0;
+            Class1.outlet_details.Clear();
             // The SMS links sms_data_load fetches at sign-in: the gateway of the head office stand-in.
             Class1.advanceOrder_place_msg_link = Class1.advanceOrder_edit_intimation_link = Class1.advanceOrder_invoice_msg_link = "http://127.0.0.1:8089/sms?sender=TEST";
             Class1.advanceOrder_edit_intimation_num = "9000000000";

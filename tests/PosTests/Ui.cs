@@ -6,9 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-// The tests share one local database (App.config's pos.db) and the screen's static state: one at a time.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace PosTests
 {
     /// <summary>Answers the modal windows a job opens (preview closed, print and message boxes accepted) and reads printed PDFs back.</summary>
