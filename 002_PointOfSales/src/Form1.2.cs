@@ -255,6 +255,11 @@ namespace PointOfSales
                     maintableLayout.RowStyles[2].SizeType = SizeType.Percent;
                     maintableLayout.RowStyles[2].Height = 0F;
                 }
+                sigoutbutton = new System.Windows.Forms.Button(); sigoutbutton.Image = System.Drawing.Image.FromFile(Application.StartupPath + "/logout.png");
+                sigoutbutton.Name = "button17";
+                tableLayoutPanel1.Controls.Add(sigoutbutton);
+                sigoutbutton.Click += new EventHandler(signout_Click);
+
                 // Refresh and print are always added after the configured buttons, so they sit at
                 // the bottom and start disabled.
                 refreshbutton = new Button();
@@ -563,16 +568,20 @@ namespace PointOfSales
                         flag = 1;
                     }
                 }
-                // Every process named PointOfSales is killed, which includes this one and any
-                // other instance on the machine.
+                // The day's sales report is printed, then every process named PointOfSales is
+                // killed, which includes this one and any other instance on the machine. Under
+                // Mono the process is named mono-sgen, so closing the form (and so LoginForm)
+                // ends the program.
                 if (flag == 1)
                 {
+                    new Day_End_Sales().print_call();
                     System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcesses();
                     foreach (System.Diagnostics.Process proc in procs)
                     {
                         if (proc.ProcessName == "PointOfSales")
                             proc.Kill();
                     }
+                    Close();
                 }
                 else
                 {

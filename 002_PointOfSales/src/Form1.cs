@@ -465,6 +465,7 @@ namespace PointOfSales
         {
             
             InitializeComponent();
+            join_workers();
             getbranchname = LoginForm.branch_names;
             login_user_name = LoginForm.login_user_name;
             user_mobile_no = LoginForm.mobile;

@@ -142,6 +142,9 @@ namespace PointOfSales
                     cmd.Parameters.AddWithValue("@branch_name", branch_names);
                     cmd.ExecuteNonQuery();
                 }
+                // The session's first bill, which the logout SMS reports beside the last one.
+                using (SQLiteCommand cmd = new SQLiteCommand("select ifnull(max(bill_id),0)+1 from product_billdetail", con))
+                    Class1.login_bill = Convert.ToInt32(cmd.ExecuteScalar());
             }
             Form1 billing = new Form1();
             billing.FormClosed += (s, args) => Close();

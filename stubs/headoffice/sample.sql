@@ -45,7 +45,8 @@ INSERT INTO application_setting VALUES
   (16, 'TOKEN', '1', 'token', 'Token', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (17, 'TOKEN_COUNT', '0', 'token_counter', 'Token count', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (18, 'SMS_LINK', '1', 'http://127.0.0.1:8089/sms_links?branch=', 'SMS links', 'Active', 'Jayanagar', '2024-01-01',
-   'pending');
+   'pending'),
+  (19, 'LOGOUT_SMS_TRIGGER', '1', 'SMS', 'Logout SMS', 'Active', 'Jayanagar', '2024-01-01', 'pending');
 INSERT INTO masters_creation VALUES
   (1, 'Flat_discount', '5', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),
   (2, 'Flat_discount', '10', 'Active', 'Jayanagar', '', '2024-01-01', 'pending'),
