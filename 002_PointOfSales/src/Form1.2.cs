@@ -438,6 +438,8 @@ namespace PointOfSales
                         cmd.Parameters.Add(new SQLiteParameter("@user_id", getuserid.ToString()));
                         cmd.ExecuteNonQuery();
                     }
+                    // The day's sales report, printed as the session closes.
+                    new Day_End_Sales().print_call();
                     //send logout sms
                     if (logoutsms == "1")
                     {
@@ -568,13 +570,11 @@ namespace PointOfSales
                         flag = 1;
                     }
                 }
-                // The day's sales report is printed, then every process named PointOfSales is
-                // killed, which includes this one and any other instance on the machine. Under
-                // Mono the process is named mono-sgen, so closing the form (and so LoginForm)
-                // ends the program.
+                // Every process named PointOfSales is killed, which includes this one and any
+                // other instance on the machine. Under Mono the process is named mono-sgen, so
+                // closing the form (and so LoginForm) ends the program.
                 if (flag == 1)
                 {
-                    new Day_End_Sales().print_call();
                     System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcesses();
                     foreach (System.Diagnostics.Process proc in procs)
                     {

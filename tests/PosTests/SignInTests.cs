@@ -19,7 +19,7 @@ namespace PosTests
     {
         static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
 
-        static LoginForm OpenSignIn()
+        internal static LoginForm OpenSignIn()
         {
             using (MySqlConnection server = new MySqlConnection("Database=pos_headoffice;Port=3306;Data Source=" + HeadOffice + ";User Id=pos;Password=pos_pass;SslMode=Required"))
             {
@@ -36,7 +36,7 @@ namespace PosTests
         }
 
         /// <summary>Signs in as the primary till (this machine), then puts the test config's primary_system back.</summary>
-        static void SignIn(Form login, string user, string password)
+        internal static void SignIn(Form login, string user, string password)
         {
             login.Controls.Find("username_box", true)[0].Text = user;
             login.Controls.Find("password_box", true)[0].Text = password;
