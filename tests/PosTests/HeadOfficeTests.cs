@@ -10,9 +10,6 @@ using MySql.Data.MySqlClient;
 using PointOfSales;
 using Xunit;
 
-// The tests share the local database file and the head office stand-in.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace PosTests
 {
     /// <summary>
