@@ -91,7 +91,7 @@ namespace Advance_Credit_Order
                                 this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                 previewDialog.WindowState = FormWindowState.Maximized;
                                 previewDialog.ClientSize = this.Size;
-                                ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                no_print_button(previewDialog);
                                 previewDialog.Document = printDocument1;
                                 // The preview is modal. The print dialog opens only after it is
                                 // closed, and cancelling that dialog prints nothing.
@@ -115,7 +115,7 @@ namespace Advance_Credit_Order
                                     this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                     previewDialog.WindowState = FormWindowState.Maximized;
                                     previewDialog.ClientSize = this.Size;
-                                    ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                    no_print_button(previewDialog);
                                     previewDialog.Document = printDocument1;
                                     previewDialog.ShowDialog();
                                     printDialog1.Document = printDocument1;
@@ -135,7 +135,7 @@ namespace Advance_Credit_Order
                                     this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                     previewDialog.WindowState = FormWindowState.Maximized;
                                     previewDialog.ClientSize = this.Size;
-                                    ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                    no_print_button(previewDialog);
                                     previewDialog.Document = printDocument1;
                                     previewDialog.ShowDialog();
                                     // No Document is attached here. The dialog is used only to
@@ -667,7 +667,7 @@ namespace Advance_Credit_Order
                                             total_amt,
                                             tbl.Rows[i][67].ToString(),
                                             price,
-                                            tbl.Rows[i][65].ToString(),
+                                            tbl.Rows[i][80].ToString(),
                                             tblrr.Rows[0][5].ToString(),
                                             tbl.Rows[i][95].ToString()
                                             );
@@ -681,6 +681,7 @@ namespace Advance_Credit_Order
                                         // label78 to be set already.
                                         command12.ExecuteNonQuery();
                                     }
+                                    finalcalculation();
                                     Total_taxAmt.Text = Convert.ToDouble(tbl.Rows[0][22]).ToString();
                                     textBox65.Text = Convert.ToDouble(tbl.Rows[0][27]).ToString();
                                     textBox4.Text = tbl.Rows[0][25].ToString();
@@ -1199,7 +1200,7 @@ namespace Advance_Credit_Order
                                         this.printDocument1.DefaultPageSettings.PaperSize = new PaperSize("MyPaper", 840, 1240);
                                         previewDialog.WindowState = FormWindowState.Maximized;
                                         previewDialog.ClientSize = this.Size;
-                                        ((ToolStripButton)((ToolStrip)previewDialog.Controls[1]).Items[0]).Enabled = false;
+                                        no_print_button(previewDialog);
                                         previewDialog.Document = printDocument1;
                                         previewDialog.ShowDialog();
                                         printDialog1.Document = printDocument1;
@@ -1275,7 +1276,7 @@ namespace Advance_Credit_Order
                                         Total_disc.Text = "0";
                                         Total_taxableAmt.Text = "0";
                                         Total_taxAmt.Text = "0";
-                                        textBox65.Text = Convert.ToDouble(tbl.Rows[0][34]).ToString();
+                                        textBox65.Text = Balance.Text = Convert.ToDouble(tbl.Rows[0][27]).ToString();
                                         if (tbl.Rows[0][39].ToString() == "NC")
                                         {
                                             textBox12.Text = tbl.Rows[0][49].ToString();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -9,9 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using PointOfSales;
 using Xunit;
-
-// The tests share one local database (pos.db) and the head office stand-in, so they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PosTests
 {
@@ -94,21 +90,6 @@ namespace PosTests
             timer.Start();
             try { step(); Application.DoEvents(); }
             finally { timer.Stop(); ConfigSystem.SetValue(null, appConfig); }
-        }
-
-        /// <summary>Text of the PDF CUPS-PDF wrote into ~/PDF after <paramref name="since"/> that holds <paramref name="expected"/>.</summary>
-        static string Printed(DateTime since, string expected)
-        {
-            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            for (int i = 0; i < 100; i++, Thread.Sleep(300))
-                foreach (var pdf in Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= since.AddSeconds(-1)) : new FileInfo[0])
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string text = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (text.Contains(expected)) return text;
-                }
-            return "";
         }
 
         static Button Category(Form1 till, string name) => till.catdisplay.Controls.OfType<Button>().First(b => b.Text.Trim() == name);
@@ -286,7 +267,7 @@ namespace PosTests
                 Assert.Equal("MASALA DOSA|1.0|63.0;VEG PUFF|1.0|21.0", Row("select group_concat(product_name||'|'||quantity||'|'||total_price,';') from billed_product"));
                 Assert.Equal("CASH|84.0", Row("select payment_types||'|'||multi_payment from payments_details"));
                 Assert.Equal("99.0|1;-1.0|1", Row("select group_concat(product_stock||'|'||sales_count,';') from product where pr_id in (1,7)"));
-                string receipt = Printed(since, invoice);
+                string receipt = Ui.PrintedSince(since, invoice);
                 Assert.Contains("MASALA DOSA", receipt);
                 Assert.Contains("VEG PUFF", receipt);
                 Assert.Contains("Cashier No:", receipt);
