@@ -15,23 +15,34 @@ namespace PosTests
     /// Billing on Form1 as a cashier does it: sign in through LoginForm on the sample outlet (the head office
     /// stand-in), then the buttons of the billing screen, found by name and clicked.
     /// </summary>
-    public class BillingTests
+    public class BillingTests : IDisposable
     {
-        /// <summary>Signs ravi in; <paramref name="local"/> is SQL run on the fresh local database first (extra settings).</summary>
+        /// <summary>The program's shared flags (Class1) as at its start, before and after each test.</summary>
+        static void FreshStart()
+        {
+            foreach (var flag in typeof(Form1).Assembly.GetType("PointOfSales.Class1").GetFields().Where(f => f.FieldType == typeof(int)))
+                flag.SetValue(null, 0);
+        }
+
+        public void Dispose() => FreshStart();
+
+        /// <summary>
+        /// Signs ravi in with the category row on; <paramref name="local"/> is SQL run on the fresh local database
+        /// first (extra settings).
+        /// </summary>
         static Form1 Till(params string[] local)
         {
+            local = local.Concat(new[] { Setting(900, "CATEGORY_SECTION_DISPLAY", "1", "Display") }).ToArray();
             // The till runs in the Indian culture (dates dd-MM-yyyy).
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-IN");
             // The screen loads its images from the startup folder, here the test host's.
             foreach (var image in Directory.GetFiles(Path.Combine(TestDb.RepoRoot, "002_PointOfSales", "images")))
                 if (!File.Exists(Path.Combine(Application.StartupPath, Path.GetFileName(image))))
                     File.Copy(image, Path.Combine(Application.StartupPath, Path.GetFileName(image)));
-            // A fresh start of the program: its shared flags (Class1) back to 0.
-            foreach (var flag in typeof(Form1).Assembly.GetType("PointOfSales.Class1").GetFields().Where(f => f.FieldType == typeof(int)))
-                flag.SetValue(null, 0);
+            FreshStart();
             LoginForm login = SignInTests.OpenSignIn(local);
             Answer(() => SignInTests.SignIn(login, "ravi", "ravi123"));
-            var till = (Form1)Application.OpenForms["Form1"];
+            var till = Application.OpenForms.OfType<Form1>().Last();
             Application.DoEvents();
             return till;
         }
@@ -90,6 +101,21 @@ namespace PosTests
             timer.Start();
             try { step(); Application.DoEvents(); }
             finally { timer.Stop(); ConfigSystem.SetValue(null, appConfig); }
+        }
+
+        /// <summary>Text (laid out) of the PDF CUPS-PDF wrote into ~/PDF after <paramref name="since"/> that holds <paramref name="expected"/>.</summary>
+        static string Printed(DateTime since, string expected)
+        {
+            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            for (int i = 0; i < 100; i++, Thread.Sleep(300))
+                foreach (var pdf in new DirectoryInfo(dir).GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= since))
+                {
+                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string text = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    if (text.Contains(expected)) return text;
+                }
+            return "";
         }
 
         static Button Category(Form1 till, string name) => till.catdisplay.Controls.OfType<Button>().First(b => b.Text.Trim() == name);
@@ -266,8 +292,8 @@ namespace PosTests
                 Assert.Equal(invoice + "|1|84.0|CASH|closed|MEENA|9000000004|11", Row("select invoice_no||'|'||in_no||'|'||total_amount||'|'||mop||'|'||status||'|'||cust_name||'|'||cust_phone||'|'||user_id from product_billdetail"));
                 Assert.Equal("MASALA DOSA|1.0|63.0;VEG PUFF|1.0|21.0", Row("select group_concat(product_name||'|'||quantity||'|'||total_price,';') from billed_product"));
                 Assert.Equal("CASH|84.0", Row("select payment_types||'|'||multi_payment from payments_details"));
-                Assert.Equal("99.0|1;-1.0|1", Row("select group_concat(product_stock||'|'||sales_count,';') from product where pr_id in (1,7)"));
-                string receipt = Ui.PrintedSince(since, invoice);
+                Assert.Equal("99.0|1;-1.0|1", Row("select group_concat(product_stock||'|'||sales_count,';') from product where pr_id in (1,8)"));
+                string receipt = Printed(since, invoice);
                 Assert.Contains("MASALA DOSA", receipt);
                 Assert.Contains("VEG PUFF", receipt);
                 Assert.Contains("Cashier No:", receipt);
