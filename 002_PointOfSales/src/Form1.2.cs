@@ -562,6 +562,7 @@ namespace PointOfSales
                             // exception inside the loop skips this and goes to the outer catch.
                             flag = 1;
                         }
+                        con1.Close();
                     }
                     else
                     {

@@ -172,7 +172,7 @@ namespace PosTests
             Assert.Equal(11L, TestDb.Scalar("select count(*) from billed_product"));
         }
 
-        [Fact(Skip = "Sign-out runs (server row, SMS, report, forms closed) but the test host then hangs under dotnet test")]
+        [Fact]
         public void Signing_out_closes_the_session_at_the_head_office_texts_the_sales_prints_the_day_end_report_and_ends()
         {
             string smsLog = Environment.GetEnvironmentVariable("POS_SMS_LOG") ?? Path.Combine(TestDb.RepoRoot, "stubs", "run", "sms.log");
