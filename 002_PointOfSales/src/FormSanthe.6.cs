@@ -45,7 +45,9 @@ namespace PointOfSales
 
         /// <summary>
         /// Like Form1.refresh: with category_section 1 it clears the discount entry, recomputes
-        /// the totals and locks every payment option.
+        /// the totals and locks every payment option. The recompute is kept from the cart's change
+        /// handler: it would run santhevalidation on the cart before the tapped item is added and
+        /// empty the product panel the cashier is picking from.
         /// </summary>
         public void refresh()
         {
@@ -63,8 +65,10 @@ namespace PointOfSales
                     disc_acceptbutton.Enabled = false;
                     discountcancelbutton.Enabled = false;
                     tabControl1.Visible = false;
+                    in_calculation = true;
                     calculation();
                     finalcalculation();
+                    in_calculation = false;
 
                     foreach (RadioButton r in tableLayoutPanel4.Controls.OfType<RadioButton>())
                     {

@@ -50,11 +50,11 @@ INSERT INTO application_setting VALUES
   (18, 'SMS_LINK', '1', 'http://127.0.0.1:8089/sms_links?branch=', 'SMS links', 'Active', 'Jayanagar', '2024-01-01',
    'pending'),
   (19, 'LOGOUT_SMS_TRIGGER', '1', 'SMS', 'Logout SMS', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
+  (20, 'CATEGORY_SECTION_DISPLAY', '1', 'Display', 'Category row', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (21, 'SWIGGY', '1', 'Other_Payment', 'SWIGGY', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (22, 'ZOMATO', '1', 'Other_Payment', 'ZOMATO', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (23, 'SOCIAL_ORDER_RECIPT_PRINT', '1', 'Display', 'Social order receipt', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   -- Switched off (access '0'); set '1' to use them.
-  (20, 'CATEGORY_SECTION_DISPLAY', '0', 'Display', 'Category row', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (24, 'NC_MODULE_POPUP', '0', 'Payment_popup', 'NC details', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (25, 'PRODUCT_DISP_DEFAULT/TOPSALES', '0', 'Display', 'Top sales view', 'Active', 'Jayanagar', '2024-01-01', 'pending'),
   (26, 'CUSTOMER_DETAILS_COLLECTION', '0', 'Customer', 'Customer details (1-3)', 'Active', 'Jayanagar', '2024-01-01', 'pending'),

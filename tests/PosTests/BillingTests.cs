@@ -27,12 +27,11 @@ namespace PosTests
         public void Dispose() => FreshStart();
 
         /// <summary>
-        /// Signs ravi in with the category row on; <paramref name="local"/> is SQL run on the fresh local database
+        /// Signs ravi in (the sample ships the category row on); <paramref name="local"/> is SQL run on the fresh local database
         /// first (extra settings).
         /// </summary>
         static Form1 Till(params string[] local)
         {
-            local = local.Concat(new[] { Setting(900, "CATEGORY_SECTION_DISPLAY", "1", "Display") }).ToArray();
             // The till runs in the Indian culture (dates dd-MM-yyyy).
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-IN");
             // The screen loads its images from the startup folder, here the test host's.
