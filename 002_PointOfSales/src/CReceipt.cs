@@ -64,6 +64,7 @@ namespace PointOfSales
 
                 // The handler is added on every call. Calling print_call twice on the same
                 // instance makes each page event draw twice.
+                prntdoc.PrintPage += Advance_Credit_Order.MainForm.mono_page;
                 prntdoc.PrintPage += new PrintPageEventHandler(
                          print_Receipt);
                 prntprvw.Document = prntdoc;
@@ -317,7 +318,7 @@ namespace PointOfSales
                                     {
                                         if (dt3.Rows.Count > 0)
                                         {
-                                            e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2, new StringFormat(StringFormatFlags.NoClip));
+                                            e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2);
 
                                         }
                                     }
@@ -326,7 +327,7 @@ namespace PointOfSales
                                 {
                                     if (dt3.Rows.Count > 0)
                                     {
-                                        e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2, new StringFormat(StringFormatFlags.NoClip));
+                                        e.Graphics.DrawString(token_no.ToString(), new Font("Arial", 15, System.Drawing.FontStyle.Bold), Brushes.Black, rect2);
                                     }
                                 }
 
@@ -493,8 +494,7 @@ namespace PointOfSales
                                         // which is past the 175 box, so the name has wrapped. That
                                         // pushes the HSN line down 30 instead of 14.
                                         my_text_size = e.Graphics.MeasureString(my_text, font);
-                                        // Under Mono a string laid out in a rectangle is clipped away; NoClip keeps it.
-                                        e.Graphics.DrawString(dt1.Rows[i][0].ToString(), new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect, new StringFormat(StringFormatFlags.NoClip));
+                                        e.Graphics.DrawString(dt1.Rows[i][0].ToString(), new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect);
                                         e.Graphics.DrawString(dt1.Rows[i][2].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 210, height, strFormat);
                                         e.Graphics.DrawString(dt1.Rows[i][1].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 235, height, strFormat);
                                         e.Graphics.DrawString(dt1.Rows[i][13].ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 275, height, strFormat);
@@ -512,12 +512,12 @@ namespace PointOfSales
                                                     if (my_text_size.Width <= 360)
                                                     {
                                                         rect1 = new System.Drawing.Rectangle(30, height + 14, 150, 25);
-                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
+                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
                                                         e.Graphics.DrawString("CGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 165, height + 14);
                                                         e.Graphics.DrawString("SGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 220, height + 14);
                                                         rect1 = new Rectangle(80, height + 14, 150, 25);
                                                         height += 14;
-                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
+                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
                                                         e.Graphics.DrawString(dt1.Rows[i][14].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 195, height);
                                                         e.Graphics.DrawString(dt1.Rows[i][15].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 254, height);
                                                         
@@ -527,12 +527,12 @@ namespace PointOfSales
                                                     else
                                                     {
                                                         rect1 = new System.Drawing.Rectangle(30, height + 30, 150, 25);
-                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
+                                                        e.Graphics.DrawString(HSN_SAC + ":", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
                                                         e.Graphics.DrawString("CGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 165, height + 30);
                                                         e.Graphics.DrawString("SGST :", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 220, height + 30);
                                                         rect1 = new Rectangle(80, height + 30, 150, 25);
                                                         height += 30;
-                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1, new StringFormat(StringFormatFlags.NoClip));
+                                                        e.Graphics.DrawString(dt1.Rows[i][4].ToString(), new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect1);
                                                         e.Graphics.DrawString(dt1.Rows[i][14].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 195, height);
                                                         e.Graphics.DrawString(dt1.Rows[i][15].ToString() + "%", new Font("Arial", 6, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 254, height);
                                                         height += 15;
@@ -723,7 +723,7 @@ namespace PointOfSales
                                     height += 12;
                                     rect4 = new RectangleF(90, height, 200, 25);
                                     e.Graphics.DrawString("Offered Items : ", new Font("Arial", 8, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, 20, height);
-                                    e.Graphics.DrawString(" " + freeItems.ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect4, new StringFormat(StringFormatFlags.NoClip));
+                                    e.Graphics.DrawString(" " + freeItems.ToString(), new Font("Arial", 7, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, rect4);
                                     height += 15;
                                 }
                                 else
@@ -949,14 +949,14 @@ namespace PointOfSales
                                                 // 35 units are used instead of 20.
                                                 if (my_text_size.Width <= 235)
                                                 {
-                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, new StringFormat(StringFormatFlags.NoClip));
+                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
                                                     e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
                                                     height += 20;
                                                 }
                                                 else
                                                 {
-                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, new StringFormat(StringFormatFlags.NoClip));
+                                                    e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
                                                     e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
                                                     height += 35;
@@ -1101,7 +1101,7 @@ namespace PointOfSales
                                                     my_text_size = e.Graphics.MeasureString(my_text, font);
                                                     if (my_text_size.Width <= 235)
                                                     {
-                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, new StringFormat(StringFormatFlags.NoClip));
+                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
                                                         e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
 
@@ -1109,7 +1109,7 @@ namespace PointOfSales
                                                     }
                                                     else
                                                     {
-                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect, new StringFormat(StringFormatFlags.NoClip));
+                                                        e.Graphics.DrawString(dtrow[0].ToString(), new Font("Arial", 10, System.Drawing.FontStyle.Bold), Brushes.Black, rect);
                                                         e.Graphics.DrawString(dtrow[1].ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 260, height, oStringFormat);
 
 

@@ -1,6 +1,3 @@
-using System.Configuration;
-using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -9,38 +6,17 @@ namespace PointOfSales
     public partial class FormSanthe
     {
         /// <summary>
-        /// Same as Form1.network_setting: the head office server values from the first
-        /// outlet_deatils row and the primary till's name from the App.config setting
-        /// "primary_system", for both parts' Class1. Any failure keeps the previous values.
+        /// The head office server values: Form1, which opens the santhe till, has read them from
+        /// outlet_deatils (data_access) and set both parts' primary_system in its network_setting.
         /// </summary>
         public void network_setting()
         {
-            try
-            {
-                using (SQLiteConnection cn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
-                {
-                    cn.Open();
-                    using (SQLiteCommand com = new SQLiteCommand("select outId,branch,server_db,server_user,server_password,server_port from outlet_deatils", cn))
-                    {
-                        DataTable dt = new DataTable();
-                        new SQLiteDataAdapter(com).Fill(dt);
-                        if (dt.Rows.Count > 0)
-                        {
-                            global_outno = dt.Rows[0][0].ToString();
-                            global_branch = dt.Rows[0][1].ToString();
-                            server_db_name = dt.Rows[0][2].ToString();
-                            server_user_name = dt.Rows[0][3].ToString();
-                            server_db_password = dt.Rows[0][4].ToString();
-                            server_db_port = dt.Rows[0][5].ToString();
-                        }
-                    }
-                }
-            }
-            catch
-            {
-            }
-            Class1.primary_system = ConfigurationManager.AppSettings["primary_system"] ?? string.Empty;
-            Advance_Credit_Order.Class1.primary_system = Class1.primary_system;
+            global_outno = Form1.global_outno;
+            global_branch = Form1.global_branch;
+            server_db_name = Form1.server_db_name;
+            server_user_name = Form1.server_user_name;
+            server_db_password = Form1.server_db_password;
+            server_db_port = Form1.server_db_port;
         }
 
         /// <summary>
