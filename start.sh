@@ -25,7 +25,7 @@ db.commit()
 PY
 [ -f "$EXE" ] || dotnet build PointOfSales.slnx
 if [ ! -f "$EXE" ]; then
-    echo "start.sh: $EXE is not built yet (its Program.cs is still on the README's 'Not built yet' list)" >&2
+    echo "start.sh: $EXE did not build (see dotnet build's errors above)" >&2
     exit 1
 fi
 sed -i "s|<add key=\"primary_system\" value=\"[^\"]*\" />|<add key=\"primary_system\" value=\"$(hostname)\" />|" "$EXE.config"

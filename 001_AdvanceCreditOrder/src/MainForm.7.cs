@@ -35,7 +35,7 @@ namespace Advance_Credit_Order
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand("select ifnull(max(bno),0) from product_billdetail where bill_no like @head || '%'", conn))
                 {
-                    cmd.Parameters.AddWithValue("@head", head);
+                    cmd.Parameters.Add(new SQLiteParameter("@head", head));
                     bno = Convert.ToInt32(cmd.ExecuteScalar()) + 1;
                 }
             }
@@ -69,11 +69,23 @@ namespace Advance_Credit_Order
             return Enumerable.Range(0, 48).Select(i => (object)DateTime.Today.AddMinutes(30 * i).ToString("hh:mm tt")).ToArray();
         }
 
-        public void addtimetocombo() { Delivery_time.Items.Clear(); Delivery_time.Items.AddRange(delivery_times()); }
+        public void addtimetocombo()
+        {
+            Delivery_time.Items.Clear();
+            Delivery_time.Items.AddRange(delivery_times());
+        }
 
-        public void CRaddtimetocombo() { cr_deliveryTime.Items.Clear(); cr_deliveryTime.Items.AddRange(delivery_times()); }
+        public void CRaddtimetocombo()
+        {
+            cr_deliveryTime.Items.Clear();
+            cr_deliveryTime.Items.AddRange(delivery_times());
+        }
 
-        public void Combo_addtimetocombo() { c_delivery_time.Items.Clear(); c_delivery_time.Items.AddRange(delivery_times()); }
+        public void Combo_addtimetocombo()
+        {
+            c_delivery_time.Items.Clear();
+            c_delivery_time.Items.AddRange(delivery_times());
+        }
 
         public GraphicsPath GetRoundPath(RectangleF Rect, int radius)
         {
@@ -111,7 +123,10 @@ namespace Advance_Credit_Order
                         setting_title = row["setting_title"].ToString()
                     }).ToList();
                     setting_list = JsonConvert.SerializeObject(sett);
-                    textBox55.Text = textBox9.Text = branch_name.Text = Class1.branch_name = Class1.branch;
+                    Class1.branch_name = Class1.branch;
+                    branch_name.Text = Class1.branch;
+                    textBox9.Text = Class1.branch;
+                    textBox55.Text = Class1.branch;
                 }
             }
         }
@@ -119,9 +134,13 @@ namespace Advance_Credit_Order
         /// <summary>The discount choices of the advance tab start unticked, their lists hidden.</summary>
         public void discload()
         {
-            cat_disc.Checked = Flat_disc.Checked = Custom_disc.Checked = false;
-            flat_combo.Text = cust_combo.Text = "0";
-            label63.Visible = textBox1.Visible = false;
+            Custom_disc.Checked = false;
+            Flat_disc.Checked = false;
+            cat_disc.Checked = false;
+            cust_combo.Text = "0";
+            flat_combo.Text = "0";
+            textBox1.Visible = false;
+            label63.Visible = false;
         }
 
         /// <summary>Empties the advance and credit tabs for a new order.</summary>
@@ -129,15 +148,29 @@ namespace Advance_Credit_Order
         {
             foreach (Control c in new Control[] { cust_name, cust_phone, cust_GST, textBox8, Delivery_time, Album_no, Shape, Remarks, Message, Ord_takenby, textBox1,
                 cr_custName, cr_custMbl, cr_custGST, textBox10, cr_deliveryTime, cr_album, cr_shape, cr_remarks, cr_message, cr_OrdTakenBy, cr_category, cr_product, cr_QTY, cr_totalPrice })
+            {
                 c.Text = "";
+            }
             foreach (Control c in new Control[] { Total_basic, Total_disc, Total_taxableAmt, Total_taxAmt, textBox4, textBox76, textBox77, textBox65, Advance, lp_advance, Balance,
                 flat_combo, cust_combo, cr_TotalBasic, cr_totalDisc, cr_totalTaxable, cr_totalTax, cr_grandTot, textBox74, textBox75, textBox81, cr_comboFlat, cr_ComboCustom, textBox54, textBox2 })
+            {
                 c.Text = "0";
+            }
             dataGridView1.Rows.Clear();
             dataGridView2.Rows.Clear();
-            cat_disc.Checked = Flat_disc.Checked = Custom_disc.Checked = cr_cat.Checked = cr_flat.Checked = cr_custom.Checked = false;
-            label71.Visible = lp_advance.Visible = label63.Visible = textBox1.Visible = false;
-            mode_of_payment = Class1.ExPayment = Class1.presentPayment = "";
+            cr_custom.Checked = false;
+            cr_flat.Checked = false;
+            cr_cat.Checked = false;
+            Custom_disc.Checked = false;
+            Flat_disc.Checked = false;
+            cat_disc.Checked = false;
+            textBox1.Visible = false;
+            label63.Visible = false;
+            lp_advance.Visible = false;
+            label71.Visible = false;
+            Class1.presentPayment = "";
+            Class1.ExPayment = "";
+            mode_of_payment = "";
             Class1.cr_editflag = 0;
             Class1.flagdiscount = 0;
         }
@@ -150,14 +183,18 @@ namespace Advance_Credit_Order
         {
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
-                double basic = Convert.ToDouble(row.Cells["Column3"].Value), qty = Convert.ToDouble(row.Cells["Column4"].Value);
-                double tax = Convert.ToDouble(row.Cells["Column7"].Value), disc = pct(row);
-                double disc_amt = Math.Round(basic * qty * disc / 100, 3), taxable = Math.Round(basic * qty - disc_amt, 3);
+                double basic = Convert.ToDouble(row.Cells["Column3"].Value);
+                double qty = Convert.ToDouble(row.Cells["Column4"].Value);
+                double tax = Convert.ToDouble(row.Cells["Column7"].Value);
+                double disc = pct(row);
+                double disc_amt = Math.Round(basic * qty * disc / 100, 3);
+                double taxable = Math.Round(basic * qty - disc_amt, 3);
                 row.Cells["Column46"].Value = disc;
                 row.Cells["Column39"].Value = disc_amt;
                 row.Cells["Column38"].Value = taxable;
                 row.Cells["Column40"].Value = Math.Round(taxable * tax / 100, 2);
-                row.Cells["Column41"].Value = row.Cells["Column42"].Value = Math.Round(taxable * tax / 200, 3);
+                row.Cells["Column42"].Value = Math.Round(taxable * tax / 200, 3);
+                row.Cells["Column41"].Value = Math.Round(taxable * tax / 200, 3);
                 row.Cells["Column43"].Value = Math.Round(taxable + taxable * tax / 100, 3);
             }
         }
@@ -176,25 +213,41 @@ namespace Advance_Credit_Order
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand("select discount_perc from product where pr_id=@pr_id", conn))
                 {
-                    cmd.Parameters.AddWithValue("@pr_id", Convert.ToString(pr_id));
+                    cmd.Parameters.Add(new SQLiteParameter("@pr_id", Convert.ToString(pr_id)));
                     return percent(Convert.ToString(cmd.ExecuteScalar()));
                 }
             }
         }
 
-        public void Custom_Grid_Discount() { grid_discount(row => percent(cust_combo.Text)); }
+        public void Custom_Grid_Discount()
+        {
+            grid_discount(row => percent(cust_combo.Text));
+        }
 
-        public void Flat_Grid_Discount() { grid_discount(row => percent(flat_combo.Text)); }
+        public void Flat_Grid_Discount()
+        {
+            grid_discount(row => percent(flat_combo.Text));
+        }
+
+        /// <summary>The sum of one column of an order grid.</summary>
+        private static double column_sum(DataGridView grid, string column)
+        {
+            double sum = 0;
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                sum += percent(Convert.ToString(row.Cells[column].Value));
+            }
+            return sum;
+        }
 
         /// <summary>Advance totals from the grid; the balance is the total less what is paid.</summary>
         public void finalcalculation()
         {
-            Func<string, double> sum = col => dataGridView1.Rows.Cast<DataGridViewRow>().Sum(r => percent(Convert.ToString(r.Cells[col].Value)));
-            Total_basic.Text = Math.Round(sum("Column5"), 2).ToString();
-            Total_disc.Text = Math.Round(sum("Column39"), 2).ToString();
-            Total_taxableAmt.Text = Math.Round(sum("Column38"), 2).ToString();
-            Total_taxAmt.Text = Math.Round(sum("Column40"), 2).ToString();
-            textBox4.Text = Math.Round(sum("Column43")).ToString();
+            Total_basic.Text = Math.Round(column_sum(dataGridView1, "Column5"), 2).ToString();
+            Total_disc.Text = Math.Round(column_sum(dataGridView1, "Column39"), 2).ToString();
+            Total_taxableAmt.Text = Math.Round(column_sum(dataGridView1, "Column38"), 2).ToString();
+            Total_taxAmt.Text = Math.Round(column_sum(dataGridView1, "Column40"), 2).ToString();
+            textBox4.Text = Math.Round(column_sum(dataGridView1, "Column43")).ToString();
             textBox65.Text = (percent(textBox4.Text) - percent(textBox77.Text)).ToString();
         }
 
@@ -207,12 +260,20 @@ namespace Advance_Credit_Order
 
         private void comboBox14_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Flat_disc.Checked) { Flat_Grid_Discount(); finalcalculation(); }
+            if (Flat_disc.Checked)
+            {
+                Flat_Grid_Discount();
+                finalcalculation();
+            }
         }
 
         private void comboBox15_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Custom_disc.Checked) { Custom_Grid_Discount(); finalcalculation(); }
+            if (Custom_disc.Checked)
+            {
+                Custom_Grid_Discount();
+                finalcalculation();
+            }
         }
 
         /// <summary>
@@ -221,15 +282,22 @@ namespace Advance_Credit_Order
         /// </summary>
         public void CRfinalcalculation()
         {
-            double basic_tot = 0, disc_tot = 0, taxable_tot = 0, tax_tot = 0;
+            double basic_tot = 0;
+            double disc_tot = 0;
+            double taxable_tot = 0;
+            double tax_tot = 0;
             foreach (DataGridViewRow row in dataGridView2.Rows)
             {
                 double basic = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn4"].Value));
                 double qty = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn5"].Value));
                 double tax = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn7"].Value));
                 double disc = cr_custom.Checked ? percent(cr_ComboCustom.Text) : cr_cat.Checked ? product_discount(row.Cells["dataGridViewTextBoxColumn1"].Value) : cr_flat.Checked ? percent(cr_comboFlat.Text) : 0;
-                double disc_amt = Math.Round(basic * qty * disc / 100), taxable = Math.Round(basic * qty - disc_amt, 2);
-                basic_tot += basic * qty; disc_tot += disc_amt; taxable_tot += taxable; tax_tot += Math.Round(taxable * tax / 100, 2);
+                double disc_amt = Math.Round(basic * qty * disc / 100);
+                double taxable = Math.Round(basic * qty - disc_amt, 2);
+                basic_tot += basic * qty;
+                disc_tot += disc_amt;
+                taxable_tot += taxable;
+                tax_tot += Math.Round(taxable * tax / 100, 2);
             }
             cr_TotalBasic.Text = Math.Round(basic_tot, 2).ToString();
             cr_totalDisc.Text = disc_tot.ToString();
@@ -237,24 +305,36 @@ namespace Advance_Credit_Order
             cr_totalTax.Text = Math.Round(tax_tot, 2).ToString();
             double grand = Math.Round(taxable_tot + tax_tot);
             textBox81.Text = Math.Round(grand - (taxable_tot + tax_tot), 2).ToString();
-            cr_grandTot.Text = textBox75.Text = grand.ToString();
+            textBox75.Text = grand.ToString();
+            cr_grandTot.Text = grand.ToString();
         }
 
-        public void CRDiscount() { CRfinalcalculation(); }
+        public void CRDiscount()
+        {
+            CRfinalcalculation();
+        }
 
-        public void Remove_CRDiscount() { CRfinalcalculation(); }
+        public void Remove_CRDiscount()
+        {
+            CRfinalcalculation();
+        }
 
-        private void checkBox5_CheckedChanged(object sender, EventArgs e) { CRfinalcalculation(); }
+        private void checkBox5_CheckedChanged(object sender, EventArgs e)
+        {
+            CRfinalcalculation();
+        }
 
-        private void comboBox16_SelectedIndexChanged(object sender, EventArgs e) { CRfinalcalculation(); }
+        private void comboBox16_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CRfinalcalculation();
+        }
 
         /// <summary>Combo totals from its grid.</summary>
         public void combo_calculation()
         {
-            Func<string, double> sum = col => dataGridView4.Rows.Cast<DataGridViewRow>().Sum(r => percent(Convert.ToString(r.Cells[col].Value)));
-            tot_taxable.Text = Math.Round(sum("Column17"), 2).ToString();
-            tot_tax.Text = Math.Round(sum("Column19"), 2).ToString();
-            textBox82.Text = Math.Round(sum("Column21")).ToString();
+            tot_taxable.Text = Math.Round(column_sum(dataGridView4, "Column17"), 2).ToString();
+            tot_tax.Text = Math.Round(column_sum(dataGridView4, "Column19"), 2).ToString();
+            textBox82.Text = Math.Round(column_sum(dataGridView4, "Column21")).ToString();
             textBox24.Text = (percent(textBox82.Text) - percent(textBox80.Text)).ToString();
         }
 
@@ -266,16 +346,19 @@ namespace Advance_Credit_Order
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand("select comb_id from combination where combination=@combination", conn))
                 {
-                    cmd.Parameters.AddWithValue("@combination", Combo.Text);
+                    cmd.Parameters.Add(new SQLiteParameter("@combination", Combo.Text));
                     comboID.Text = Convert.ToString(cmd.ExecuteScalar());
                 }
                 using (SQLiteCommand cmd = new SQLiteCommand("select pr_cat_name from product_category where combination=@comb_id and status='Active' order by pr_cat_name", conn))
                 {
-                    cmd.Parameters.AddWithValue("@comb_id", comboID.Text);
+                    cmd.Parameters.Add(new SQLiteParameter("@comb_id", comboID.Text));
                     DataTable dt = new DataTable();
                     new SQLiteDataAdapter(cmd).Fill(dt);
                     catCombo.Items.Clear();
-                    foreach (DataRow r in dt.Rows) catCombo.Items.Add(r[0].ToString());
+                    foreach (DataRow r in dt.Rows)
+                    {
+                        catCombo.Items.Add(r[0].ToString());
+                    }
                 }
             }
         }
@@ -288,8 +371,8 @@ namespace Advance_Credit_Order
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand("select ifnull(max(in_no),0) from product_billdetail where mop='CREDIT' and invoice_date BETWEEN @fy_start and @fy_end", conn))
                 {
-                    cmd.Parameters.AddWithValue("@fy_start", Class1.fy_start);
-                    cmd.Parameters.AddWithValue("@fy_end", Class1.fy_end);
+                    cmd.Parameters.Add(new SQLiteParameter("@fy_start", Class1.fy_start));
+                    cmd.Parameters.Add(new SQLiteParameter("@fy_end", Class1.fy_end));
                     in_no = Convert.ToInt32(cmd.ExecuteScalar()) + 1;
                 }
             }
@@ -304,7 +387,7 @@ namespace Advance_Credit_Order
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand("select pr_cat_id from product_category where pr_cat_name=@name", conn))
                 {
-                    cmd.Parameters.AddWithValue("@name", name);
+                    cmd.Parameters.Add(new SQLiteParameter("@name", name));
                     return Convert.ToString(cmd.ExecuteScalar());
                 }
             }
@@ -336,8 +419,8 @@ namespace Advance_Credit_Order
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand("select p.pr_id,p.product_name,p.uom,p.basic_rate,p.basic_tax_percent,p.price,p.pr_cat_id,p.hsn_code,p.product_no from product p,product_category c where p.pr_cat_id=c.pr_cat_id and p.product_name=@name and c.pr_cat_name=@category", conn))
                 {
-                    cmd.Parameters.AddWithValue("@name", name);
-                    cmd.Parameters.AddWithValue("@category", category);
+                    cmd.Parameters.Add(new SQLiteParameter("@name", name));
+                    cmd.Parameters.Add(new SQLiteParameter("@category", category));
                     DataTable dt = new DataTable();
                     new SQLiteDataAdapter(cmd).Fill(dt);
                     return dt.Rows.Count == 0 ? null : dt.Rows[0];
@@ -353,8 +436,12 @@ namespace Advance_Credit_Order
         private void Product_SelectedIndexChanged(object sender, EventArgs e)
         {
             DataRow p = product_row(Product.Text, Category.Text);
-            if (p == null) return;
-            double basic = percent(p["basic_rate"].ToString()), tax = percent(p["basic_tax_percent"].ToString());
+            if (p == null)
+            {
+                return;
+            }
+            double basic = percent(p["basic_rate"].ToString());
+            double tax = percent(p["basic_tax_percent"].ToString());
             dataGridView1.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), basic.ToString(), "1", basic, tax.ToString(), Math.Round(basic * tax / 100, 2),
                 p["price"].ToString(), Math.Round(basic + basic * tax / 100), p["pr_cat_id"].ToString(), new Bitmap(Application.StartupPath + "/remove.png"), tax / 2, tax / 2,
                 Math.Round(basic * tax / 200, 3), Math.Round(basic * tax / 200, 3), 0, basic, 0, 0, 0, 0, p["pr_cat_id"].ToString(), 0, basic, p["hsn_code"].ToString(), p["product_no"].ToString());
@@ -383,8 +470,14 @@ namespace Advance_Credit_Order
         /// </summary>
         public static void no_print_button(PrintPreviewDialog dialog)
         {
-            foreach (ToolStrip strip in dialog.Controls.OfType<ToolStrip>()) strip.Items[0].Enabled = false;
-            foreach (ToolBar bar in dialog.Controls.OfType<ToolBar>()) bar.Buttons[0].Enabled = false;
+            foreach (ToolStrip strip in dialog.Controls.OfType<ToolStrip>())
+            {
+                strip.Items[0].Enabled = false;
+            }
+            foreach (ToolBar bar in dialog.Controls.OfType<ToolBar>())
+            {
+                bar.Buttons[0].Enabled = false;
+            }
         }
 
         /// <summary>Opens the print preview, then the print dialog, and prints the bill in Class1.bill_id, as the credit save does.</summary>
@@ -408,7 +501,10 @@ namespace Advance_Credit_Order
         /// <summary>Sends one SMS through a link of the head office (the link already holds its query string); none without a link, as Insert does.</summary>
         private static void send_sms(string link, string to, string message)
         {
-            if (link == "") return;
+            if (link == "")
+            {
+                return;
+            }
             try
             {
                 using (System.Net.WebClient client = new System.Net.WebClient())
@@ -441,16 +537,31 @@ namespace Advance_Credit_Order
             }
             else if (Class1.editflag == 1)
             {
-                if (disc) new functions.UpdateWithDisc().Update_disc(); else new functions.Update().update();
+                if (disc)
+                {
+                    new functions.UpdateWithDisc().Update_disc();
+                }
+                else
+                {
+                    new functions.Update().update();
+                }
                 send_sms(Class1.advanceOrder_edit_intimation_link, Class1.advanceOrder_edit_intimation_num, "The order no " + textBox46.Text + ", has been modified by " + Ord_takenby.Text + ".");
             }
             else
             {
-                if (disc) new functions.InsertWithDisc().insert_disc(); else new functions.Insert().insert();
+                if (disc)
+                {
+                    new functions.InsertWithDisc().insert_disc();
+                }
+                else
+                {
+                    new functions.Insert().insert();
+                }
             }
             print_order();
             clearTab1();
-            Class1.editflag = Class1.billflag = 0;
+            Class1.billflag = 0;
+            Class1.editflag = 0;
             BillNoGen();
             order_list_refresh();
         }
@@ -465,30 +576,76 @@ namespace Advance_Credit_Order
         {
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             double bal = percent(Balance.Text);
+            string mode = "";
+            if (bal > 0)
+            {
+                mode = Class1.presentPayment;
+            }
             using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
             {
                 conn.Open();
-                Func<string, object[], object> run = (sql, values) =>
+                int no;
+                using (SQLiteCommand cmd = new SQLiteCommand("select ifnull(max(in_no),0)+1 from product_billdetail where mop!='CREDIT' and invoice_date BETWEEN @fy_start and @fy_end", conn))
                 {
-                    using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
-                    {
-                        for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                        return cmd.ExecuteScalar();
-                    }
-                };
-                int no = Convert.ToInt32(run("select ifnull(max(in_no),0)+1 from product_billdetail where mop!='CREDIT' and invoice_date BETWEEN @p0 and @p1", new object[] { Class1.fy_start, Class1.fy_end }));
-                int pm_no = Convert.ToInt32(run("select ifnull(max(paid_amount),0)+1 from payments_details where bill_id=@p0", new object[] { Class1.bill_id }));
-                string mode = bal > 0 ? Class1.presentPayment : "";
-                var parts = mode == "MULTI" ? new[] { new[] { "CARD", multi_card.Text }, new[] { "CASH", multi_cash.Text }, new[] { "PAYTM", multi_paytm.Text }, new[] { "PHONEPE", multi_Phonepe.Text } }
-                    : new[] { new[] { mode, bal.ToString() } };
-                foreach (var part in parts.Where(x => bal > 0 && percent(x[1]) != 0))
-                    run("insert into payments_details(payment_date,payment_types,multi_payment,branch,bill_id,user_name,payment_status,paid_amount)values(@p0,@p1,@p2,@p3,@p4,@p5,'pending',@p6)",
-                        new object[] { today, part[0], part[1], textBox55.Text, Class1.bill_id, Class1.userid, pm_no });
-                run("UPDATE product_billdetail SET in_no=@p0,invoice_no=@p1,invoice_date=@p2,invoice_time=@p3,final_mop=case when @p4='' then final_mop else @p4 end,balance_amount='0',paid_amt=@p5,total_paid_amount=total_amount,stlmnt_date=@p2,stlmnt_status='settled',status='closed' where bill_id=@p6",
-                    new object[] { no, Class1.outlet_details.Rows[0][9].ToString() + Class1.fy + no.ToString("000000"), today, DateTime.Now.ToString("hh:mm tt"), mode, bal, Class1.bill_id });
-                run("UPDATE billed_product SET bill_status='closed',sd_status='pending' where bill_id=@p0", new object[] { Class1.bill_id });
+                    cmd.Parameters.Add(new SQLiteParameter("@fy_start", Class1.fy_start));
+                    cmd.Parameters.Add(new SQLiteParameter("@fy_end", Class1.fy_end));
+                    no = Convert.ToInt32(cmd.ExecuteScalar());
+                }
+                int pm_no;
+                using (SQLiteCommand cmd = new SQLiteCommand("select ifnull(max(paid_amount),0)+1 from payments_details where bill_id=@bill_id", conn))
+                {
+                    cmd.Parameters.Add(new SQLiteParameter("@bill_id", Class1.bill_id));
+                    pm_no = Convert.ToInt32(cmd.ExecuteScalar());
+                }
+                if (mode == "MULTI")
+                {
+                    advance_payment(conn, today, "CARD", multi_card.Text, pm_no);
+                    advance_payment(conn, today, "CASH", multi_cash.Text, pm_no);
+                    advance_payment(conn, today, "PAYTM", multi_paytm.Text, pm_no);
+                    advance_payment(conn, today, "PHONEPE", multi_Phonepe.Text, pm_no);
+                }
+                else if (bal > 0)
+                {
+                    advance_payment(conn, today, mode, bal.ToString(), pm_no);
+                }
+                using (SQLiteCommand cmd = new SQLiteCommand("UPDATE product_billdetail SET in_no=@in_no,invoice_no=@invoice_no,invoice_date=@invoice_date,invoice_time=@invoice_time,final_mop=case when @final_mop='' then final_mop else @final_mop end,balance_amount='0',paid_amt=@paid_amt,total_paid_amount=total_amount,stlmnt_date=@invoice_date,stlmnt_status='settled',status='closed' where bill_id=@bill_id", conn))
+                {
+                    cmd.Parameters.Add(new SQLiteParameter("@in_no", no));
+                    cmd.Parameters.Add(new SQLiteParameter("@invoice_no", Class1.outlet_details.Rows[0][9].ToString() + Class1.fy + no.ToString("000000")));
+                    cmd.Parameters.Add(new SQLiteParameter("@invoice_date", today));
+                    cmd.Parameters.Add(new SQLiteParameter("@invoice_time", DateTime.Now.ToString("hh:mm tt")));
+                    cmd.Parameters.Add(new SQLiteParameter("@final_mop", mode));
+                    cmd.Parameters.Add(new SQLiteParameter("@paid_amt", bal));
+                    cmd.Parameters.Add(new SQLiteParameter("@bill_id", Class1.bill_id));
+                    cmd.ExecuteNonQuery();
+                }
+                using (SQLiteCommand cmd = new SQLiteCommand("UPDATE billed_product SET bill_status='closed',sd_status='pending' where bill_id=@bill_id", conn))
+                {
+                    cmd.Parameters.Add(new SQLiteParameter("@bill_id", Class1.bill_id));
+                    cmd.ExecuteNonQuery();
+                }
             }
             send_sms(Class1.advanceOrder_invoice_msg_link, cust_phone.Text, "Dear " + cust_name.Text + ", your order no " + textBox46.Text + ", has been delivered. We thank you for your order. Hope to see you soon. Regards, Team " + Class1.branch_title);
+        }
+
+        /// <summary>One payments_details row of a hand-over, in the mode paid; a part of nothing is not stored.</summary>
+        private void advance_payment(SQLiteConnection conn, string today, string payment_type, string amount, int pm_no)
+        {
+            if (percent(amount) == 0)
+            {
+                return;
+            }
+            using (SQLiteCommand cmd = new SQLiteCommand("insert into payments_details(payment_date,payment_types,multi_payment,branch,bill_id,user_name,payment_status,paid_amount)values(@payment_date,@payment_types,@multi_payment,@branch,@bill_id,@user_name,'pending',@paid_amount)", conn))
+            {
+                cmd.Parameters.Add(new SQLiteParameter("@payment_date", today));
+                cmd.Parameters.Add(new SQLiteParameter("@payment_types", payment_type));
+                cmd.Parameters.Add(new SQLiteParameter("@multi_payment", amount));
+                cmd.Parameters.Add(new SQLiteParameter("@branch", textBox55.Text));
+                cmd.Parameters.Add(new SQLiteParameter("@bill_id", Class1.bill_id));
+                cmd.Parameters.Add(new SQLiteParameter("@user_name", Class1.userid));
+                cmd.Parameters.Add(new SQLiteParameter("@paid_amount", pm_no));
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>A chosen combo category fills the combo product list (its id in textBox92).</summary>
@@ -502,8 +659,13 @@ namespace Advance_Credit_Order
         private void pr_Combo_SelectedIndexChanged(object sender, EventArgs e)
         {
             DataRow p = product_row(pr_Combo.Text, catCombo.Text);
-            if (p == null) return;
-            double basic = percent(p["basic_rate"].ToString()), tax = percent(p["basic_tax_percent"].ToString()), half = Math.Round(basic * tax / 200, 3);
+            if (p == null)
+            {
+                return;
+            }
+            double basic = percent(p["basic_rate"].ToString());
+            double tax = percent(p["basic_tax_percent"].ToString());
+            double half = Math.Round(basic * tax / 200, 3);
             dataGridView4.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), "1", new Bitmap(Application.StartupPath + "/remove.png"), p["pr_cat_id"].ToString(), basic,
                 basic, tax, Math.Round(basic * tax / 100, 2), tax / 2, tax / 2, half, half, half, half, basic, Math.Round(basic + basic * tax / 100, 2), p["hsn_code"].ToString(), p["product_no"].ToString());
             combo_calculation();
@@ -550,10 +712,16 @@ namespace Advance_Credit_Order
             }
             Class1.bill_id = Class1.combo_bill_id;
             print_order();
-            Class1.combo_bill = Class1.combo_edit = 0;
+            Class1.combo_edit = 0;
+            Class1.combo_bill = 0;
             dataGridView4.Rows.Clear();
             CAdvance.Text = "0";
-            Combo.Enabled = panel13.Enabled = dataGridView4.Enabled = tableLayoutPanel11.Enabled = tableLayoutPanel12.Enabled = tableLayoutPanel15.Enabled = true;
+            tableLayoutPanel15.Enabled = true;
+            tableLayoutPanel12.Enabled = true;
+            tableLayoutPanel11.Enabled = true;
+            dataGridView4.Enabled = true;
+            panel13.Enabled = true;
+            Combo.Enabled = true;
             Combo_BillNoGen();
             order_list_refresh();
         }
@@ -572,7 +740,14 @@ namespace Advance_Credit_Order
             set
             {
                 DateTime date;
-                if (DateTime.TryParse(value, out date)) Value = date; else base.Text = value;
+                if (DateTime.TryParse(value, out date))
+                {
+                    Value = date;
+                }
+                else
+                {
+                    base.Text = value;
+                }
             }
         }
     }
@@ -589,7 +764,10 @@ namespace Advance_Credit_Order
             get { return base.Text; }
             set
             {
-                if (value != null && SelectedIndex >= 0 && FindStringExact(value) < 0) SelectedIndex = -1;
+                if (value != null && SelectedIndex >= 0 && FindStringExact(value) < 0)
+                {
+                    SelectedIndex = -1;
+                }
                 base.Text = value;
             }
         }

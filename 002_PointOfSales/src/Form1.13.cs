@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Configuration;
+using System.Data;
 using System.Data.SQLite;
 using System.Net.NetworkInformation;
 using PointOfSales.functions1;
@@ -17,25 +18,59 @@ namespace PointOfSales
         private void join_workers()
         {
             backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
-            backgroundWorker1.RunWorkerCompleted += (s, e) => new LocalDelete().local_delete();
+            backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
+        }
+
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            LocalDelete obj = new LocalDelete();
+            obj.local_delete();
         }
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            string[] pending = { "select count(*) from product_billdetail where sync_status='pending' or sync_status='Waiting'",
-                "select count(*) from billed_product where sd_status='running'",
-                "select count(*) from payments_details where payment_status='pending'" };
-            Action<synchData>[] send = { s => s.bill_details_synch(), s => s.bill_products_synch(), s => s.paymentdetails_synch() };
             using (SQLiteConnection connection = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
             {
                 connection.Open();
-                // Each kind is sent only if it has a pending row and the server answers a ping at that moment.
-                for (int i = 0; i < pending.Length; i++)
+                string checkifbillsCommand = "SELECT p.bill_count,b.item_count,d.payment_count from" +
+                    "(select count(*) as bill_count from product_billdetail where ((sync_status='pending' or sync_status = 'Waiting')))" +
+                    " p join " +
+                    "(select count(*) as item_count from billed_product where sd_status='running') b " +
+                    "join (select count(*) as payment_count from payments_details where payment_status ='pending' )" +
+                    " d ";
+                using (SQLiteCommand checkifbills = new SQLiteCommand(checkifbillsCommand, connection))
                 {
-                    if (Convert.ToInt32(new SQLiteCommand(pending[i], connection).ExecuteScalar()) >= 1
-                        && NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                    DataTable checkdt = new DataTable();
+                    SQLiteDataAdapter checkifbillA = new SQLiteDataAdapter(checkifbills);
+                    checkifbillA.Fill(checkdt);
+
+                    int count = Convert.ToInt32(checkdt.Rows[0][0]);
+                    int itemcount = Convert.ToInt32(checkdt.Rows[0][1]);
+                    int paymentdetails = Convert.ToInt32(checkdt.Rows[0][2]);
+                    // Each kind is sent only if it has a pending row and the server answers a ping at that moment.
+                    if (count >= 1)
                     {
-                        send[i](new synchData());
+                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                        {
+                            synchData obj = new synchData();
+                            obj.bill_details_synch();
+                        }
+                    }
+                    if (itemcount >= 1)
+                    {
+                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                        {
+                            synchData obj = new synchData();
+                            obj.bill_products_synch();
+                        }
+                    }
+                    if (paymentdetails >= 1)
+                    {
+                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                        {
+                            synchData obj = new synchData();
+                            obj.paymentdetails_synch();
+                        }
                     }
                 }
             }

@@ -438,8 +438,6 @@ namespace PointOfSales
                         cmd.Parameters.Add(new SQLiteParameter("@user_id", getuserid.ToString()));
                         cmd.ExecuteNonQuery();
                     }
-                    // The day's sales report, printed as the session closes.
-                    new Day_End_Sales().print_call();
                     //send logout sms
                     if (logoutsms == "1")
                     {
@@ -571,12 +569,16 @@ namespace PointOfSales
                         flag = 1;
                     }
                 }
+                // The day's sales report, printed as the session closes, after the SMS and the sync.
+                new Day_End_Sales().print_call();
                 // Every process named PointOfSales is killed, which includes this one and any
                 // other instance on the machine. Under Mono the process is named mono-sgen, so
-                // closing the form (and so LoginForm) ends the program.
+                // closing the form (and so LoginForm) ends the program. The processes are asked
+                // for by name: under Mono reading the name of a process that has just ended (one
+                // the printing started) throws.
                 if (flag == 1)
                 {
-                    System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcesses();
+                    System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName("PointOfSales");
                     foreach (System.Diagnostics.Process proc in procs)
                     {
                         if (proc.ProcessName == "PointOfSales")

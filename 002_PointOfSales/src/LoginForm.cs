@@ -101,11 +101,14 @@ namespace PointOfSales
                 {
                     using (LoadMasters masters = new LoadMasters())
                     {
-                        foreach (Action load in new Action[] { masters.loadoutlets, masters.loadappsetting, masters.combination, masters.loadusers,
-                            masters.loadcategory, masters.loadproducts, masters.loadcredit, masters.loadmaster })
-                        {
-                            try { load(); } catch { }
-                        }
+                        masters.loadoutlets();
+                        masters.loadappsetting();
+                        masters.combination();
+                        masters.loadusers();
+                        masters.loadcategory();
+                        masters.loadproducts();
+                        masters.loadcredit();
+                        masters.loadmaster();
                     }
                 }
                 catch { }

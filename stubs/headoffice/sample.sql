@@ -10,7 +10,7 @@ INSERT INTO users VALUES
   (2, 'asha@example.com', 'asha123', 'asha', '9000000002', 3, 0, 1, '2024-01-01 09:00:00', 1, '2024-01-01 09:00:00',
    'Jayanagar', 1, 'Jayanagar', 2, 'Active', '2024-01-01', 'pending');
 INSERT INTO product_category VALUES
-  (1, 'BAKERY', 5, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending'),
+  (1, 'BAKERY', 5, 0, 'Active', 'Jayanagar', '1', 0, '2024-01-01', 'pending'),
   (2, 'BISCUITS', 10, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending'),
   (3, 'ONLINE ORDERS', 0, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending'),
   (4, 'KITCHEN', 0, 0, 'Active', 'Jayanagar', '0', 0, '2024-01-01', 'pending');

@@ -35,9 +35,6 @@ namespace PosTests
             // The forms load their images from the startup folder, here the test host's.
             foreach (var image in new[] { "remove.png", "network_error.PNG" })
                 System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, image), System.IO.Path.Combine(Application.StartupPath, image), true);
-            // Under the test host Mono's System.Web, asked for its encoder by HttpUtility, puts its own configuration
-            // in place (a web one, without this test's connection string); an encoder set beforehand keeps it out.
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             // A program start: no order open for edit or hand-over.
             Class1.editflag = Class1.billflag = Class1.cr_editflag = Class1.combo_edit = Class1.combo_bill = 0;
             Class1.outlet_details.Clear();
@@ -55,7 +52,6 @@ namespace PosTests
             }
             form.Show();
             Application.DoEvents();
-            form.printDocument1.DocumentName = "h007test";
             return form;
         }
 
@@ -89,11 +85,8 @@ namespace PosTests
         {
             form.tabControl1.SelectedTab = form.tabPage11;
             Application.DoEvents();
-            var timer = Ui.Answering(form);
-            typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(form.dataGridView3, new object[] { new DataGridViewCellEventArgs(column, 0) });
-            timer.Stop();
-            Application.DoEvents();
+            Ui.Answer(() => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form.dataGridView3, new object[] { new DataGridViewCellEventArgs(column, 0) }));
         }
 
         [Fact]

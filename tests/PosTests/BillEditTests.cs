@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PointOfSales;
@@ -54,7 +52,7 @@ namespace PosTests
             TestDb.Execute(Line(1, 1, "VEG PUFF", 20, 1, 5, 0.5, 0));
             TestDb.Execute(Line(1, 2, "PLUM CAKE", 400, 1, 5, 10, 0));
             TestDb.Execute(Payment(1, "CASH", 441));
-            DateTime start = DateTime.Now.AddSeconds(-1);
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
             string failure = null;
             int ticks = 0;
             // The button opens the editor with ShowDialog: it is driven from a timer inside that dialog's loop.
@@ -90,27 +88,9 @@ namespace PosTests
             Assert.Equal(483.0, Value("select total_amount from product_billdetail where bill_id=1"));
             Assert.Equal("pending", Value("select sync_status from product_billdetail where bill_id=1"));
             // The reprint goes to the default printer (CUPS-PDF): a new PDF holds the changed bill.
-            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            string receipt = null;
-            for (int i = 0; i < 60 && receipt == null; i++)
-            {
-                System.Threading.Thread.Sleep(500);
-                receipt = Directory.GetFiles(pdfs, "*.pdf").Where(f => File.GetLastWriteTime(f) >= start).Select(PdfText)
-                    .FirstOrDefault(text => text.Contains("JN2627000909"));
-            }
-            Assert.NotNull(receipt);
-            Assert.Contains("20 3 60", receipt);
-            Assert.Contains("Grand Total 483", receipt);
-        }
-
-        static string PdfText(string file)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "-raw \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false }))
-            {
-                string text = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return text.Replace(":", "");
-            }
+            string receipt = Ui.PrintedSince(start, "JN2627000909");
+            Assert.Matches(@"VEG PUFF +20 +3 +60", receipt);
+            Assert.Matches(@"Grand Total:? +483", receipt);
         }
 
         [Fact]

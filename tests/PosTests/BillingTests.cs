@@ -34,13 +34,9 @@ namespace PosTests
         {
             // The till runs in the Indian culture (dates dd-MM-yyyy).
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-IN");
-            // The screen loads its images from the startup folder, here the test host's.
-            foreach (var image in Directory.GetFiles(Path.Combine(TestDb.RepoRoot, "002_PointOfSales", "images")))
-                if (!File.Exists(Path.Combine(Application.StartupPath, Path.GetFileName(image))))
-                    File.Copy(image, Path.Combine(Application.StartupPath, Path.GetFileName(image)));
             FreshStart();
             LoginForm login = SignInTests.OpenSignIn(local);
-            Answer(() => SignInTests.SignIn(login, "ravi", "ravi123"));
+            Ui.Answer(() => SignInTests.SignIn(login, "ravi", "ravi123"));
             var till = Application.OpenForms.OfType<Form1>().Last();
             Application.DoEvents();
             return till;
@@ -48,10 +44,8 @@ namespace PosTests
 
         static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).First();
 
-        static void Click(Form form, string name) => Answer(() => ((IButtonControl)Find<Control>(form, name)).PerformClick());
-
         /// <summary>Product buttons of a picked category and social categories answer MouseUp, not Click.</summary>
-        static void Tap(Control button) => Answer(() => typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+        static void Tap(Control button) => Ui.Answer(() => typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }));
 
         /// <summary>A field of the program's internal Class1 (shared state).</summary>
@@ -63,72 +57,22 @@ namespace PosTests
         static void Cell(Form1 till, int row, int column)
         {
             till.Cartdataview.CurrentCell = till.Cartdataview.Rows[row].Cells[column];
-            Answer(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            Ui.Answer(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(till.Cartdataview, new object[] { new DataGridViewCellEventArgs(column, row) }));
-        }
-
-        public static readonly List<string> Messages = new List<string>();
-
-        /// <summary>
-        /// In the test host's AppDomain each UrlEncode of an SMS text makes Mono's System.Web put its web configuration
-        /// in place of the test's App.config (the program's own domain keeps its .exe.config); Answer puts it back.
-        /// </summary>
-        static readonly FieldInfo ConfigSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-
-        /// <summary>The test's own dialogs (cashier pad, customer details): answered first, true when handled.</summary>
-        static Func<Form, bool> Dialogs = f => false;
-
-        /// <summary>
-        /// Runs a step while a timer answers the modal windows it opens: Dialogs gets the first chance; message
-        /// boxes are noted in Messages and accepted.
-        /// </summary>
-        static void Answer(Action step)
-        {
-            object appConfig = ConfigSystem.GetValue(null);
-            var timer = new System.Windows.Forms.Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal || !f.Visible) continue;
-                    if (Dialogs(f)) continue;
-                    Messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as string ?? f.Text);
-                    var ok = f.AcceptButton as Button ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
-                    if (ok != null) ok.PerformClick(); else f.Close();
-                }
-            };
-            timer.Start();
-            try { step(); Application.DoEvents(); }
-            finally { timer.Stop(); ConfigSystem.SetValue(null, appConfig); }
-        }
-
-        /// <summary>Text (laid out) of the PDF CUPS-PDF wrote into ~/PDF after <paramref name="since"/> that holds <paramref name="expected"/>.</summary>
-        static string Printed(DateTime since, string expected)
-        {
-            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            for (int i = 0; i < 100; i++, Thread.Sleep(300))
-                foreach (var pdf in new DirectoryInfo(dir).GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= since))
-                {
-                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string text = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (text.Contains(expected)) return text;
-                }
-            return "";
         }
 
         static Button Category(Form1 till, string name) => till.catdisplay.Controls.OfType<Button>().First(b => b.Text.Trim() == name);
 
         /// <summary>A product or category button: the ones a picked category or the social mode builds answer MouseUp, the others Click.</summary>
-        static void Press(Button button) { Answer(button.PerformClick); Tap(button); }
+        static void Press(Button button) { Ui.Answer(button.PerformClick); Tap(button); }
 
-        static void Pay(Form1 till, string mode) => Answer(() => till.Controls.Find(mode, true).OfType<RadioButton>().First().PerformClick());
+        static void Pay(Form1 till, string mode) => Ui.Answer(() => till.Controls.Find(mode, true).OfType<RadioButton>().First().PerformClick());
 
         static void Keypad(Form1 till, string keys)
         {
             var names = new Dictionary<char, string> { ['1'] = "button21", ['2'] = "button22", ['3'] = "button27", ['4'] = "button28", ['5'] = "button29",
                 ['6'] = "button30", ['7'] = "button31", ['8'] = "button32", ['9'] = "button33", ['0'] = "button34", ['.'] = "button35", ['<'] = "button36" };
-            foreach (char k in keys) Click(till, names[k]);
+            foreach (char k in keys) Ui.Click(till, names[k]);
         }
 
         static string Text(Form1 till, string name) => Find<Control>(till, name).Text;
@@ -157,7 +101,7 @@ namespace PosTests
                 Cell(till, 0, 3);
                 Keypad(till, "12<5");
                 Assert.Equal("15", Text(till, "item_qty_no"));
-                Click(till, "discount_accept");
+                Ui.Click(till, "discount_accept");
                 Assert.Equal("15", Convert.ToString(till.Cartdataview.Rows[0].Cells["quantity"].Value));
                 Assert.Equal("630", Text(till, "sumtaotatal"));
                 // The free pack has no rate: its price is keyed in, and the payment modes wait for it.
@@ -165,7 +109,7 @@ namespace PosTests
                 Assert.False(Find<Control>(till, "tableLayoutPanel4").Enabled);
                 Cell(till, 1, 2);
                 Keypad(till, "30");
-                Click(till, "discount_accept");
+                Ui.Click(till, "discount_accept");
                 Assert.Equal("30", Convert.ToString(till.Cartdataview.Rows[1].Cells["Basc"].Value));
                 Assert.Equal("660", Text(till, "sumtaotatal"));
                 Cell(till, 1, 5);
@@ -175,7 +119,7 @@ namespace PosTests
                 Find<Control>(till, "richTextBox1").Text = "pl1";
                 Assert.Equal("pl", Text(till, "richTextBox1"));
                 Assert.Equal(new[] { "PLUM CAKE" }, till.panel11.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Text));
-                Click(till, "refresh_button");
+                Ui.Click(till, "refresh_button");
                 Assert.Equal(0, till.Cartdataview.Rows.Count);
                 Assert.Equal("0", Text(till, "sumtaotatal"));
             }
@@ -190,25 +134,25 @@ namespace PosTests
             {
                 Press(Product(till, "PLUM CAKE"));
                 Assert.Equal("420", Text(till, "sumtaotatal"));
-                Click(till, "button20");
+                Ui.Click(till, "button20");
                 Find<Control>(till, "disc_given_by").Text = "Manager1";
                 Find<Control>(till, "disc_given_to").Text = "Ravi";
                 Assert.Equal("Manager", Text(till, "disc_given_by"));
                 var percent = Find<ComboBox>(till, "comboBoxdiscpercent");
                 percent.SelectedIndex = percent.Items.IndexOf("10");
-                Click(till, "disc_acceptbutton");
+                Ui.Click(till, "disc_acceptbutton");
                 Assert.Equal("378", Text(till, "sumtaotatal"));
                 // The discount button opens the panel again, now offering to cancel.
-                Click(till, "button20");
-                Click(till, "discountcancelbutton");
+                Ui.Click(till, "button20");
+                Ui.Click(till, "discountcancelbutton");
                 Assert.Equal("420", Text(till, "sumtaotatal"));
-                Click(till, "button20");
+                Ui.Click(till, "button20");
                 Find<Control>(till, "disc_given_by").Text = "Manager";
                 Find<Control>(till, "disc_given_to").Text = "Ravi";
                 percent.SelectedIndex = percent.Items.IndexOf("10");
-                Click(till, "disc_acceptbutton");
+                Ui.Click(till, "disc_acceptbutton");
                 Pay(till, "CASH");
-                Click(till, "print_button");
+                Ui.Click(till, "print_button");
                 Assert.Equal("400.0|40.0|360.0|18.0|378.0|Manager|Ravi", Row("select total_basic_price||'|'||disc_total_amt||'|'||basic_aft_disc||'|'||tax_aft_disc||'|'||total_amount||'|'||disc_given_by||'|'||disc_given_to from product_billdetail"));
                 Assert.Equal("10.0|40.0|378.0", Row("select disc_per||'|'||disc_amount||'|'||total_price from billed_product"));
             }
@@ -223,7 +167,7 @@ namespace PosTests
             {
                 Press(Product(till, "VEG PUFF"));
                 Pay(till, "CARD");
-                Click(till, "print_button");
+                Ui.Click(till, "print_button");
                 Press(Product(till, "PLUM CAKE"));
                 Pay(till, "MULTI");
                 Find<Control>(till, "multi_cash").Text = "300";
@@ -231,16 +175,16 @@ namespace PosTests
                 Assert.False(Find<Control>(till, "multi_accept").Enabled);
                 Find<Control>(till, "multi_card").Text = "120";
                 Assert.Equal("0", Text(till, "multi_balance"));
-                Click(till, "multi_accept");
-                Click(till, "print_button");
+                Ui.Click(till, "multi_accept");
+                Ui.Click(till, "print_button");
                 Press(Product(till, "VEG PUFF"));
                 Pay(till, "NC");
                 Find<Control>(till, "nc_type").Text = "STAFF";
                 Find<Control>(till, "nc_cust_name").Text = "Kiran";
                 var approver = Find<ComboBox>(till, "nc_approved_by");
                 approver.SelectedIndex = approver.Items.IndexOf("MANAGER");
-                Click(till, "nc_accept");
-                Click(till, "print_button");
+                Ui.Click(till, "nc_accept");
+                Ui.Click(till, "print_button");
                 Assert.Equal("CARD|21.0;MULTI|420.0;NC|21.0", Row("select group_concat(mop||'|'||total_amount,';') from product_billdetail"));
                 Assert.Equal("CARD|21.0|1;CASH|300.0|2;CARD|120.0|2;PAYTM|0.0|2;NC|21.0|3", Row("select group_concat(payment_types||'|'||multi_payment||'|'||bill_id,';') from payments_details"));
                 Assert.Equal("300.0|120.0|0.0", Row("select multi_cash||'|'||multi_card||'|'||multi_paytm from product_billdetail where mop='MULTI'"));
@@ -274,7 +218,7 @@ namespace PosTests
         [Fact]
         public void A_printed_bill_is_numbered_saved_counted_and_printed_with_its_token_slip_cashier_and_customer()
         {
-            Dialogs = f => Customer(f) || Cashier(f);
+            Ui.Dialogs = f => Customer(f) || Cashier(f);
             var till = Till(Setting(901, "PRODUCT_DISP_DEFAULT/TOPSALES", "1", "Display"), Setting(902, "CUSTOMER_DETAILS_COLLECTION", "1", "Customer"),
                 Setting(903, "SUPPLIER_OR_CASHIER_NO_INPUT", "1", "Cashier"), Setting(904, "SUPPLIER_OR_CASHIER_NO_DISPLAY", "2", "Cashier"));
             try
@@ -287,12 +231,12 @@ namespace PosTests
                 Press(Product(till, "VEG PUFF"));
                 var since = DateTime.UtcNow;
                 string invoice = "JN" + Shared("fy") + "000001";
-                Click(till, "print_button");
+                Ui.Click(till, "print_button");
                 Assert.Equal(invoice + "|1|84.0|CASH|closed|MEENA|9000000004|11", Row("select invoice_no||'|'||in_no||'|'||total_amount||'|'||mop||'|'||status||'|'||cust_name||'|'||cust_phone||'|'||user_id from product_billdetail"));
                 Assert.Equal("MASALA DOSA|1.0|63.0;VEG PUFF|1.0|21.0", Row("select group_concat(product_name||'|'||quantity||'|'||total_price,';') from billed_product"));
                 Assert.Equal("CASH|84.0", Row("select payment_types||'|'||multi_payment from payments_details"));
                 Assert.Equal("99.0|1;-1.0|1", Row("select group_concat(product_stock||'|'||sales_count,';') from product where pr_id in (1,8)"));
-                string receipt = Printed(since, invoice);
+                string receipt = Ui.PrintedSince(since, invoice);
                 Assert.Contains("MASALA DOSA", receipt);
                 Assert.Contains("VEG PUFF", receipt);
                 Assert.Contains("Cashier No:", receipt);
@@ -303,7 +247,7 @@ namespace PosTests
                 Assert.Equal(new[] { "MASALA DOSA", "VEG PUFF" }, till.panel11.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t));
                 Assert.Equal("JN" + Shared("fy") + "000002", Text(till, "label34"));
             }
-            finally { Dialogs = f => false; till.Close(); }
+            finally { Ui.Dialogs = f => false; till.Close(); }
         }
 
         [Fact]
@@ -314,7 +258,7 @@ namespace PosTests
             {
                 for (int bill = 1; bill <= 2; bill++)
                 {
-                    Click(till, "button37");
+                    Ui.Click(till, "button37");
                     Assert.Equal(new[] { "ONLINE ORDERS" }, till.catdisplay.Controls.Cast<Control>().Select(c => c.Text.Trim()));
                     Press(Category(till, "ONLINE ORDERS"));
                     Press(Product(till, "PARTY BOX"));
@@ -322,11 +266,11 @@ namespace PosTests
                     Assert.False(Find<Control>(till, "button13").Enabled);
                     Find<Control>(till, "idtextBox").Text = "SW1001";
                     Find<Control>(till, "nametextBox").Text = "Arun";
-                    Messages.Clear();
-                    Click(till, "button13");
-                    if (bill == 1) Click(till, "print_button");
+                    Ui.Messages.Clear();
+                    Ui.Click(till, "button13");
+                    if (bill == 1) Ui.Click(till, "print_button");
                 }
-                Assert.Equal(new[] { "ID already Exist!! Enter Valid ID" }, Messages);
+                Assert.Equal(new[] { "ID already Exist!! Enter Valid ID" }, Ui.Messages);
                 Assert.False(Find<Control>(till, "print_button").Enabled);
                 Assert.Equal("SWIGGY|210.0|SW1001|Arun", Row("select mop||'|'||total_amount||'|'||picked_up_id||'|'||picked_up_name from product_billdetail"));
                 Assert.Equal("PARTY BOX", Row("select product_name from billed_product"));
@@ -346,16 +290,16 @@ namespace PosTests
                 Assert.True(Find<Control>(till, "tabControl1").Visible);
                 Cell(till, 0, 3);
                 Keypad(till, "500");
-                Click(till, "discount_accept");
+                Ui.Click(till, "discount_accept");
                 Assert.False(Find<Control>(till, "advance_accept").Enabled);
                 Find<Control>(till, "adnance_cust").Text = "Kiran";
                 Find<Control>(till, "advance_mobile").Text = "9000000005";
                 Find<Control>(till, "advance_order_no").Text = "7001";
                 Find<DateTimePicker>(till, "advance_order_date").Value = DateTime.Today.AddDays(2);
-                Click(till, "advance_accept");
+                Ui.Click(till, "advance_accept");
                 Assert.False(Find<Control>(till, "tabControl1").Visible);
                 Pay(till, "CASH");
-                Click(till, "print_button");
+                Ui.Click(till, "print_button");
                 string delivery = DateTime.Today.AddDays(2).ToString("yyyy-MM-dd");
                 Assert.Equal("7001|pending|" + delivery + "|Kiran|9000000005|500.0|CASH", Row("select bno||'|'||status||'|'||delivery_date||'|'||cust_name||'|'||cust_phone||'|'||total_amount||'|'||mop from product_billdetail"));
                 string sms = "";
@@ -370,7 +314,7 @@ namespace PosTests
         {
             TestDb.Execute("update application_setting set setting_access = case setting_name when @mode then 1 else 0 end where setting_type = 'Discount'",
                 new System.Data.SQLite.SQLiteParameter("@mode", mode));
-            Click(till, "button20");
+            Ui.Click(till, "button20");
             Find<Control>(till, "disc_given_by").Text = "Manager";
             Find<Control>(till, "disc_given_to").Text = "Ravi";
             if (percent != null)
@@ -378,7 +322,7 @@ namespace PosTests
                 var combo = Find<ComboBox>(till, mode == "FLAT_DISCOUNT" ? "comboBoxdiscpercent" : "categorywisecomBox");
                 combo.SelectedIndex = combo.Items.IndexOf(percent);
             }
-            Click(till, "disc_acceptbutton");
+            Ui.Click(till, "disc_acceptbutton");
         }
 
         [Theory]
@@ -409,9 +353,9 @@ namespace PosTests
                 Press(Product(till, "PLUM CAKE"));
                 Pay(till, "MULTI");
                 Assert.Equal("420", Text(till, "multi_balance"));
-                Messages.Clear();
-                Answer(() => Find<Control>(till, "multi_cash").Text = "500");
-                Assert.Equal(new[] { "Please enter valid amount" }, Messages);
+                Ui.Messages.Clear();
+                Ui.Answer(() => Find<Control>(till, "multi_cash").Text = "500");
+                Assert.Equal(new[] { "Please enter valid amount" }, Ui.Messages);
                 Assert.Equal("0", Text(till, "multi_cash"));
                 Assert.Equal("420", Text(till, "multi_balance"));
                 Find<Control>(till, "multi_card").Text = "300";
@@ -441,13 +385,13 @@ namespace PosTests
                 // The sample outlet has the santhe button: numbers run per day, credit bills aside.
                 Assert.Equal(1, Shared("flag_santhe_enabled"));
                 Press(Product(till, "VEG PUFF"));
-                Click(till, "print_button");
+                Ui.Click(till, "print_button");
                 Assert.Equal("JN" + fy + "000004", Row("select invoice_no from product_billdetail where bill_id = (select max(bill_id) from product_billdetail)"));
                 Assert.Equal("JN" + fy + "000005", Text(till, "label34"));
                 // Without it they run through the financial year (yesterday's 9 counts, last year's 57 does not).
                 typeof(Form1).Assembly.GetType("PointOfSales.Class1").GetField("flag_santhe_enabled").SetValue(null, 0);
                 Press(Product(till, "VEG PUFF"));
-                Click(till, "print_button");
+                Ui.Click(till, "print_button");
                 Assert.Equal("JN" + fy + "000010", Row("select invoice_no from product_billdetail where bill_id = (select max(bill_id) from product_billdetail)"));
                 Assert.Equal("JN" + fy + "000011", Text(till, "label34"));
             }

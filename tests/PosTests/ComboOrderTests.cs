@@ -44,7 +44,7 @@ namespace PosTests
                 AdvanceOrderTests.ListAction(form, 10);
                 form.c_ord_tkn_edited.Text = "ravi";
                 Ui.Click(form, "c_save");
-                Assert.Equal(bill + "|441.0|100.0|341.0", TestDb.Scalar("select bill_no||'|'||total_amount||'|'||advance_amount||'|'||balance_amount from product_billdetail"));
+                Assert.Equal(bill + "|441.0|100.0|341.0|ravi", TestDb.Scalar("select bill_no||'|'||total_amount||'|'||advance_amount||'|'||balance_amount||'|'||ord_edited_by from product_billdetail"));
                 AdvanceOrderTests.ListAction(form, 11);
                 Pay(form, "CARD");
                 since = DateTime.UtcNow;

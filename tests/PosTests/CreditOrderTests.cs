@@ -41,7 +41,7 @@ namespace PosTests
                 string invoice = "JNCR" + Class1.fy + "0001";
                 Assert.Equal(invoice + "|closed", TestDb.Scalar("select invoice_no||'|'||status from product_billdetail"));
                 Assert.Equal("CREDIT|840.0|pending", TestDb.Scalar("select payment_types||'|'||multi_payment||'|'||payment_status from payments_details"));
-                Assert.Contains("Invoice No", Ui.PrintedSince(since, "Invoice No"));
+                Assert.Contains("Invoice No", Ui.PrintedSince(since, invoice));
             }
             finally { form.Close(); }
         }

@@ -1,12 +1,9 @@
 using System;
-using System.Configuration;
-using System.Reflection;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 using PointOfSales;
 using Xunit;
 
@@ -20,26 +17,13 @@ namespace PosTests
     /// </summary>
     public class HeadOfficeTests
     {
-        static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
         static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
 
-        static object Server(string sql)
-        {
-            using (var server = new MySqlConnection("Database=pos_headoffice;Port=3306;Data Source=" + HeadOffice + ";User Id=pos;Password=pos_pass;SslMode=Required"))
-            {
-                server.Open();
-                return new MySqlCommand(sql, server).ExecuteScalar();
-            }
-        }
-
-        /// <summary>A fresh till at its sign-in, the outlet's bill tables on the server emptied, the program's images where it loads them.</summary>
+        /// <summary>A fresh till at its sign-in, the outlet's bill tables on the server emptied.</summary>
         static LoginForm FreshTill()
         {
             foreach (string table in new[] { "product_billdetail1", "billed_product1", "payments_details1", "payment_track1", "login_track", "customer_phone_deatils" })
-                Server("delete from " + table);
-            foreach (string image in Directory.GetFiles(Path.Combine(TestDb.RepoRoot, "002_PointOfSales", "images")))
-                if (!File.Exists(Path.Combine(Application.StartupPath, Path.GetFileName(image))))
-                    File.Copy(image, Path.Combine(Application.StartupPath, Path.GetFileName(image)));
+                SignInTests.Server("delete from " + table);
             return SignInTests.OpenSignIn();
         }
 
@@ -84,7 +68,7 @@ namespace PosTests
             LoginForm login = FreshTill();
             SignIn(login);
             Close(login);
-            Server("update product set product_name='VEG PUFF SPECIAL', price=25, data_transfer='pending' where pr_id=1");
+            SignInTests.Server("update product set product_name='VEG PUFF SPECIAL', price=25, data_transfer='pending' where pr_id=1");
             try
             {
                 login = new LoginForm();
@@ -92,20 +76,20 @@ namespace PosTests
                 SignIn(login);
                 Assert.Equal("VEG PUFF SPECIAL", TestDb.Scalar("select product_name from product where pr_id=1"));
                 Assert.Equal(25.0, TestDb.Scalar("select price from product where pr_id=1"));
-                Assert.Equal("updated", Server("select data_transfer from product where pr_id=1"));
+                Assert.Equal("updated", SignInTests.Server("select data_transfer from product where pr_id=1"));
                 Close(login);
             }
             finally
             {
-                Server("update product set product_name='VEG PUFF', price=21 where pr_id=1");
+                SignInTests.Server("update product set product_name='VEG PUFF', price=21 where pr_id=1");
             }
         }
 
         [Fact]
         public void Rows_of_another_branch_or_effective_later_stay_pending_at_the_head_office()
         {
-            Server("insert into product select 7,'HOSUR PUFF',hsn_code,product_no,product_code,uom,basic_rate,basic_tax_percent,basic_tax_amount,sgst_tax,sgst_tax_amount,cgst_tax,cgst_tax_amount,price,discount_perc,product_stock,product_status,pr_cat_id,'Hosur',token,tokengroup,social_order,sales_item_type,combination,product_type,qty_sales_type,stock_limit,sorting_order,product_image_path,data_transfer,effective_from,stock_status from product where pr_id=1");
-            Server("insert into users select 3,'new@example.com','new123','newbie',mobile,roleId,isDeleted,createdBy,createdDtm,updatedBy,updatedDtm,branch,branch_id,santhe_branch,3,status,'2999-01-01',data_transfer from users where userId=1");
+            SignInTests.Server("insert into product select 7,'HOSUR PUFF',hsn_code,product_no,product_code,uom,basic_rate,basic_tax_percent,basic_tax_amount,sgst_tax,sgst_tax_amount,cgst_tax,cgst_tax_amount,price,discount_perc,product_stock,product_status,pr_cat_id,'Hosur',token,tokengroup,social_order,sales_item_type,combination,product_type,qty_sales_type,stock_limit,sorting_order,product_image_path,data_transfer,effective_from,stock_status from product where pr_id=1");
+            SignInTests.Server("insert into users select 3,'new@example.com','new123','newbie',mobile,roleId,isDeleted,createdBy,createdDtm,updatedBy,updatedDtm,branch,branch_id,santhe_branch,3,status,'2999-01-01',data_transfer from users where userId=1");
             try
             {
                 LoginForm login = FreshTill();
@@ -113,14 +97,14 @@ namespace PosTests
                 Close(login);
                 Assert.Equal(0L, TestDb.Scalar("select count(*) from product where pr_id=7"));
                 Assert.Equal(0L, TestDb.Scalar("select count(*) from users where userId=3"));
-                Assert.Equal("pending", Server("select data_transfer from product where pr_id=7"));
-                Assert.Equal("pending", Server("select data_transfer from users where userId=3"));
+                Assert.Equal("pending", SignInTests.Server("select data_transfer from product where pr_id=7"));
+                Assert.Equal("pending", SignInTests.Server("select data_transfer from users where userId=3"));
                 Assert.Equal(2L, TestDb.Scalar("select count(*) from users"));
             }
             finally
             {
-                Server("delete from product where pr_id=7");
-                Server("delete from users where userId=3");
+                SignInTests.Server("delete from product where pr_id=7");
+                SignInTests.Server("delete from users where userId=3");
             }
         }
 
@@ -132,11 +116,11 @@ namespace PosTests
             SignIn(login);
             WaitFor(() => (string)TestDb.Scalar("select payment_status from payments_details where payment_id=1") == "synched");
             Close(login);
-            Assert.Equal("synched", Server("select sync_status from product_billdetail1 where bill_id=1"));
+            Assert.Equal("synched", SignInTests.Server("select sync_status from product_billdetail1 where bill_id=1"));
             Assert.Equal("synched", TestDb.Scalar("select sync_status from product_billdetail where bill_id=1"));
-            Assert.Equal("VEG PUFF", Server("select product_name from billed_product1 where bill_id=1 and sd_status='no'"));
+            Assert.Equal("VEG PUFF", SignInTests.Server("select product_name from billed_product1 where bill_id=1 and sd_status='no'"));
             Assert.Equal("no", TestDb.Scalar("select sd_status from billed_product where bill_id=1"));
-            Assert.Equal(21.0, Server("select multi_payment from payments_details1 where bill_id=1 and payment_status='synched'"));
+            Assert.Equal(21.0, SignInTests.Server("select multi_payment from payments_details1 where bill_id=1 and payment_status='synched'"));
         }
 
         [Fact]
@@ -148,11 +132,11 @@ namespace PosTests
             SignIn(login);
             WaitFor(() => (string)TestDb.Scalar("select payment_status from payments_details where payment_id=1") == "synched");
             Close(login);
-            Assert.Equal("Waiting", Server("select sync_status from product_billdetail1 where bill_id=1"));
+            Assert.Equal("Waiting", SignInTests.Server("select sync_status from product_billdetail1 where bill_id=1"));
             Assert.Equal("Waiting", TestDb.Scalar("select sync_status from product_billdetail where bill_id=1"));
-            Assert.Equal(0L, Server("select count(*) from product_billdetail1 where bill_id=2"));
-            Assert.Equal(0L, Server("select count(*) from billed_product1 where bill_id=2"));
-            Assert.Equal(0L, Server("select count(*) from payments_details1 where bill_id=2"));
+            Assert.Equal(0L, SignInTests.Server("select count(*) from product_billdetail1 where bill_id=2"));
+            Assert.Equal(0L, SignInTests.Server("select count(*) from billed_product1 where bill_id=2"));
+            Assert.Equal(0L, SignInTests.Server("select count(*) from payments_details1 where bill_id=2"));
         }
 
         [Fact]
@@ -165,7 +149,7 @@ namespace PosTests
             SignIn(login);
             WaitFor(() => (long)TestDb.Scalar("select count(*) from product_billdetail") == 11);
             Close(login);
-            Assert.Equal(14L, Server("select count(*) from product_billdetail1"));
+            Assert.Equal(14L, SignInTests.Server("select count(*) from product_billdetail1"));
             Assert.Equal("4,5,6,7,8,9,10,11,12,13,14", string.Join(",", Enumerable.Range(1, 14).Where(id => (long)TestDb.Scalar("select count(*) from product_billdetail where bill_id=" + id) == 1)));
             Assert.Equal(0L, TestDb.Scalar("select count(*) from billed_product where bill_id<=3"));
             Assert.Equal(0L, TestDb.Scalar("select count(*) from payments_details where bill_id<=3"));
@@ -183,18 +167,17 @@ namespace PosTests
             typeof(LoginForm).Assembly.GetType("PointOfSales.Class1").GetField("session_sales").SetValue(null, 21.0);
             Form billing = Application.OpenForms["Form1"];
             Button signout = billing.Controls.Find("button17", true).OfType<Button>().Single(b => b.Parent.Name == "tableLayoutPanel1");
-            // Under the test host Mono's System.Web (the SMS's UrlEncode) swaps the configuration for one without the
-            // connection string; the test's own configuration is put back after the click.
-            FieldInfo config = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            object saved = config.GetValue(null);
+            DateTime since = DateTime.UtcNow;
             signout.PerformClick();
-            config.SetValue(null, saved);
 
             Assert.True(billing.IsDisposed);
             Assert.True(login.IsDisposed);
             Assert.Equal(0L, TestDb.Scalar("select count(*) from login_track"));
-            Assert.Equal("synched", Server("select login_status from login_track where user_id='1' and logout_date='" + Today + "'"));
+            Assert.Equal("synched", SignInTests.Server("select login_status from login_track where user_id='1' and logout_date='" + Today + "'"));
             Assert.Contains(File.ReadAllLines(smsLog), l => l.Contains("9000000000\t") && l.Contains("sales as of now : 21.") && l.Contains("log in bill no : 1.") && l.Contains("cashier is ravi"));
+            string report = Ui.PrintedSince(since, "ITEM WISE REPORT");
+            Assert.Matches(@"VEG PUFF +1 +21", report);
+            Assert.Matches(@"CASH +21", report);
         }
     }
 }

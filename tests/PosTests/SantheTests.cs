@@ -1,13 +1,7 @@
 using System;
-using System.Configuration;
-using System.Data.SQLite;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 using PointOfSales;
 using Xunit;
 
@@ -21,27 +15,11 @@ namespace PosTests
     [CollectionDefinition("Santhe", DisableParallelization = true), Collection("Santhe")]
     public class SantheTests
     {
-        static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
-
         /// <summary>Signs in as ravi, runs the extra local SQL (after the masters load), clicks santhe.</summary>
         static Form OpenSanthe(params string[] localSql)
         {
-            using (MySqlConnection server = new MySqlConnection("Database=pos_headoffice;Port=3306;Data Source=" + HeadOffice + ";User Id=pos;Password=pos_pass;SslMode=Required"))
-            {
-                server.Open();
-                foreach (string table in new[] { "application_setting", "outlet_deatils", "users", "product_category", "product", "masters_creation" })
-                    new MySqlCommand("update " + table + " set data_transfer='pending'", server).ExecuteNonQuery();
-            }
-            TestDb.Create();
-            TestDb.Execute("insert into outlet_deatils (outId,branch,server_db,server_user,server_password,server_port) values (1,@branch,'pos_headoffice','pos','pos_pass',@host)",
-                new SQLiteParameter("@branch", "Jayanagar"), new SQLiteParameter("@host", HeadOffice));
-            LoginForm login = new LoginForm();
-            login.Show();
-            login.Controls.Find("username_box", true)[0].Text = "ravi";
-            login.Controls.Find("password_box", true)[0].Text = "ravi123";
-            string primary = SetPrimarySystem(Environment.MachineName);
-            try { Click(login, "signin_button"); }
-            finally { SetPrimarySystem(primary); }
+            LoginForm login = SignInTests.OpenSignIn();
+            SignInTests.SignIn(login, "ravi", "ravi123");
             // The cashier-number setting is static in FormSanthe: '2' turns it off, '1' on.
             TestDb.Execute("insert into application_setting (app_setting_id,setting_name,setting_access,setting_type,setting_title) values (90,'SUPPLIER_OR_CASHIER_NO_INPUT','2','General','Cashier no')");
             foreach (string sql in localSql) TestDb.Execute(sql);
@@ -49,15 +27,6 @@ namespace PosTests
             Form santhe = Application.OpenForms["FormSanthe"];
             Assert.NotNull(santhe);
             return santhe;
-        }
-
-        static string SetPrimarySystem(string machine)
-        {
-            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
-            string before = config.AppSettings.Settings["primary_system"].Value;
-            config.AppSettings.Settings["primary_system"].Value = machine;
-            return before;
         }
 
         static T Find<T>(Control form, string name) where T : Control => form.Controls.Find(name, true).OfType<T>().First();
@@ -93,20 +62,6 @@ namespace PosTests
         static RadioButton Payment(Form santhe, string mode) => Find<Control>(santhe, "tableLayoutPanel4").Controls.OfType<RadioButton>().First(r => r.Name == mode);
 
         static Button SideButton(Form santhe, string name) => Find<Control>(santhe, "tableLayoutPanel1").Controls.OfType<Button>().First(b => b.Name == name);
-
-        /// <summary>The text of the first receipt PDF (CUPS-PDF, ~/PDF) written since start that matches the pattern.</summary>
-        static string Receipt(DateTime start, string pattern)
-        {
-            for (int wait = 0; wait < 60; wait++, Thread.Sleep(500))
-                foreach (FileInfo pdf in new DirectoryInfo(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF")).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start))
-                {
-                    Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string receipt = pdftotext.StandardOutput.ReadToEnd();
-                    pdftotext.WaitForExit();
-                    if (System.Text.RegularExpressions.Regex.IsMatch(receipt, pattern)) return receipt;
-                }
-            return "";
-        }
 
         static void CloseAll()
         {
@@ -184,7 +139,7 @@ namespace PosTests
         [Fact]
         public void Print_saves_the_bill_prints_the_receipt_and_asks_for_the_cashier_number()
         {
-            DateTime start = DateTime.Now.AddSeconds(-1);
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
             Form santhe = OpenSanthe("update application_setting set setting_access='1' where setting_name='SUPPLIER_OR_CASHIER_NO_INPUT'");
             FillValidCart(santhe);
             FillValidCart(santhe);
@@ -211,8 +166,8 @@ namespace PosTests
             Assert.Equal("CASH|168.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details where bill_id=1"));
             Assert.Equal(0, Find<DataGridView>(santhe, "Cartdataview").Rows.Count);
 
-            string receipt = Receipt(start, "Grand Total +168");
-            Assert.Contains(invoice, receipt);
+            string receipt = Ui.PrintedSince(start, invoice);
+            Assert.Matches("Grand Total +168", receipt);
             Assert.Matches("MARIE BISCUIT +40 +4 +160", receipt);
             Assert.Contains("MARIE BISCUIT FREE", receipt);
             CloseAll();

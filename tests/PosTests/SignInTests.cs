@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Configuration;
 using System.Data.SQLite;
 using System.Linq;
@@ -19,14 +20,24 @@ namespace PosTests
     {
         static readonly string HeadOffice = Environment.GetEnvironmentVariable("POS_SERVER_HOST") ?? "127.0.0.1";
 
-        internal static LoginForm OpenSignIn(params string[] local)
+        /// <summary>Runs SQL on the head office stand-in, giving the first value back.</summary>
+        internal static object Server(string sql)
         {
             using (MySqlConnection server = new MySqlConnection("Database=pos_headoffice;Port=3306;Data Source=" + HeadOffice + ";User Id=pos;Password=pos_pass;SslMode=Required"))
             {
                 server.Open();
-                foreach (string table in new[] { "application_setting", "outlet_deatils", "combination", "users", "product_category", "product", "credit_customer", "masters_creation" })
-                    new MySqlCommand("update " + table + " set data_transfer='pending'", server).ExecuteNonQuery();
+                return new MySqlCommand(sql, server).ExecuteScalar();
             }
+        }
+
+        internal static LoginForm OpenSignIn(params string[] local)
+        {
+            foreach (string table in new[] { "application_setting", "outlet_deatils", "combination", "users", "product_category", "product", "credit_customer", "masters_creation" })
+                Server("update " + table + " set data_transfer='pending'");
+            // The screens load their images from the startup folder, here the test host's.
+            foreach (string image in Directory.GetFiles(Path.Combine(TestDb.RepoRoot, "002_PointOfSales", "images")))
+                if (!File.Exists(Path.Combine(Application.StartupPath, Path.GetFileName(image))))
+                    File.Copy(image, Path.Combine(Application.StartupPath, Path.GetFileName(image)));
             TestDb.Create(local);
             TestDb.Execute("insert into outlet_deatils (outId,branch,server_db,server_user,server_password,server_port) values (1,@branch,'pos_headoffice','pos','pos_pass',@host)",
                 new SQLiteParameter("@branch", "Jayanagar"), new SQLiteParameter("@host", HeadOffice));

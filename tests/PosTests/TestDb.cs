@@ -19,6 +19,9 @@ namespace PosTests
 
         public static void Create(params string[] statements)
         {
+            // Under the test host Mono's System.Web, asked for its encoder by HttpUtility (the SMS texts), puts its own
+            // configuration in place (a web one, without this test's connection string); an encoder set beforehand keeps it out.
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             var builder = new SQLiteConnectionStringBuilder(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString);
             SQLiteConnection.ClearAllPools();
             if (File.Exists(builder.DataSource)) File.Delete(builder.DataSource);

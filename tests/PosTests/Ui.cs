@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -13,33 +14,35 @@ namespace PosTests
     {
         public static readonly List<string> Messages = new List<string>();
 
-        public static void Click(Form form, string name)
-        {
-            var timer = Answering(form);
-            try { ((Button)form.Controls.Find(name, true).Single()).PerformClick(); }
-            finally { timer.Stop(); }
-        }
+        /// <summary>The test's own dialogs (cashier pad, customer details): answered first, true when handled.</summary>
+        public static Func<Form, bool> Dialogs = f => false;
 
-        /// <summary>Starts answering the modal windows opened over <paramref name="form"/>; stop the timer it returns.</summary>
-        public static System.Windows.Forms.Timer Answering(Form form)
+        public static void Click(Form form, string name) => Answer(() => ((IButtonControl)form.Controls.Find(name, true).First()).PerformClick());
+
+        /// <summary>
+        /// Runs a step while a timer answers the modal windows it opens: Dialogs gets the first chance, print previews
+        /// are closed, message boxes are noted in Messages and accepted.
+        /// </summary>
+        public static void Answer(Action step)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (f == form || !f.Modal) continue;
+                    if (!f.Modal || !f.Visible || Dialogs(f)) continue;
                     if (f is PrintPreviewDialog) f.Close();
                     else
                     {
-                        Messages.Add(f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) as string ?? f.Text + " " + string.Join(" ", f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).Select(c => c.Text)));
+                        Messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as string ?? f.Text);
                         var ok = f.AcceptButton as Button ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
                         if (ok != null) ok.PerformClick(); else f.Close();
                     }
                 }
             };
             timer.Start();
-            return timer;
+            try { step(); Application.DoEvents(); }
+            finally { timer.Stop(); }
         }
 
         public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
@@ -51,7 +54,7 @@ namespace PosTests
             Application.DoEvents();
         }
 
-        /// <summary>Text of the PDF, written by CUPS-PDF into ~/PDF after <paramref name="since"/>, that holds <paramref name="expected"/> ("" if none comes).</summary>
+        /// <summary>Text (laid out) of the PDF, written by CUPS-PDF into ~/PDF after <paramref name="since"/> (UTC), that holds <paramref name="expected"/> ("" if none comes).</summary>
         public static string PrintedSince(DateTime since, string expected)
         {
             string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
@@ -59,7 +62,7 @@ namespace PosTests
             {
                 foreach (var pdf in Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= since) : new FileInfo[0])
                 {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                     string text = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
                     if (text.Contains(expected)) return text;
