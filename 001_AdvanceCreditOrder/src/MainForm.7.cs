@@ -408,7 +408,10 @@ namespace Advance_Credit_Order
         /// <summary>Opening the order list shows the pending orders.</summary>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabPage11) order_list_refresh();
+            if (tabControl1.SelectedTab == tabPage11)
+            {
+                order_list_refresh();
+            }
         }
 
         /// <summary>The product of the chosen category, as its order grid needs it (the first if names repeat).</summary>
