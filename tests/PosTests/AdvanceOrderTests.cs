@@ -69,7 +69,7 @@ namespace PosTests
             Application.DoEvents();
         }
 
-        /// <summary>Places an order for one PLUM CAKE (420 with tax) with a cash advance, as the first test does.</summary>
+        /// <summary>Places an order for one PLUM CAKE (420 with tax) with a cash advance.</summary>
         internal static void Place(MainForm form, string advance)
         {
             Customer(form, "Ravi Kumar", "9000000003");
@@ -96,13 +96,8 @@ namespace PosTests
             var form = Open();
             try
             {
-                Customer(form, "Ravi Kumar", "9000000003");
-                Ui.Pick(form, "Category", "BAKERY");
-                Ui.Pick(form, "Product", "PLUM CAKE");
-                form.Advance.Text = "100";
-                Pay(form, "CASH");
                 var since = DateTime.UtcNow;
-                Ui.Click(form, "save_update");
+                Place(form, "100");
                 string bill = "JNAD" + Class1.fy + "0001";
                 Assert.Equal(bill, TestDb.Scalar("select bill_no from product_billdetail"));
                 Assert.Equal("420.0|100.0|320.0|CASH", TestDb.Scalar("select total_amount||'|'||advance_amount||'|'||balance_amount||'|'||mop from product_billdetail"));
