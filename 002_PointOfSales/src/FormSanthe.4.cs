@@ -18,6 +18,7 @@ using System.Configuration;
 using Newtonsoft.Json;
 using System.Drawing.Imaging;
 using System.Diagnostics.Eventing.Reader;
+using System.Text.RegularExpressions;
 namespace PointOfSales
 {
     public partial class FormSanthe : Form
@@ -1025,6 +1026,82 @@ namespace PointOfSales
             {
                 multi_paytm.Text = "0";
             }
+        }
+        /// <summary>
+        /// Cash, card and paytm take digits only. The balance is the bill less the three, and ACCEPT is
+        /// enabled when it is "0", the other two boxes locked. An amount above the bill is refused, and
+        /// one that takes the balance below 0 is put back to "0".
+        /// </summary>
+        private void multi_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                TextBox box = (TextBox)sender;
+                if (Regex.IsMatch(box.Text, "[^0-9]"))
+                {
+                    box.Text = box.Text.Remove(box.Text.Length - 1);
+                }
+                else
+                {
+                    double cash, card, paytm, bill;
+                    if (double.TryParse(multi_cash.Text, out cash) && double.TryParse(multi_card.Text, out card) && double.TryParse(multi_paytm.Text, out paytm) && double.TryParse(bill_amount.Text, out bill))
+                    {
+                        if (double.Parse(box.Text) <= bill)
+                        {
+                            double tot = bill - (cash + card + paytm);
+                            multi_balance.Text = tot.ToString();
+                            multi_accept.Enabled = multi_balance.Text == "0";
+                            foreach (TextBox other in new TextBox[] { multi_cash, multi_card, multi_paytm })
+                            {
+                                if (other != box)
+                                {
+                                    other.Enabled = tot != 0;
+                                }
+                            }
+                            if (tot < 0)
+                            {
+                                box.Text = "0";
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please enter valid amount");
+                            box.Text = "0";
+                        }
+                    }
+                }
+            }
+            catch { }
+        }
+        /// <summary>
+        /// The NC name takes letters only and the phone at most ten digits. The approver list opens
+        /// once a name and an NC type are given.
+        /// </summary>
+        private void nc_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (Regex.IsMatch(nc_cust_name.Text, "[^a-zA-Z]"))
+                {
+                    nc_cust_name.Text = nc_cust_name.Text.Remove(nc_cust_name.Text.Length - 1);
+                }
+                else if (Regex.IsMatch(nc_cust_phone.Text, @"\A[0-9]{11}\z"))
+                {
+                    nc_cust_phone.Text = nc_cust_phone.Text.Remove(nc_cust_phone.Text.Length - 1);
+                }
+                else
+                {
+                    nc_approved_by.Enabled = nc_cust_name.Text != "" && nc_type.Text != "";
+                }
+            }
+            catch { }
+        }
+        /// <summary>
+        /// NC ACCEPT stays disabled until an approver is chosen.
+        /// </summary>
+        private void nc_approved_by_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            nc_accept.Enabled = nc_approved_by.Text != "";
         }
         /// <summary>
         /// Cancelling the NC panel unchecks NC, clears its fields and disables printing.

@@ -941,7 +941,12 @@ namespace PointOfSales
             // nc_type
             //
             this.nc_type.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.nc_type.Items.AddRange(new object[] {
+            "STAFF",
+            "GUEST",
+            "COMPLIMENTARY"});
             this.nc_type.Name = "nc_type";
+            this.nc_type.TextChanged += new System.EventHandler(this.nc_TextChanged);
             //
             // label9
             //
@@ -954,6 +959,7 @@ namespace PointOfSales
             //
             this.nc_cust_name.Dock = System.Windows.Forms.DockStyle.Fill;
             this.nc_cust_name.Name = "nc_cust_name";
+            this.nc_cust_name.TextChanged += new System.EventHandler(this.nc_TextChanged);
             //
             // label10
             //
@@ -966,6 +972,7 @@ namespace PointOfSales
             //
             this.nc_cust_phone.Dock = System.Windows.Forms.DockStyle.Fill;
             this.nc_cust_phone.Name = "nc_cust_phone";
+            this.nc_cust_phone.TextChanged += new System.EventHandler(this.nc_TextChanged);
             this.nc_cust_phone.Click += new System.EventHandler(this.nc_cust_phone_Click);
             //
             // label11
@@ -978,7 +985,12 @@ namespace PointOfSales
             // nc_approved_by
             //
             this.nc_approved_by.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.nc_approved_by.Enabled = false;
+            this.nc_approved_by.Items.AddRange(new object[] {
+            "MANAGER",
+            "OWNER"});
             this.nc_approved_by.Name = "nc_approved_by";
+            this.nc_approved_by.SelectedIndexChanged += new System.EventHandler(this.nc_approved_by_SelectedIndexChanged);
             //
             // nc_accept
             //
@@ -1044,6 +1056,7 @@ namespace PointOfSales
             //
             this.multi_cash.Dock = System.Windows.Forms.DockStyle.Fill;
             this.multi_cash.Name = "multi_cash";
+            this.multi_cash.TextChanged += new System.EventHandler(this.multi_TextChanged);
             this.multi_cash.Leave += new System.EventHandler(this.multi_cash_Leave);
             //
             // label3
@@ -1057,6 +1070,7 @@ namespace PointOfSales
             //
             this.multi_card.Dock = System.Windows.Forms.DockStyle.Fill;
             this.multi_card.Name = "multi_card";
+            this.multi_card.TextChanged += new System.EventHandler(this.multi_TextChanged);
             this.multi_card.Leave += new System.EventHandler(this.multi_card_Leave);
             //
             // label4
@@ -1070,6 +1084,7 @@ namespace PointOfSales
             //
             this.multi_paytm.Dock = System.Windows.Forms.DockStyle.Fill;
             this.multi_paytm.Name = "multi_paytm";
+            this.multi_paytm.TextChanged += new System.EventHandler(this.multi_TextChanged);
             this.multi_paytm.Leave += new System.EventHandler(this.multi_paytm_Leave);
             //
             // label5

@@ -114,25 +114,76 @@ namespace PosTests
 
 
         [Fact]
-        public void Multi_opens_the_split_panel_and_nc_bills_the_cart()
+        public void Multi_splits_the_bill_and_nc_without_its_popup_bills_the_cart()
         {
             Form santhe = OpenSanthe();
             FillValidCart(santhe);
             Button print = SideButton(santhe, "print_button");
             TabControl tabs = Find<TabControl>(santhe, "tabControl1");
+            TextBox cash = Find<TextBox>(santhe, "multi_cash"), card = Find<TextBox>(santhe, "multi_card"), balance = Find<TextBox>(santhe, "multi_balance");
+            Button accept = Find<Button>(santhe, "multi_accept");
 
             Payment(santhe, "MULTI").PerformClick();
             Assert.True(tabs.Visible);
             Assert.Equal("tabPage3", tabs.SelectedTab.Name);
             Assert.Equal("84", Find<TextBox>(santhe, "bill_amount").Text);
-            Assert.Equal("84", Find<TextBox>(santhe, "multi_balance").Text);
+            Assert.Equal("84", balance.Text);
             Assert.False(print.Enabled);
+            cash.Text = "5x";
+            Assert.Equal("5", cash.Text);
+            cash.Text = "50";
+            Assert.Equal("34", balance.Text);
+            Assert.False(accept.Enabled);
+            // More than the balance puts the box back to 0; more than the bill is refused with a message.
+            card.Text = "40";
+            Assert.Equal("0", card.Text);
+            Assert.Equal("34", balance.Text);
+            Ui.Messages.Clear();
+            Ui.Answer(() => card.Text = "90");
+            Assert.Equal(new[] { "Please enter valid amount" }, Ui.Messages);
+            Assert.Equal("0", card.Text);
+            Assert.False(accept.Enabled);
+            card.Text = "34";
+            Assert.Equal("0", balance.Text);
+            Assert.True(accept.Enabled);
+            Assert.False(cash.Enabled);
+            accept.PerformClick();
+            Assert.True(Payment(santhe, "MULTI").Checked);
+            Assert.True(print.Enabled);
+            print.PerformClick();
+            Assert.Equal("MULTI|84.0|50.0|34.0", TestDb.Scalar("select mop||'|'||total_amount||'|'||multi_cash||'|'||multi_card from product_billdetail"));
+            Assert.Equal("CASH|50.0;CARD|34.0;PAYTM|0.0", TestDb.Scalar("select group_concat(payment_types||'|'||multi_payment,';') from payments_details"));
 
+            FillValidCart(santhe);
             Payment(santhe, "NC").PerformClick();
             Assert.True(print.Enabled);
             print.PerformClick();
-            Assert.Equal("NC", TestDb.Scalar("select mop from product_billdetail"));
-            Assert.Equal("NC|84.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details"));
+            Assert.Equal("NC", TestDb.Scalar("select mop from product_billdetail where in_no=2"));
+            Assert.Equal("NC|84.0", TestDb.Scalar("select payment_types||'|'||multi_payment from payments_details where bill_id=2"));
+            CloseAll();
+        }
+
+        [Fact]
+        public void Nc_with_its_popup_takes_a_name_a_type_and_an_approver()
+        {
+            Form santhe = OpenSanthe("update application_setting set setting_access='1' where setting_name='NC_MODULE_POPUP'");
+            FillValidCart(santhe);
+            ComboBox approver = Find<ComboBox>(santhe, "nc_approved_by");
+            Button accept = Find<Button>(santhe, "nc_accept");
+            Payment(santhe, "NC").PerformClick();
+            Assert.Equal("tabPage2", Find<TabControl>(santhe, "tabControl1").SelectedTab.Name);
+            Find<TextBox>(santhe, "nc_cust_name").Text = "Kiran1";
+            Assert.Equal("Kiran", Find<TextBox>(santhe, "nc_cust_name").Text);
+            Assert.False(approver.Enabled);
+            Find<ComboBox>(santhe, "nc_type").SelectedIndex = 0;
+            Assert.True(approver.Enabled);
+            Assert.False(accept.Enabled);
+            approver.SelectedIndex = approver.Items.IndexOf("MANAGER");
+            Assert.True(accept.Enabled);
+            accept.PerformClick();
+            Assert.True(Payment(santhe, "NC").Checked);
+            SideButton(santhe, "print_button").PerformClick();
+            Assert.Equal("NC|Kiran|STAFF|MANAGER", TestDb.Scalar("select mop||'|'||nc_cust_name||'|'||nc_cust_phone||'|'||nc_approved_by from product_billdetail"));
             CloseAll();
         }
 
