@@ -228,8 +228,8 @@ namespace Advance_Credit_Order
                 }
                 button2.Enabled = false;
                 // Disabled before the save starts, so further clicks cannot reach this handler
-                // while the bill is being stored, texted and printed. Nothing in this method turns
-                // it back on.
+                // while the bill is being stored, texted and printed. It is turned back on here
+                // only when the order details or the discount fail the checks.
                 using (SQLiteConnection sql_conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
             {
                 sql_conn.Open();        
@@ -349,6 +349,7 @@ namespace Advance_Credit_Order
                            
                             else
                             {
+                                button2.Enabled = true;
                                 MessageBox.Show("Enter The Discount Given By:");
                                 textBox2.Focus();
                             }
@@ -356,6 +357,7 @@ namespace Advance_Credit_Order
                         
                         else
                          {
+                            button2.Enabled = true;
                             if (cr_custName.Text == "")
                             {
                                 MessageBox.Show("Select Customer Name");
@@ -475,12 +477,14 @@ namespace Advance_Credit_Order
                                 
                                 else
                                 {
+                                    button2.Enabled = true;
                                     MessageBox.Show("Enter The Discount Given By:");
                                     textBox2.Focus();
                                 }
                             }
                             else
                             {
+                                button2.Enabled = true;
                                 if (cr_custName.Text == "")
                                 {
                                     MessageBox.Show("Select Customer Name");
@@ -722,9 +726,9 @@ namespace Advance_Credit_Order
             // 300 - 200 - 0 - 0 leaves 500. An empty box makes Convert throw, and the catch then
             // leaves the balance unchanged.
             multi_bal= Convert.ToDouble(textBox21.Text) - Convert.ToDouble(multi_card.Text) - Convert.ToDouble(multi_cash.Text) - Convert.ToDouble(multi_paytm.Text) - Convert.ToDouble(multi_Phonepe.Text);
-            // The balance is accepted only when 0 or more and below the total. Otherwise the card
+            // The balance is accepted only when 0 or more and no more than the total. Otherwise the card
             // part is reset to "0", which fires this handler again with card taken out.
-            if (multi_bal >= 0 && multi_bal < Convert.ToDouble(textBox21.Text))
+            if (multi_bal >= 0 && multi_bal <= Convert.ToDouble(textBox21.Text))
             {
                     textBox22.Text = multi_bal.ToString();
                 
@@ -841,8 +845,11 @@ namespace Advance_Credit_Order
                 {                    
                     foreach (RadioButton bt in this.tableLayoutPanel1.Controls.OfType<RadioButton>())
                     {
-                        bt.Checked = true;
-                        bt.BackColor = Color.LightGreen;
+                        if (bt.Text == "MULTI")
+                        {
+                            bt.Checked = true;
+                            bt.BackColor = Color.LightGreen;
+                        }
                     }
                     if (Class1.multi_card_val.ToString() != "0" ||Class1.multi_card_val.ToString()!="")
                     {
@@ -890,8 +897,11 @@ namespace Advance_Credit_Order
                 {
                     foreach (RadioButton bt in this.tableLayoutPanel14.Controls.OfType<RadioButton>())
                     {
-                        bt.Checked = true;
-                        bt.BackColor = Color.LightGreen;
+                        if (bt.Text == "MULTI")
+                        {
+                            bt.Checked = true;
+                            bt.BackColor = Color.LightGreen;
+                        }
                     }
                     if (Class1.c_multi_card_val.ToString() != "0" || Class1.c_multi_card_val.ToString() != "")
                     {
