@@ -25,6 +25,8 @@ namespace Advance_Credit_Order
 {
     public partial class MainForm : Form
     {
+        private bool totalsPrinted;
+
         /// <summary>
         /// PrintPage handler, called once per physical page; it keeps its progress in form fields
         /// between calls. numOfRecordPrinted_loop1 and numOfRecordPrinted_loop2 mark the next item
@@ -252,9 +254,9 @@ namespace Advance_Credit_Order
                         if (Convert.ToDouble(data.Rows[0][5]) == 0)
                         {
                             // bill_date was already formatted dd-MM-yyyy by strftime in SQL.
-                            // Convert.ToDateTime parses it with the current culture, so a culture
-                            // that expects month-first can misread it or throw.
-                            DateTime result = Convert.ToDateTime(data.Rows[0][3].ToString());
+                            // It is parsed with that exact format, so the machine culture does
+                            // not affect it.
+                            DateTime result = DateTime.ParseExact(data.Rows[0][3].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                             e.Graphics.DrawString("Order Date :", new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 405, y + 178, sfff);
                             e.Graphics.DrawString(result.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), new Font("Arial", 9, FontStyle.Bold), Brushes.Black, 450, y + 178);
                         }
@@ -630,12 +632,13 @@ namespace Advance_Credit_Order
 
                     }
                     // The totals and footer are drawn only when every item row is done. They are
-                    // also drawn only if this is still the first page (isrepeated != 1). On a
-                    // continuation page, height_val is set to 100 instead.
+                    // also drawn only once per bill (totalsPrinted). On a later page, height_val
+                    // is set to 100 instead.
                     if (numOfRecordPrinted_loop1 == datapp.Rows.Count)
                     {
-                        if (isrepeated != 1)
+                        if (!totalsPrinted)
                         {
+                            totalsPrinted = true;
 
                             height_val = height_val + 10;
 
@@ -1153,6 +1156,7 @@ namespace Advance_Credit_Order
                     Class1.combo_bill = 0;
                     Class1.cr_editflag = 0;
                     IsInvoice = 0;
+                    totalsPrinted = false;
                 }
             }
             catch (Exception ssf)
@@ -1160,6 +1164,21 @@ namespace Advance_Credit_Order
                 // Any failure while querying or drawing is shown in full in a message box.
                 // e.HasMorePages is left as last set.
                 MessageBox.Show(ssf.ToString());
+                numOfRecordPrinted_loop1 = 0;
+                numOfRecordPrinted_loop2 = 0;
+                isrepeated = 0;
+                totalsPrinted = false;
+                bill_total = 0;
+                discount_amt = 0;
+                taxable_amt = 0;
+                sgst5 = 0;
+                cgst5 = 0;
+                sgst12 = 0;
+                cgst12 = 0;
+                sgst18 = 0;
+                cgst18 = 0;
+                tax_amt = 0;
+                IsInvoice = 0;
             }
         }
 
