@@ -636,9 +636,9 @@ namespace Advance_Credit_Order.functions
                 double total_amt = 0;
                 double calc = 0;
 
-                // Throws IndexOutOfRange when the bill has no items. bill_no is read but never
+                // Empty when the bill has no items. bill_no is read but never
                 // used afterward.
-                string bill_no = dt.Rows[0][4].ToString();
+                string bill_no = dt.Rows.Count > 0 ? dt.Rows[0][4].ToString() : "";
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     taxable_amt = taxable_amt + Convert.ToDouble(dt.Rows[i][0]);
