@@ -27,6 +27,7 @@ namespace Advance_Credit_Order.functions
 
                     con.Close();
                     con.Open();
+                    SQLiteTransaction tx = con.BeginTransaction();
 
                     //Taking system time
                     string time = DateTime.Now.ToString("hh:mm tt");
@@ -184,8 +185,7 @@ namespace Advance_Credit_Order.functions
                             DataTable result = new DataTable();
                             data.Fill(result);
                             // Rows[0] requires pr_id to exist in the product table. If it does
-                            // not, this throws and the bill row already inserted stays without
-                            // items.
+                            // not, this throws and the uncommitted bill row is rolled back.
                             Base = Convert.ToDouble(result.Rows[0][1]);
 
                             // The stored rate is compared as text, so only an exact "0" takes this
@@ -202,20 +202,20 @@ namespace Advance_Credit_Order.functions
 
                             // Discount priority is custom, then category, then flat. Custom and
                             // category apply only when the product's own discount_perc is not "0",
-                            // while flat applies to every product. Convert.ToInt32 throws
-                            // FormatException on text that is not a whole number, such as "7.5".
+                            // while flat applies to every product. The percent is parsed as a
+                            // double, so fractional discounts such as "7.5" are accepted.
                             if (frm.cr_ComboCustom.Text != "" && frm.cr_custom.Checked && result.Rows[0][0].ToString() != "0")
                             {
-                                disc = Convert.ToInt32(frm.cr_ComboCustom.Text); //DISC FROM FORM
+                                disc = Convert.ToDouble(frm.cr_ComboCustom.Text); //DISC FROM FORM
 
                             }
                             else if (frm.cr_cat.Checked && result.Rows[0][0].ToString() != "0")
                             {
-                                disc = Convert.ToInt32(result.Rows[0][0].ToString()); // DISC FROM DB
+                                disc = Convert.ToDouble(result.Rows[0][0].ToString()); // DISC FROM DB
                             }
                             else if (frm.cr_comboFlat.Text != "" && frm.cr_flat.Checked)
                             {
-                                disc = Convert.ToInt32(frm.cr_comboFlat.Text);
+                                disc = Convert.ToDouble(frm.cr_comboFlat.Text);
                             }
                             else
                             {
@@ -384,6 +384,7 @@ namespace Advance_Credit_Order.functions
                             cmd2.Parameters.Clear();
                         }
                     }
+                    tx.Commit();
                     con.Close();
                 }
             }

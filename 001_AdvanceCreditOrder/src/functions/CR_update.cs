@@ -30,6 +30,7 @@ namespace Advance_Credit_Order.functions
                 // a closed state.
                 connection.Close();
                 connection.Open();
+                SQLiteTransaction tx = connection.BeginTransaction();
 
                 // The 12-hour time with an AM/PM marker and the ISO date are formatted with the
                 // current culture, so the AM/PM designator follows the machine's settings.
@@ -597,6 +598,7 @@ namespace Advance_Credit_Order.functions
                     }
                 }
 
+                tx.Commit();
                 connection.Close();
             }
 
