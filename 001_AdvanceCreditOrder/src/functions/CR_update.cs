@@ -225,21 +225,20 @@ namespace Advance_Credit_Order.functions
                                     // then category, then flat, then none. Custom and category
                                     // apply only when the product's discount_perc is not the text
                                     // "0", so those products fall through to flat or to 0.
-                                    // Convert.ToInt32 throws on text that is not a whole number,
-                                    // such as "7.5", so fractional discounts cannot be entered
-                                    // here.
+                                    // The percent is parsed as a double, so fractional
+                                    // discounts such as "7.5" are accepted.
                                     if (frm.cr_ComboCustom.Text != "" && frm.cr_custom.Checked == true && d.Rows[0][0].ToString() != "0")
                                     {
-                                        sd = Convert.ToInt32(frm.cr_ComboCustom.Text);
+                                        sd = Convert.ToDouble(frm.cr_ComboCustom.Text);
                                     }
                                     else if (frm.cr_cat.Checked == true && d.Rows[0][0].ToString() != "0")
                                     {
-                                        sd = Convert.ToInt32(d.Rows[0][0].ToString());
+                                        sd = Convert.ToDouble(d.Rows[0][0].ToString());
                                         
                                     }
                                     else if (frm.cr_comboFlat.Text != "" && frm.cr_flat.Checked == true)
                                     {
-                                        sd = Convert.ToInt32(frm.cr_comboFlat.Text);
+                                        sd = Convert.ToDouble(frm.cr_comboFlat.Text);
                                     }
                                     else
                                     {
@@ -436,15 +435,15 @@ namespace Advance_Credit_Order.functions
                             // flat, none.
                             if (frm.cr_ComboCustom.Text != "" && frm.cr_custom.Checked == true && d.Rows[0][0].ToString() != "0")
                             {
-                                sd = Convert.ToInt32(frm.cr_ComboCustom.Text);
+                                sd = Convert.ToDouble(frm.cr_ComboCustom.Text);
                             }
                             else if (frm.cr_cat.Checked == true && d.Rows[0][0].ToString() != "0")
                             {
-                                sd = Convert.ToInt32(d.Rows[0][0].ToString());
+                                sd = Convert.ToDouble(d.Rows[0][0].ToString());
                             }
                             else if (frm.cr_comboFlat.Text != "" && frm.cr_flat.Checked == true)
                             {
-                                sd = Convert.ToInt32(frm.cr_comboFlat.Text);
+                                sd = Convert.ToDouble(frm.cr_comboFlat.Text);
                             }
                             else
                             {
