@@ -206,7 +206,7 @@ namespace Advance_Credit_Order.functions
                             docommand.Parameters.Add(new SQLiteParameter("@nc_approved_by", frm.radioButton16.Text));
                         }
                     }
-                    docommand.Parameters.Add(new SQLiteParameter("@nc_cust_name", frm.bill_id.Text));
+                    docommand.Parameters.Add(new SQLiteParameter("@nc_cust_name", frm.textBox12.Text));
                     docommand.Parameters.Add(new SQLiteParameter("@nc_cust_phone", frm.textBox14.Text));
                     docommand.Parameters.Add(new SQLiteParameter("@bill_id", frm.bill_id.Text));
                     docommand.ExecuteNonQuery();
@@ -317,9 +317,8 @@ namespace Advance_Credit_Order.functions
                 }
 
 
-                // A failure here is shown to the user and then skipped. Execution still goes on to
-                // close billed_product rows and record payments, so the bill header can stay
-                // unclosed while its lines are closed.
+                // A failure here is shown to the user and the method returns without closing
+                // billed_product rows or recording payments.
                 try
                 {
                     SQLiteCommand docommand1 = db.CreateCommand();
@@ -370,11 +369,12 @@ namespace Advance_Credit_Order.functions
                 catch (Exception es)
                 {
                     MessageBox.Show(es.ToString());
+                    return;
                 }
                 SQLiteCommand docommand12 = db.CreateCommand();
                 docommand12.CommandType = CommandType.Text;
-                // The product lines are closed and their sd_status reset to 'pending' whether or
-                // not the bill update above succeeded.
+                // The product lines are closed and their sd_status reset to 'pending' once the
+                // bill update above has succeeded.
                 docommand12.CommandText = "UPDATE  billed_product SET bill_status='closed',sd_status='pending' where bill_id =@bill_id";
                 docommand12.Parameters.Add(new SQLiteParameter("@bill_id", frm.bill_id.Text));
                 docommand12.ExecuteNonQuery();
