@@ -96,10 +96,10 @@ namespace Advance_Credit_Order.functions
                     double c_card_amt = 0; double c_cash_amt = 0; double c_paytm_amt = 0; double c_phonepe_amt = 0;
 
                     ///////////////////// SPLIT UP PAYMENPT AMT CART =====> CART
-                    if ((Class1.combo_ExPayment == Class1.combo_presentPayment) && Convert.ToDouble(frm.CAdvance.Text) > 0)
+                    if ((Class1.combo_ExPayment == Class1.combo_presentPayment || Class1.combo_presentPayment == "MULTI") && Convert.ToDouble(frm.CAdvance.Text) > 0)
                     {
 
-                        // Same mode and a new advance above zero: the newly entered split amounts
+                        // Same mode, or a switch to MULTI, and a new advance above zero: the newly entered split amounts
                         // are added on top of the stored totals. For example, stored card 500 plus
                         // 200 entered gives 700. dt1 must hold a row for this bill, or Rows[0]
                         // throws.
@@ -146,15 +146,14 @@ namespace Advance_Credit_Order.functions
                     //////////////////// SPLIT UP PAYMENPT AMT MULTI ===> CART
                     else if ((Class1.combo_ExPayment == "MULTI" && Class1.combo_presentPayment != "MULTI") && (frm.CAdvance.Text == "0") && Class1.combo_multiPayment_changed == 0)
                     {
-                        // Leaving MULTI for a single mode takes the four amounts of the latest
-                        // payment group back out of the stored split totals. This step reads dt
-                        // rows 0 to 3 as card, cash, paytm and phonepe, in that order. Fewer than
-                        // four rows in that group throws, and the outer catch shows the error
-                        // after the bill row has already been updated.
-                        double card_amt = Convert.ToDouble(dt1.Rows[0][0]) - Convert.ToDouble(dt.Rows[0][3]);
-                        double cash_amt = Convert.ToDouble(dt1.Rows[0][1]) - Convert.ToDouble(dt.Rows[1][3]);
-                        double paytm_amt = Convert.ToDouble(dt1.Rows[0][2]) - Convert.ToDouble(dt.Rows[2][3]);
-                        double phonepe_amt = Convert.ToDouble(dt1.Rows[0][3]) - Convert.ToDouble(dt.Rows[3][3]);
+                        // Leaving MULTI for a single mode takes the amounts of the latest
+                        // payment group back out of the stored split totals. Each dt row is
+                        // matched by its payment type (card, cash, paytm or phonepe), and a type
+                        // with no row in that group takes out nothing.
+                        double card_amt = Convert.ToDouble(dt1.Rows[0][0]) - GroupAmountOfType(dt, "CARD");
+                        double cash_amt = Convert.ToDouble(dt1.Rows[0][1]) - GroupAmountOfType(dt, "CASH");
+                        double paytm_amt = Convert.ToDouble(dt1.Rows[0][2]) - GroupAmountOfType(dt, "PAYTM");
+                        double phonepe_amt = Convert.ToDouble(dt1.Rows[0][3]) - GroupAmountOfType(dt, "PHONEPE");
 
                         c_card_amt = card_amt;
                         c_cash_amt = cash_amt;
@@ -176,9 +175,9 @@ namespace Advance_Credit_Order.functions
                         }
                         else
                         {
-                            neftamt = Convert.ToDouble(Class1.c_neft_payment_val);
-                            // The conversion above already ran on the loaded value. An empty
-                            // string there throws before this check is reached.
+                            neftamt = (Class1.c_neft_payment_val == "" || Class1.c_neft_payment_val == "0") ? 0 : Convert.ToDouble(Class1.c_neft_payment_val);
+                            // The loaded value is only converted when it is neither empty nor
+                            // "0"; otherwise the typed amount is taken below.
                             if (Class1.c_neft_payment_val == "" || Class1.c_neft_payment_val == "0")
                             {
                                 neftamt = Convert.ToDouble(frm.c_neft_amt.Text);
@@ -703,9 +702,9 @@ namespace Advance_Credit_Order.functions
                                         payment.Parameters.Add(new SQLiteParameter("@bill_id", rows[5]));
                                         payment.Parameters.Add(new SQLiteParameter("@user_name", rows[6].ToString()));
                                         payment.ExecuteNonQuery();
-                                        // This block sits inside the loop over dt, so the new
-                                        // split rows are inserted once for each row of the latest
-                                        // group. Every one of them carries today's date and the
+                                    }
+                                        // The new split rows are inserted once, after the loop
+                                        // over dt. Every one of them carries today's date and the
                                         // group number maxid + 1.
                                         if (frm.c_multi_card.Text != "0")
                                         {
@@ -759,7 +758,6 @@ namespace Advance_Credit_Order.functions
                                             payment4.ExecuteNonQuery();
                                         }
 
-                                    }
                                 }
                                 catch (Exception)
                                 {
@@ -909,6 +907,19 @@ namespace Advance_Credit_Order.functions
                 MessageBox.Show(ac.ToString());
             }
 
+        }
+
+        private static double GroupAmountOfType(DataTable group, string type)
+        {
+            double sum = 0;
+            foreach (DataRow r in group.Rows)
+            {
+                if (r[2].ToString() == type)
+                {
+                    sum += Convert.ToDouble(r[3]);
+                }
+            }
+            return sum;
         }
     }
 }
