@@ -627,7 +627,8 @@ namespace Advance_Credit_Order.functions
                         // did not all get written.
                         if (Class1.record_inserted2 != 1)
                         {
-                            if (Convert.ToDouble(frm.Advance.Text) != 0)
+                            double advanceAmt;
+                            if (double.TryParse(frm.Advance.Text, out advanceAmt) && advanceAmt != 0)
                             {
                                 flage = 1;
                             }
