@@ -92,10 +92,10 @@ namespace Advance_Credit_Order.functions
 
                 // The first matching branch wins. When none match, all four split totals stay 0,
                 // and those zeros are written whenever the present or previous method is MULTI.
-                if ((Class1.ExPayment == Class1.presentPayment) && Convert.ToDouble(frm.Advance.Text) > 0)
+                if ((Class1.ExPayment == Class1.presentPayment || Class1.presentPayment == "MULTI") && Convert.ToDouble(frm.Advance.Text) > 0)
                 {
-                    // Here a new advance was taken under the same method, so each split amount on
-                    // the form is added to the stored running total. For example, 500 stored plus
+                    // Here a new advance was taken under the same method or into a split, so each
+                    // split amount on the form is added to the stored running total. For example, 500 stored plus
                     // 200 entered gives 700.
                     multi_card_a = Convert.ToDouble(dt5.Rows[0][0]) + Convert.ToDouble(frm.multi_card.Text);
                     multi_cash_a = Convert.ToDouble(dt5.Rows[0][1]) + Convert.ToDouble(frm.multi_cash.Text);
@@ -136,13 +136,20 @@ namespace Advance_Credit_Order.functions
                 }
                 else if ((Class1.ExPayment == "MULTI") && (Class1.presentPayment != "MULTI") && (frm.Advance.Text == "0") && Class1.multiPayment_changed == 0)
                 {
-                    // This needs at least four rows in the latest group. Their column 3 amounts
-                    // are subtracted from the stored card, cash, paytm and phonepe totals in that
-                    // row order, so the rows must come back in that order.
-                    var a = Convert.ToDouble(dt5.Rows[0][0]) - Convert.ToDouble(dt1.Rows[0][3]);
-                    var b = Convert.ToDouble(dt5.Rows[0][1]) - Convert.ToDouble(dt1.Rows[1][3]);
-                    var c = Convert.ToDouble(dt5.Rows[0][2]) - Convert.ToDouble(dt1.Rows[2][3]);
-                    var d = Convert.ToDouble(dt5.Rows[0][3]) - Convert.ToDouble(dt1.Rows[3][3]);
+                    // Each row of the latest group has its column 3 amount subtracted from the
+                    // stored card, cash, paytm or phonepe total matching its payment type.
+                    var a = Convert.ToDouble(dt5.Rows[0][0]);
+                    var b = Convert.ToDouble(dt5.Rows[0][1]);
+                    var c = Convert.ToDouble(dt5.Rows[0][2]);
+                    var d = Convert.ToDouble(dt5.Rows[0][3]);
+                    foreach (DataRow Dr in dt1.Rows)
+                    {
+                        string type = Dr[2].ToString();
+                        if (type == "CARD") a -= Convert.ToDouble(Dr[3]);
+                        else if (type == "CASH") b -= Convert.ToDouble(Dr[3]);
+                        else if (type == "PAYTM") c -= Convert.ToDouble(Dr[3]);
+                        else if (type == "PHONEPE") d -= Convert.ToDouble(Dr[3]);
+                    }
                     multi_card_a = (a);
                     multi_cash_a = (b);
                     multi_paytm_a = (c);
@@ -165,10 +172,13 @@ namespace Advance_Credit_Order.functions
                     }
                     else
                     {
-                        neft_amt = Convert.ToDouble(Class1.neft_payment_val);
                         if (Class1.neft_payment_val == "" || Class1.neft_payment_val == "0")
                         {
                             neft_amt = Convert.ToDouble(frm.textBox26.Text);
+                        }
+                        else
+                        {
+                            neft_amt = Convert.ToDouble(Class1.neft_payment_val);
                         }
                     }
                 }
@@ -680,6 +690,8 @@ namespace Advance_Credit_Order.functions
                                     cmd3.Parameters.Add(new SQLiteParameter("@bill_id", Dr[5]));
                                     cmd3.Parameters.Add(new SQLiteParameter("@user_name", Dr[6].ToString()));
                                     cmd3.ExecuteNonQuery();
+                                }
+                                // The split parts are inserted once, after all old rows have been reversed.
 
                                     if (frm.multi_card.Text != "0")
                                     {
@@ -729,7 +741,6 @@ namespace Advance_Credit_Order.functions
                                         cmd5.Parameters.Add(new SQLiteParameter("@user_name", Class1.userid));
                                         cmd5.ExecuteNonQuery();
                                     }
-                                }
 
                             }
                             catch (Exception)
