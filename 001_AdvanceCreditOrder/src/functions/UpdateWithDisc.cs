@@ -105,10 +105,10 @@ namespace Advance_Credit_Order.functions
                 // Split totals default to 0 when none of the branches below match, and a MULTI
                 // bill is then saved with all four split columns at 0.
                 Double multi_card = 0, multi_cash = 0, multi_paytm = 0, multi_phonepe = 0;
-                // Same mode as before, with a new advance: the amounts entered now are added to
-                // the stored totals. For example, a stored card total of 500 plus 200 entered
+                // Same mode as before, or a switch to MULTI, with a new advance: the amounts entered
+                // now are added to the stored totals. For example, a stored card total of 500 plus 200 entered
                 // gives 700.
-                if (Class1.ExPayment == Class1.presentPayment && Convert.ToDouble(frm.Advance.Text) > 0)
+                if ((Class1.ExPayment == Class1.presentPayment || Class1.presentPayment == "MULTI") && Convert.ToDouble(frm.Advance.Text) > 0)
                 {
                     multi_card = Convert.ToDouble(dtpaymode_from_DB.Rows[0][0]) + Convert.ToDouble(frm.multi_card.Text);
                     multi_cash = Convert.ToDouble(dtpaymode_from_DB.Rows[0][1]) + Convert.ToDouble(frm.multi_cash.Text);
@@ -146,10 +146,10 @@ namespace Advance_Credit_Order.functions
                 }
                 else if (Class1.ExPayment == "MULTI" && Class1.presentPayment != "MULTI" && frm.Advance.Text == "0" && Class1.multiPayment_changed == 0)
                 {
-                    Double multi_card_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][0]) - Convert.ToDouble(dtpayment_from_DB.Rows[0][3]);
-                    Double multi_cash_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][1]) - Convert.ToDouble(dtpayment_from_DB.Rows[1][3]);
-                    Double multi_paytm_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][2]) - Convert.ToDouble(dtpayment_from_DB.Rows[2][3]);
-                    Double multi_phonepe_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][3]) - Convert.ToDouble(dtpayment_from_DB.Rows[3][3]);
+                    Double multi_card_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][0]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "CARD").Sum(r => Convert.ToDouble(r[3]));
+                    Double multi_cash_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][1]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "CASH").Sum(r => Convert.ToDouble(r[3]));
+                    Double multi_paytm_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][2]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "PAYTM").Sum(r => Convert.ToDouble(r[3]));
+                    Double multi_phonepe_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][3]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "PHONEPE").Sum(r => Convert.ToDouble(r[3]));
 
                     multi_card = multi_card_new;
                     multi_cash = multi_cash_new;
@@ -178,11 +178,13 @@ namespace Advance_Credit_Order.functions
                     {
                         // Without an advance, the NEFT amount shown before editing is kept. The
                         // box value is used only when that earlier value is "" or "0".
-                        agreement_amt = Convert.ToDouble(Class1.neft_payment_val);
-
                         if (Class1.neft_payment_val == "" || Class1.neft_payment_val == "0")
                         {
                             agreement_amt = Convert.ToDouble(frm.textBox26.Text);
+                        }
+                        else
+                        {
+                            agreement_amt = Convert.ToDouble(Class1.neft_payment_val);
                         }
                     }
 
@@ -756,14 +758,14 @@ namespace Advance_Credit_Order.functions
                                     pst1n.Parameters.Add(new SQLiteParameter("@bill_id", exrec[5]));
                                     pst1n.Parameters.Add(new SQLiteParameter("@user_name", exrec[6].ToString()));
                                     pst1n.ExecuteNonQuery();
+                                }
 
 
 
 
 
-                                    // These split inserts sit inside the loop over old rows, so
-                                    // they run once for each reversed row. With two old rows, each
-                                    // nonzero part is inserted twice.
+                                    // These split inserts run once, after all old rows have been
+                                    // reversed.
                                     if (frm.multi_card.Text != "0")
                                     {
                                         int paid_new_card = paid_amount + 1;
@@ -808,7 +810,6 @@ namespace Advance_Credit_Order.functions
                                         pstmch5.ExecuteNonQuery();
                                     }
 
-                                }
                             }
                             catch (Exception)
                             {
