@@ -171,7 +171,7 @@ namespace PointOfSales
                             // they must not be recomputed there.
                             if (isRepeated == 0)
                             {
-                                if (dt3.Rows.Count > 0)
+                                if (dt3.Rows.Count > 0 || dt1.Rows.Cast<DataRow>().Any(r => r[11].ToString().ToUpper() == "PARCEL"))
                                 {
                                     // Only the presence of a setting named TOKEN matters here. Its
                                     // setting_access value is not checked.
@@ -183,7 +183,8 @@ namespace PointOfSales
 
                                             // The next token number is only computed when the bill
                                             // has at least one item in a token group other than
-                                            // '0' and the TOKEN setting is present in the list.
+                                            // '0' or a parcel item, and the TOKEN setting is
+                                            // present in the list.
                                             // Otherwise token_no keeps its previous value, which
                                             // is 0 after a finished job.
                                             using (SQLiteCommand objcommand3 = new SQLiteCommand("SELECT setting_access FROM application_setting where setting_name='TOKEN_COUNT'", objConnection))
@@ -900,8 +901,8 @@ namespace PointOfSales
                                         Pen blackPen = new Pen(Color.Black, 1);
                                         PointF point1 = new PointF(15, height);
                                         PointF point2 = new PointF(285, height);
-                                        // Uses the token_no computed on the invoice page. If no
-                                        // token group exists it stays 0, and 0 is what gets
+                                        // Uses the token_no computed on the invoice page. If the
+                                        // TOKEN setting is absent it stays 0, and 0 is what gets
                                         // printed and stored.
                                         e.Graphics.DrawString("TOKEN :" + token_no.ToString(), new Font("Times New Roman", 16, FontStyle.Bold), Brushes.Black, 150, height, oStringFormat);
                                         height += 25;
