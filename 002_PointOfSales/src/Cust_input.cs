@@ -102,7 +102,7 @@ namespace PointOfSales
                 if (form.DialogResult == DialogResult.OK)
                 {
 
-                    if (System.Text.RegularExpressions.Regex.IsMatch(custtextnamebox.Text, "[^a-z]") && System.Text.RegularExpressions.Regex.IsMatch(custtextnamebox.Text, "[^A-Z]"))
+                    if (System.Text.RegularExpressions.Regex.IsMatch(custtextnamebox.Text, "[^a-zA-Z ]"))
                     {
                         custtextnamebox.Text = "";
                     }
@@ -114,6 +114,7 @@ namespace PointOfSales
                         {
 
 
+                            f.Cancel = true;
                             MessageBox.Show("Enter a customer name to continue");
                             custtextnamebox.Focus();
 
@@ -149,6 +150,7 @@ namespace PointOfSales
                     {
                         if (System.Text.RegularExpressions.Regex.IsMatch(custtextphonebox.Text, "[^0-9]"))
                         {
+                            f.Cancel = true;
                             custtextphonebox.Text = custtextphonebox.Text.Remove(custtextphonebox.Text.Length - 1);
 
 
@@ -175,7 +177,7 @@ namespace PointOfSales
                     if (Class1.cust_det == 2 || Class1.cust_det == 3 || Class1.cust_det == 4)
                     {
 
-                        if (System.Text.RegularExpressions.Regex.IsMatch(custtextnamebox.Text, "[^a-z]") && System.Text.RegularExpressions.Regex.IsMatch(custtextnamebox.Text, "[^A-Z]"))
+                        if (System.Text.RegularExpressions.Regex.IsMatch(custtextnamebox.Text, "[^a-zA-Z ]"))
                         {
                             custtextnamebox.Text = "";
                         }
@@ -187,6 +189,7 @@ namespace PointOfSales
                             {
 
 
+                                f.Cancel = true;
                                 MessageBox.Show("Enter a customer name to continue");
                                 custtextnamebox.Focus();
 
@@ -221,6 +224,7 @@ namespace PointOfSales
                         {
                             if (System.Text.RegularExpressions.Regex.IsMatch(custtextphonebox.Text, "[^0-9]"))
                             {
+                                f.Cancel = true;
                                 custtextphonebox.Text = custtextphonebox.Text.Remove(custtextphonebox.Text.Length - 1);
 
 
