@@ -228,8 +228,8 @@ namespace PointOfSales
 
                         }
                         // Closes the last paid category, then prints the grand total between two
-                        // rules.
-                        if (cat_sum != 0)
+                        // rules; not when a page resumes the free items.
+                        if (cat_sum != 0 && count2 == 0)
                         {
 
                             height += 5;
@@ -279,9 +279,13 @@ namespace PointOfSales
 
 
                         height = height + 15;
-                        // The subtotal starts from zero for the free items, while cat still holds
-                        // the last paid category.
-                        cat_sum = 0;
+                        // The subtotal and the category start afresh for the free items, unless a
+                        // continuation page resumes them.
+                        if (count2 == 0)
+                        {
+                            cat_sum = 0;
+                            cat = null;
+                        }
                         // Same grouping and order as the paid-item query, but for free items only.
                         string filter_offers = @"SELECT DISTINCT(c.pr_cat_name),bd.product_name,bd.basic_rate,sum(bd.quantity) as quantity,sum(bd.total_price) as total_price FROM product_billdetail b INNER JOIN  billed_product bd on b.bill_id=bd.bill_id inner join product_category c on c.pr_cat_id=bd.cat_name  WHERE b.invoice_date='" + to_date + @"' and bd.sales_type=='free' group by bd.product_name order by bd.cat_name ASC";
                         using (SQLiteCommand comm_offeredItems = new SQLiteCommand(filter_offers, conn))
@@ -351,6 +355,8 @@ namespace PointOfSales
                                             e.Graphics.DrawString("Page No :" + pagecount.ToString(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 285, height, strFormat);
                                             e.HasMorePages = true;
                                             isRepeated = 1;
+                                            cat = dt.Rows[i][0].ToString();
+                                            count2++;
                                             return;
                                         }
 
