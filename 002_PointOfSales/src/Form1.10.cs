@@ -772,9 +772,8 @@ namespace PointOfSales
                             DataTable dt = new DataTable();
                             SQLiteDataAdapter da = new SQLiteDataAdapter(com);
                             da.Fill(dt);
-                            // Only the first stored ID is checked for being empty. When it is
-                            // empty, the entered ID is accepted without comparing the other rows.
-                            if (dt.Rows.Count == 0 || dt.Rows[0][0].ToString() == "")
+                            // With no stored rows, the entered ID is accepted without comparison.
+                            if (dt.Rows.Count == 0)
                             {
                                 printbuttons.Enabled = true;
                                 foreach (RadioButton x in tableLayoutPanel9.Controls.OfType<RadioButton>())
@@ -789,10 +788,9 @@ namespace PointOfSales
                             else
                             {
                                 // Every stored ID is compared to the entry as an exact,
-                                // case-sensitive string. Each row overwrites the print state, so
-                                // the last row decides whether printing ends up enabled. Any
-                                // matching row still shows the message and locks every tab except
-                                // tabPage4.
+                                // case-sensitive string. Non-matching rows enable printing. The
+                                // first matching row shows the message, locks every tab except
+                                // tabPage4 and ends the search, so printing stays disabled.
                                 for (int i = 0; i < dt.Rows.Count; i++)
                                 {
 
@@ -805,6 +803,7 @@ namespace PointOfSales
                                         {
                                             if (x.Checked)
                                             {
+                                                mode_of_payment = x.Text;
                                                 x.Checked = true;
                                             }
                                         }
@@ -821,6 +820,7 @@ namespace PointOfSales
                                         tabPage2.Enabled = false;
                                         tabPage3.Enabled = false;
                                         tabPage4.Enabled = true;
+                                        break;
                                     }
 
 
@@ -1088,9 +1088,10 @@ namespace PointOfSales
                 else
                 {
                     double total, balan, nc, card, paytm, tot, bill;
-                    // All five boxes must parse as numbers. If any one is empty or not numeric,
-                    // nothing is recalculated and the balance keeps its last value.
-                    if ((double.TryParse(multi_cash.Text, out nc)) && (double.TryParse(multi_card.Text, out card)) && (double.TryParse(multi_paytm.Text, out paytm)) && (double.TryParse(multi_balance.Text, out balan)) && (double.TryParse(bill_amount.Text, out bill)))
+                    // All five boxes must parse as numbers, an empty payment box counting as 0. If
+                    // any one is not numeric, nothing is recalculated and the balance keeps its
+                    // last value.
+                    if ((double.TryParse("0" + multi_cash.Text, out nc)) && (double.TryParse("0" + multi_card.Text, out card)) && (double.TryParse("0" + multi_paytm.Text, out paytm)) && (double.TryParse(multi_balance.Text, out balan)) && (double.TryParse(bill_amount.Text, out bill)))
                     {
                         // Cash above the bill is rejected with a message. Resetting the box to "0"
                         // raises this handler again and recomputes the balance.
@@ -1171,7 +1172,7 @@ namespace PointOfSales
                 else
                 {
                     double total, balan, nc, card, paytm, tot, bill;
-                    if ((double.TryParse(multi_cash.Text, out nc)) && (double.TryParse(multi_card.Text, out card)) && (double.TryParse(multi_paytm.Text, out paytm)) && (double.TryParse(multi_balance.Text, out balan)) && (double.TryParse(bill_amount.Text, out bill)))
+                    if ((double.TryParse("0" + multi_cash.Text, out nc)) && (double.TryParse("0" + multi_card.Text, out card)) && (double.TryParse("0" + multi_paytm.Text, out paytm)) && (double.TryParse(multi_balance.Text, out balan)) && (double.TryParse(bill_amount.Text, out bill)))
                     {
                         // Unlike the cash box, this box also requires the bill to be non-negative.
                         if (card <= bill && bill >= 0)
@@ -1240,7 +1241,7 @@ namespace PointOfSales
                 else
                 {
                     double total, balan, nc, card, paytm, tot, bill;
-                    if ((double.TryParse(multi_cash.Text, out nc)) && (double.TryParse(multi_card.Text, out card)) && (double.TryParse(multi_paytm.Text, out paytm)) && (double.TryParse(multi_balance.Text, out balan)) && (double.TryParse(bill_amount.Text, out bill)))
+                    if ((double.TryParse("0" + multi_cash.Text, out nc)) && (double.TryParse("0" + multi_card.Text, out card)) && (double.TryParse("0" + multi_paytm.Text, out paytm)) && (double.TryParse(multi_balance.Text, out balan)) && (double.TryParse(bill_amount.Text, out bill)))
                     {
                         if (paytm <= bill && bill >= 0)
                         {

@@ -1044,9 +1044,9 @@ namespace PointOfSales
                 else
                 {
                     double cash, card, paytm, bill;
-                    if (double.TryParse(multi_cash.Text, out cash) && double.TryParse(multi_card.Text, out card) && double.TryParse(multi_paytm.Text, out paytm) && double.TryParse(bill_amount.Text, out bill))
+                    if (double.TryParse("0" + multi_cash.Text, out cash) && double.TryParse("0" + multi_card.Text, out card) && double.TryParse("0" + multi_paytm.Text, out paytm) && double.TryParse(bill_amount.Text, out bill))
                     {
-                        if (double.Parse(box.Text) <= bill)
+                        if (double.Parse("0" + box.Text) <= bill)
                         {
                             double tot = bill - (cash + card + paytm);
                             multi_balance.Text = tot.ToString();
