@@ -24,7 +24,7 @@ namespace PointOfSales
         //load dynamic setting values to side
         private void setting_load_sidesetting()
         {
-            // Any exception stops the build at that point and is swallowed. A missing icon file
+            // Any exception stops the build at that point and is written to the error log. A missing icon file
             // makes Image.FromFile throw, and a null setting field makes ToString() throw, which
             // leaves the rest of the sidebar and payment panels unbuilt.
             try
@@ -397,9 +397,13 @@ namespace PointOfSales
 
                 //other payment
             }
-            catch
+            catch (Exception ex)
             {
-
+                using (StreamWriter sw = File.AppendText(Application.StartupPath + @"/ErrorLog.txt"))
+                {
+                    sw.WriteLine(ex.ToString() + "-" + System.DateTime.Now.ToString() + "-setting_load_sidesetting" + SystemInformation.ComputerName.ToString());
+                }
+                MessageBox.Show("Some settings could not be loaded. Please check the settings and icon files.");
             }
         }
 

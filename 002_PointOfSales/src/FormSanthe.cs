@@ -548,9 +548,12 @@ namespace PointOfSales
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                using (StreamWriter sw = File.AppendText(Application.StartupPath + @"/ErrorLog.txt"))
+                {
+                    sw.WriteLine(ex.ToString() + "-" + System.DateTime.Now.ToString() + "-setting_load_sidesetting" + SystemInformation.ComputerName.ToString());
+                }
             }
         }
 
