@@ -14,10 +14,16 @@ namespace PointOfSales
     {
         /// <summary>
         /// Runs only when Ping_server leaves Class1.IsConnected at 1; otherwise nothing on screen
-        /// changes. Any exception is caught and ignored, so the panel stays as it was.
+        /// changes. Any exception is shown in a message box and the controls and flag are put
+        /// back as they were.
         /// </summary>
         private void discount_Click(object sender, EventArgs e)
         {
+                var oldFlag = flagdiscount;
+                bool acceptWasEnabled = disc_acceptbutton.Enabled;
+                bool cancelWasEnabled = discountcancelbutton.Enabled;
+                bool printWasEnabled = printbuttons != null && printbuttons.Enabled;
+                var radioStates = tableLayoutPanel4.Controls.OfType<RadioButton>().ToDictionary(r => r, r => r.Enabled);
                 try
                 {
                 Ping_server();
@@ -182,8 +188,17 @@ namespace PointOfSales
                     tabPage4.Enabled = false;
                 }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    flagdiscount = oldFlag;
+                    disc_acceptbutton.Enabled = acceptWasEnabled;
+                    discountcancelbutton.Enabled = cancelWasEnabled;
+                    if (printbuttons != null) printbuttons.Enabled = printWasEnabled;
+                    foreach (var kv in radioStates)
+                    {
+                        kv.Key.Enabled = kv.Value;
+                    }
+                    MessageBox.Show(ex.ToString());
                 }
         }
         /// <summary>
