@@ -1004,9 +1004,9 @@ namespace PointOfSales
                                 // verification
                                 System.Windows.Forms.MessageBox.Show("Internal Error!!!! Please Re-generate the bill.");
                             
-                            // The bill id to clean up is read from the payments_details row at the
-                            // connection's last inserted rowid. bill_id_det keeps its preset value
-                            // when no such row exists.
+                            // The bill id to clean up is the one this call saved. If none was saved,
+                            // it is read from the payments_details row at the connection's last
+                            // inserted rowid. bill_id_det keeps its preset value when no such row exists.
                             SQLiteCommand cinver = myconn.CreateCommand();
                             cinver.CommandType = CommandType.Text;
                             cinver.CommandText = @"select last_insert_rowid()";
@@ -1015,8 +1015,8 @@ namespace PointOfSales
 
                             cinver.CommandText = "SELECT bill_id FROM payments_details WHERE rowid=" + last_insert_id.ToString();
                             object da4 = cinver.ExecuteScalar();
-                            int bill_id_det = 48;
-                            if (da4 != null && da4 != DBNull.Value)
+                            int bill_id_det = Class1.bill_id != 0 ? Class1.bill_id : 48;
+                            if (Class1.bill_id == 0 && da4 != null && da4 != DBNull.Value)
                             {
                                 bill_id_det = Convert.ToInt32(da4);
                             }
