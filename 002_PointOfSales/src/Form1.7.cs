@@ -104,7 +104,7 @@ namespace PointOfSales
                                 }
                                 else if (localProduct.pr_category.ToString() == "NON-VEG")
                                 {
-                                    if (File.Exists(Application.StartupPath + "/non_veg01.png"))
+                                    if (File.Exists(Application.StartupPath + "/nonveg_new.png"))
                                     {
                                         pbtn.Image = Image.FromFile(Application.StartupPath + "/nonveg_new.png");
                                         pbtn.ImageAlign = ContentAlignment.BottomRight;
@@ -112,7 +112,7 @@ namespace PointOfSales
                                 }
                                 else if (localProduct.pr_category.ToString() == "EGG")
                                 {
-                                    if (File.Exists(Application.StartupPath + "/egg.png"))
+                                    if (File.Exists(Application.StartupPath + "/egg_new.png"))
                                     {
                                         pbtn.Image = Image.FromFile(Application.StartupPath + "/egg_new.png");
                                         pbtn.ImageAlign = ContentAlignment.BottomRight;
@@ -364,7 +364,7 @@ namespace PointOfSales
                                     }
                                     else if (trans_asd.pr_category.ToString() == "NON-VEG")
                                     {
-                                        if (File.Exists(Application.StartupPath + "/non_veg01.png"))
+                                        if (File.Exists(Application.StartupPath + "/nonveg_new.png"))
                                         {
                                             pbtn2.Image = Image.FromFile(Application.StartupPath + "/nonveg_new.png");
                                             pbtn2.ImageAlign = ContentAlignment.BottomRight;
@@ -372,7 +372,7 @@ namespace PointOfSales
                                     }
                                     else if (trans_asd.pr_category.ToString() == "EGG")
                                     {
-                                        if (File.Exists(Application.StartupPath + "/egg.png"))
+                                        if (File.Exists(Application.StartupPath + "/egg_new.png"))
                                         {
                                             pbtn2.Image = Image.FromFile(Application.StartupPath + "/egg_new.png");
                                             pbtn2.ImageAlign = ContentAlignment.BottomRight;
