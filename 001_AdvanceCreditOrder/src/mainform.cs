@@ -592,10 +592,9 @@ namespace Advance_Credit_Order
 
 
         /// <summary>
-        /// The primary machine always counts as connected. On any other machine, only an exception
-        /// from Ping.Send (for example, an unresolvable host) marks the connection as down and
-        /// shows the error image. A reply with any status, including a timeout after 10 ms, sets
-        /// IsConnected to 1.
+        /// The primary machine always counts as connected. On any other machine, an exception from
+        /// Ping.Send (for example, an unresolvable host) or a reply whose status is not Success
+        /// (including a timeout after 10 ms) marks the connection as down and shows the error image.
         /// </summary>
         public void Ping_server()
         {
@@ -605,6 +604,10 @@ namespace Advance_Credit_Order
                 {
                     Ping pin = new Ping();
                     PingReply ps = pin.Send(Class1.primary_system.ToString(), 10);
+                    if (ps.Status != IPStatus.Success)
+                    {
+                        throw new PingException(ps.Status.ToString());
+                    }
                     Class1.IsConnected = 1;
 
                 }

@@ -388,7 +388,7 @@ namespace PointOfSales
             // button, whatever was enabled above.
             foreach (DataGridViewRow row in Cartdataview.Rows)
             {
-                if (row.Cells[1].Value.ToString() == "ADVANCE")
+                if (Convert.ToString(row.Cells[1].Value) == "ADVANCE")
                 {
                     foreach (Button c in tableLayoutPanel1.Controls)
                     {
@@ -437,10 +437,13 @@ namespace PointOfSales
                 try
                 {
                     Ping pingSender = new Ping();
-                    // Only an exception from Send sets IsConnected to 0. Any reply that comes back
-                    // counts as connected, whatever its status, including a timeout after the 10
-                    // ms limit.
+                    // An exception from Send, or a reply whose status is not Success (including a
+                    // timeout after the 10 ms limit), sets IsConnected to 0.
                     PingReply reply = pingSender.Send(Class1.primary_system.ToString(), 10);
+                    if (reply.Status != IPStatus.Success)
+                    {
+                        throw new PingException(reply.Status.ToString());
+                    }
                     Class1.IsConnected = 1;
                 }
                 catch (Exception ex)
