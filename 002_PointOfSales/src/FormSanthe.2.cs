@@ -32,6 +32,7 @@ namespace PointOfSales
                     flagzero = 1;
                     MessageBox.Show("Please Enter Quantity");
                     printbuttons.Enabled = false;
+                    break;
                 }
                 else
                 {
