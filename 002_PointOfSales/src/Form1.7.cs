@@ -223,7 +223,15 @@ namespace PointOfSales
                 richTextBox1.Text = "";
                 if (Class1.category_section == 1)
                 {
+                    var oldButtons = panel11.Controls.Cast<Control>().ToList();
                     panel11.Controls.Clear();
+                    foreach (Control old in oldButtons)
+                    {
+                        Button oldButton = old as Button;
+                        if (oldButton != null && oldButton.Image != null) oldButton.Image.Dispose();
+                        if (old.BackgroundImage != null) old.BackgroundImage.Dispose();
+                        old.Dispose();
+                    }
                 }
 
                 List<product> prod_array = JsonConvert.DeserializeObject<List<product>>(prodcts_list);
