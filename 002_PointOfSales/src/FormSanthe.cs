@@ -343,12 +343,15 @@ namespace PointOfSales
             // sigoutbutton, refreshbutton and printbuttons are created inside
             // setting_load_sidesetting. They exist here only if that method got as far as creating
             // them without an exception.
+            if (sigoutbutton != null)
             using (System.Drawing.Drawing2D.GraphicsPath gp = GetRoundPath(new RectangleF(0, 0, sigoutbutton.Width, sigoutbutton.Height), 50))
                 sigoutbutton.Region = new Region(gp);
 
+            if (refreshbutton != null)
             using (System.Drawing.Drawing2D.GraphicsPath gp = GetRoundPath(new RectangleF(0, 0, refreshbutton.Width, refreshbutton.Height), 50))
                 refreshbutton.Region = new Region(gp);
 
+            if (printbuttons != null)
             using (System.Drawing.Drawing2D.GraphicsPath gp = GetRoundPath(new RectangleF(0, 0, printbuttons.Width, printbuttons.Height), 50))
                 printbuttons.Region = new Region(gp);
         }
