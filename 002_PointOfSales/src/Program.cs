@@ -25,10 +25,13 @@ namespace PointOfSales
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     Application.Run(new LoginForm());
+                    GC.KeepAlive(mutex);
                 }
                 else
                 {
-                    var current = Process.Start(mutex.ToString());
+                    var me = Process.GetCurrentProcess();
+                    var current = Array.Find(Process.GetProcessesByName(me.ProcessName), p => p.Id != me.Id);
+                    if (current == null) return;
                     var h = current.MainWindowHandle;
                     if (IsIconic(h)) ShowWindow(h, SW_RESTORE);
                     SetForegroundWindow(h);
