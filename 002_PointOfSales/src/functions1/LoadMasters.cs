@@ -705,6 +705,7 @@ namespace PointOfSales.functions1
                             // the first pass has marked the rows as updated, later passes normally
                             // return nothing. With no local categories, no products are loaded at
                             // all.
+                            string skipped = null;
                             for (int i = 0; i < dtw.Rows.Count; i++)
                             {
                                 MySqlCommand cmd = conn.CreateCommand();
@@ -723,6 +724,8 @@ namespace PointOfSales.functions1
                                 // 15 and qty_sales_type at 25.
                                 for (int z = 0; z < dt.Rows.Count; z++)
                                 {
+                                    try
+                                    {
                                     // The local select lists the same columns, so dtb column 15 is
                                     // also product_stock.
                                     using (SQLiteCommand cmde = new SQLiteCommand("SELECT pr_id,product_name,hsn_code,product_no,product_code,uom,basic_rate,basic_tax_percent,basic_tax_amount,sgst_tax,sgst_tax_amount,cgst_tax,cgst_tax_amount,price,discount_perc,product_stock,product_status,pr_cat_id,branch,token,tokengroup,social_order,sales_item_type,combination,product_type,qty_sales_type,stock_limit,sorting_order,product_image_path FROM product where pr_id=@pr_id", connw))
@@ -871,10 +874,20 @@ namespace PointOfSales.functions1
                                             cmd4.ExecuteNonQuery();
                                         }
                                     }
+                                    }
+                                    catch (Exception pe)
+                                    {
+                                        // A product that cannot be stored stays pending on the server and the rest still load.
+                                        skipped = pe.Message;
+                                    }
                                 }
                                 // flagproduct is reset after every pass of the category loop. It
                                 // is never reset when an exception leaves the loop early.
                                 flagproduct = 0;
+                            }
+                            if (skipped != null)
+                            {
+                                MessageBox.Show("Some products were not loaded: " + skipped, "Product sync", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                         }
                         catch (System.ArgumentNullException ae)
@@ -891,7 +904,7 @@ namespace PointOfSales.functions1
                         }
                         catch (Exception ase)
                         {
-
+                            MessageBox.Show("Product sync stopped before all products were loaded: " + ase.Message, "Product sync", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                         finally
                         {
