@@ -222,13 +222,12 @@ namespace PointOfSales.functions1
                                         cmd.Parameters.Add("@synch_time", MySqlDbType.VarChar).Value = synch_time;
                                         // An invoice_time of "0" or empty counts as having no
                                         // time, and the datetime column then gets "0". Any other
-                                        // text must parse as a date or time, for example "2:30 PM"
-                                        // becomes "14:30". Text that cannot be parsed throws
-                                        // FormatException, which the generic catch below swallows,
-                                        // and the loop stops for all remaining bills.
-                                        if (map.invoice_time != "0" && map.invoice_time != "")
+                                        // text is parsed as a date or time, for example "2:30 PM"
+                                        // becomes "14:30". Text that cannot be parsed also gets
+                                        // "0".
+                                        DateTime date18;
+                                        if (map.invoice_time != "0" && map.invoice_time != "" && DateTime.TryParse(map.invoice_time, out date18))
                                         {
-                                            DateTime date18 = DateTime.Parse(map.invoice_time);
                                             cmd.Parameters.Add("@datetime", MySqlDbType.VarChar).Value = date18.ToString("HH:mm");
                                         }
                                         else
@@ -365,11 +364,10 @@ namespace PointOfSales.functions1
                                         cmd.Parameters.Add("@synch_time", MySqlDbType.VarChar).Value = synch_time;
                                         // Same rule as the update branch: "0" or empty stores "0",
                                         // otherwise the parsed time is stored in 24-hour form such
-                                        // as "14:30". An unparseable value ends the loop for the
-                                        // rest of the bills.
-                                        if (map.invoice_time != "0" && map.invoice_time!="")
+                                        // as "14:30". An unparseable value also stores "0".
+                                        DateTime date18;
+                                        if (map.invoice_time != "0" && map.invoice_time!="" && DateTime.TryParse(map.invoice_time, out date18))
                                         {
-                                            DateTime date18 = DateTime.Parse(map.invoice_time);
                                             cmd.Parameters.Add("@datetime", MySqlDbType.VarChar).Value = date18.ToString("HH:mm");
                                         }
                                         else
@@ -497,6 +495,8 @@ namespace PointOfSales.functions1
                                 List<Sales> con = JsonConvert.DeserializeObject<List<Sales>>(json_as);
                                 foreach (var map in con)
                                 {
+                                    try
+                                    {
                                     string synch_date = DateTime.Now.ToString("yyyy-MM-dd");
                                     string synch_time = DateTime.Now.ToString("hh:mm tt");
                                     MySqlCommand checkScrutinise = conn.CreateCommand();
@@ -566,13 +566,11 @@ namespace PointOfSales.functions1
                                             // The sum is converted to an int, which rounds to the
                                             // nearest whole number, with halves going to even:
                                             // 2000.5 becomes 2000. If the sum is NULL, this
-                                            // throws, and the generic catch below stops the loop.
+                                            // throws, and the catch below leaves this payment for the next run.
                                             int amt = Convert.ToInt32(regtable.Rows[0][0]);
-                                            // multi_payment is text. A value that is not a whole
-                                            // number, such as "12.5", makes Convert.ToInt32 throw
-                                            // FormatException, which ends the loop for the
-                                            // remaining payments.
-                                            int clcamt= Convert.ToInt32(map.multi_payment);
+                                            // multi_payment is text and is read as a number, so a
+                                            // value such as "12.5" is accepted.
+                                            double clcamt= Convert.ToDouble(map.multi_payment);
                                             // A failed payment_track insert is swallowed here, so
                                             // the payment is still marked synched below even when
                                             // no track row was written.
@@ -619,6 +617,15 @@ namespace PointOfSales.functions1
                                         using (SQLiteCommand localcmd = new SQLiteCommand("update payments_details set payment_status ='synched' where payment_id = '" + map.payment_id.ToString() + "'", localconn))
                                         {
                                             localcmd.ExecuteNonQuery();
+                                        }
+                                    }
+                                    }
+                                    catch (System.Exception ex)
+                                    {
+                                        // One row that fails is left pending for the next run; the rest are still sent.
+                                        using (System.IO.StreamWriter sw = System.IO.File.AppendText(System.Windows.Forms.Application.StartupPath + "/ErrorLog.txt"))
+                                        {
+                                            sw.WriteLine(ex.ToString() + "-PAYMENT_SYNCH-" + System.DateTime.Now.ToString() + "-" + System.Windows.Forms.SystemInformation.ComputerName.ToString());
                                         }
                                     }
                                 }
@@ -717,6 +724,8 @@ namespace PointOfSales.functions1
                                 List<Items> con = JsonConvert.DeserializeObject<List<Items>>(json_as);
                                 foreach (var map in con)
                                 {
+                                    try
+                                    {
                                     string synch_date = DateTime.Now.ToString("yyyy-MM-dd");
                                     string synch_time = DateTime.Now.ToString("hh:mm tt");
                                     MySqlCommand checkkScrutinise = conn.CreateCommand();
@@ -827,6 +836,15 @@ namespace PointOfSales.functions1
                                         using (SQLiteCommand localcmd = new SQLiteCommand("update billed_product set sd_status ='no' where bill_pr_id = '" + map.bill_pr_id.ToString() + "'", localconn))
                                         {
                                             localcmd.ExecuteNonQuery();
+                                        }
+                                    }
+                                    }
+                                    catch (System.Exception ex)
+                                    {
+                                        // One row that fails is left pending for the next run; the rest are still sent.
+                                        using (System.IO.StreamWriter sw = System.IO.File.AppendText(System.Windows.Forms.Application.StartupPath + "/ErrorLog.txt"))
+                                        {
+                                            sw.WriteLine(ex.ToString() + "-ITEM_SYNCH-" + System.DateTime.Now.ToString() + "-" + System.Windows.Forms.SystemInformation.ComputerName.ToString());
                                         }
                                     }
                                 }
