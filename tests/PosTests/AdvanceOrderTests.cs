@@ -184,6 +184,28 @@ namespace PosTests
         }
 
         [Fact]
+        public void A_new_advance_paid_split_on_an_edited_order_keeps_its_parts()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Place(form, "100");
+                ListAction(form, 10);
+                form.Ord_takenby.Text = "ravi";
+                form.Advance.Text = "50";
+                Pay(form, "MULTI");
+                form.multi_card.Text = "20";
+                form.multi_cash.Text = "30";
+                Ui.Click(form, "button6");
+                Ui.Click(form, "save_update");
+                Assert.Equal("MULTI|20.0|30.0|150.0", TestDb.Scalar("select mop||'|'||multi_card||'|'||multi_cash||'|'||advance_amount from product_billdetail"));
+                Assert.Equal("CASH 100.0;CARD 20.0;CASH 30.0", TestDb.Scalar("select group_concat(payment_types||' '||multi_payment,';') from (select * from payments_details order by payment_id)"));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Discounts_come_off_the_basic_price_before_tax()
         {
             Outlet();

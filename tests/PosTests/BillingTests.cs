@@ -251,6 +251,30 @@ namespace PosTests
         }
 
         [Fact]
+        public void A_customer_name_in_mixed_case_and_with_a_space_is_kept_and_the_bill_saved()
+        {
+            Ui.Dialogs = f =>
+            {
+                if (f.Text != "Customer Details" || !Answered.Add(f)) return f.Text == "Customer Details";
+                var boxes = f.Controls.OfType<TextBox>().ToList();
+                boxes[0].Text = "Meena Rao";
+                boxes[1].Text = "9000000004";
+                // Pressed from the dialog's own loop, so that a message it raises is answered too.
+                f.BeginInvoke((Action)((Button)f.AcceptButton).PerformClick);
+                return true;
+            };
+            var till = Till(Setting(902, "CUSTOMER_DETAILS_COLLECTION", "1", "Customer"));
+            try
+            {
+                Press(Category(till, "BAKERY"));
+                Press(Product(till, "VEG PUFF"));
+                Ui.Click(till, "print_button");
+                Assert.Equal("Meena Rao|9000000004", Row("select cust_name||'|'||cust_phone from product_billdetail"));
+            }
+            finally { Ui.Dialogs = f => false; till.Close(); }
+        }
+
+        [Fact]
         public void A_social_order_is_billed_on_its_own_payment_mode_and_its_order_id_only_once()
         {
             var till = Till();

@@ -124,6 +124,22 @@ namespace PosTests
         }
 
         [Fact]
+        public void A_bill_with_an_unreadable_time_or_a_part_rupee_payment_does_not_hold_back_the_next_ones()
+        {
+            LoginForm login = FreshTill();
+            Bill(1, "closed", "pending", "running");
+            Bill(2, "closed", "pending", "running");
+            TestDb.Execute("update product_billdetail set invoice_time='x' where bill_id=1");
+            TestDb.Execute("update payments_details set multi_payment=10.5 where payment_id=1");
+            SignIn(login);
+            WaitFor(() => (string)TestDb.Scalar("select payment_status from payments_details where payment_id=2") == "synched");
+            Close(login);
+            Assert.Equal("0", SignInTests.Server("select datetime from product_billdetail1 where bill_id=1"));
+            Assert.Equal("synched", SignInTests.Server("select sync_status from product_billdetail1 where bill_id=2"));
+            Assert.Equal("Add", SignInTests.Server("select status from payment_track1 where paytrack_id=1"));
+        }
+
+        [Fact]
         public void Open_bills_are_sent_as_waiting_and_rows_already_synched_are_not_sent_again()
         {
             LoginForm login = FreshTill();
