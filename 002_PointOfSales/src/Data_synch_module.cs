@@ -32,7 +32,7 @@ namespace PointOfSales
         public static string server_db_name = string.Empty;
         public static string server_user_name = string.Empty;
         public static string server_db_password = string.Empty;
-        public static string server_db_port = string.Empty;
+        public static string server_db_host = string.Empty;
         public Data_synch_module()
         {
             InitializeComponent();
@@ -74,7 +74,7 @@ namespace PointOfSales
                             // The ping target is the server_port value loaded by data_access. Any
                             // exception from the ping or a sync jumps to the catch and skips the
                             // kinds not yet sent.
-                            if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                            if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_host).Status == IPStatus.Success)
                             {
                                 functions1.synchData obj = new functions1.synchData();
                                 obj.bill_details_synch();
@@ -82,7 +82,7 @@ namespace PointOfSales
                         }
                         if (itemcount >= 1)
                         {
-                            if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                            if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_host).Status == IPStatus.Success)
                             {
                                 functions1.synchData obj = new functions1.synchData();
                                 obj.bill_products_synch();
@@ -90,7 +90,7 @@ namespace PointOfSales
                         }
                         if (paymentdetails >= 1)
                         {
-                            if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                            if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_host).Status == IPStatus.Success)
                             {
                                 functions1.synchData obj = new functions1.synchData();
                                 obj.paymentdetails_synch();
@@ -134,7 +134,7 @@ namespace PointOfSales
                             server_db_name = outlet_dt.Rows[0][2].ToString();
                             server_user_name = outlet_dt.Rows[0][3].ToString();
                             server_db_password = outlet_dt.Rows[0][4].ToString();
-                            server_db_port = outlet_dt.Rows[0][5].ToString();
+                            server_db_host = outlet_dt.Rows[0][5].ToString();
                         }//end outlet data avail
                     }//end oulet details command
 

@@ -236,7 +236,7 @@ namespace PointOfSales
 
                 List<product> prod_array = JsonConvert.DeserializeObject<List<product>>(prodcts_list);
 
-                foreach (product trans_asd in prod_array)
+                foreach (product prod in prod_array)
                 {
                     // sender must be a Button or the cast throws.
                     Button pbtn = (Button)sender;
@@ -245,11 +245,11 @@ namespace PointOfSales
                     // only social_order "0".
                     if (flagSwiggy == 1)
                     {
-                        if (trans_asd.social_order == "1")
+                        if (prod.social_order == "1")
                         {
                             // In btn_Click the sender is a category button whose Name is the
                             // category id, matched here as a string.
-                            if (trans_asd.pr_cat_id.ToString() == pbtn.Name)
+                            if (prod.pr_cat_id.ToString() == pbtn.Name)
                             {
                                 Button hbtn = new Button();
                                 hbtn.Font = new Font("Palatino Linotype", 10, FontStyle.Bold);
@@ -259,9 +259,9 @@ namespace PointOfSales
 
                                 if (Class1.product_pic == 1)
                                 {
-                                    if (File.Exists(Application.StartupPath + "/" + trans_asd.product_image_path))
+                                    if (File.Exists(Application.StartupPath + "/" + prod.product_image_path))
                                     {
-                                        hbtn.BackgroundImage = Image.FromFile(Application.StartupPath + "/" + trans_asd.product_image_path);
+                                        hbtn.BackgroundImage = Image.FromFile(Application.StartupPath + "/" + prod.product_image_path);
                                         hbtn.BackgroundImageLayout = ImageLayout.Stretch;
                                         hbtn.ForeColor = ColorTranslator.FromHtml("#FFFFFF");
                                     }
@@ -273,7 +273,7 @@ namespace PointOfSales
                                 }
                                 else
                                 {
-                                    if (trans_asd.pr_category.ToString() == "VEG")
+                                    if (prod.pr_category.ToString() == "VEG")
                                     {
                                         if (File.Exists(Application.StartupPath + "/veg01.png"))
                                         {
@@ -281,7 +281,7 @@ namespace PointOfSales
                                             hbtn.ImageAlign = ContentAlignment.BottomRight;
                                         }
                                     }
-                                    else if (trans_asd.pr_category.ToString() == "NON-VEG")
+                                    else if (prod.pr_category.ToString() == "NON-VEG")
                                     {
                                         if (File.Exists(Application.StartupPath + "/non_veg01.png"))
                                         {
@@ -289,7 +289,7 @@ namespace PointOfSales
                                             hbtn.ImageAlign = ContentAlignment.BottomRight;
                                         }
                                     }
-                                    else if (trans_asd.pr_category.ToString() == "EGG")
+                                    else if (prod.pr_category.ToString() == "EGG")
                                     {
                                         if (File.Exists(Application.StartupPath + "/egg.png"))
                                         {
@@ -297,19 +297,19 @@ namespace PointOfSales
                                             hbtn.ImageAlign = ContentAlignment.BottomRight;
                                         }
                                     }
-                                    if (trans_asd.qty_sales_type == "0")
+                                    if (prod.qty_sales_type == "0")
                                     {
                                         hbtn.BackColor = ColorTranslator.FromHtml("#f6f0ea");
                                         hbtn.ForeColor = ColorTranslator.FromHtml("#000000");
                                     }
                                     else
                                     {
-                                        if (trans_asd.product_stock >= trans_asd.stock_limit && trans_asd.product_stock > 0)
+                                        if (prod.product_stock >= prod.stock_limit && prod.product_stock > 0)
                                         {
                                             hbtn.BackColor = ColorTranslator.FromHtml("#FFFFFF");
                                             hbtn.ForeColor = ColorTranslator.FromHtml("#000000");
                                         }
-                                        else if (trans_asd.product_stock <= trans_asd.stock_limit && trans_asd.product_stock > 0)
+                                        else if (prod.product_stock <= prod.stock_limit && prod.product_stock > 0)
                                         {
                                             hbtn.BackColor = ColorTranslator.FromHtml("#f39c12");
                                             hbtn.ForeColor = ColorTranslator.FromHtml("#000000");
@@ -324,8 +324,8 @@ namespace PointOfSales
                                     hbtn.Margin = new Padding(1);
                                 }
                                 hbtn.FlatStyle = FlatStyle.Flat;
-                                hbtn.Name = trans_asd.pr_id.ToString();
-                                hbtn.Text = trans_asd.product_name.ToString();
+                                hbtn.Name = prod.pr_id.ToString();
+                                hbtn.Text = prod.product_name.ToString();
                                 hbtn.Height = panel11.Height / 8;
                                 hbtn.Width = (panel11.Width / 4) - 6;
                                 panel11.Controls.Add(hbtn);
@@ -336,9 +336,9 @@ namespace PointOfSales
                     else
                     {
 
-                        if (trans_asd.social_order == "0")
+                        if (prod.social_order == "0")
                         {
-                            if (trans_asd.pr_cat_id.ToString() == pbtn.Name)
+                            if (prod.pr_cat_id.ToString() == pbtn.Name)
                             {
                                 Button pbtn2 = new Button();
                                 pbtn2.Font = new Font("Palatino Linotype", 10, FontStyle.Bold);
@@ -348,9 +348,9 @@ namespace PointOfSales
 
                                 if (Class1.product_pic == 1)
                                 {
-                                    if (File.Exists(Application.StartupPath + "/" + trans_asd.product_image_path))
+                                    if (File.Exists(Application.StartupPath + "/" + prod.product_image_path))
                                     {
-                                        pbtn2.BackgroundImage = Image.FromFile(Application.StartupPath + "/" + trans_asd.product_image_path);
+                                        pbtn2.BackgroundImage = Image.FromFile(Application.StartupPath + "/" + prod.product_image_path);
                                         pbtn2.BackgroundImageLayout = ImageLayout.Stretch;
                                         pbtn2.ForeColor = ColorTranslator.FromHtml("#FFFFFF");
                                     }
@@ -362,7 +362,7 @@ namespace PointOfSales
                                 }
                                 else
                                 {
-                                    if (trans_asd.pr_category.ToString() == "VEG")
+                                    if (prod.pr_category.ToString() == "VEG")
                                     {
                                         if (File.Exists(Application.StartupPath + "/veg_new.png"))
                                         {
@@ -370,7 +370,7 @@ namespace PointOfSales
                                             pbtn2.ImageAlign = ContentAlignment.BottomRight;
                                         }
                                     }
-                                    else if (trans_asd.pr_category.ToString() == "NON-VEG")
+                                    else if (prod.pr_category.ToString() == "NON-VEG")
                                     {
                                         if (File.Exists(Application.StartupPath + "/nonveg_new.png"))
                                         {
@@ -378,7 +378,7 @@ namespace PointOfSales
                                             pbtn2.ImageAlign = ContentAlignment.BottomRight;
                                         }
                                     }
-                                    else if (trans_asd.pr_category.ToString() == "EGG")
+                                    else if (prod.pr_category.ToString() == "EGG")
                                     {
                                         if (File.Exists(Application.StartupPath + "/egg_new.png"))
                                         {
@@ -386,19 +386,19 @@ namespace PointOfSales
                                             pbtn2.ImageAlign = ContentAlignment.BottomRight;
                                         }
                                     }
-                                    if (trans_asd.qty_sales_type == "0")
+                                    if (prod.qty_sales_type == "0")
                                     {
                                         pbtn2.BackColor = ColorTranslator.FromHtml("#EAE6E4");
                                         pbtn2.ForeColor = ColorTranslator.FromHtml("#000000");
                                     }
                                     else
                                     {
-                                        if (trans_asd.product_stock >= trans_asd.stock_limit && trans_asd.product_stock > 0)
+                                        if (prod.product_stock >= prod.stock_limit && prod.product_stock > 0)
                                         {
                                             pbtn2.BackColor = ColorTranslator.FromHtml("#FFFFFF");
                                             pbtn2.ForeColor = ColorTranslator.FromHtml("#000000");
                                         }
-                                        else if (trans_asd.product_stock <= trans_asd.stock_limit && trans_asd.product_stock > 0)
+                                        else if (prod.product_stock <= prod.stock_limit && prod.product_stock > 0)
                                         {
                                             pbtn2.BackColor = ColorTranslator.FromHtml("#f39c12");
                                             pbtn2.ForeColor = ColorTranslator.FromHtml("#000000");
@@ -413,8 +413,8 @@ namespace PointOfSales
                                     pbtn2.Margin = new Padding(1);
                                 }
                                 pbtn2.FlatStyle = FlatStyle.Flat;
-                                pbtn2.Name = trans_asd.pr_id.ToString();
-                                pbtn2.Text = trans_asd.product_name.ToString();
+                                pbtn2.Name = prod.pr_id.ToString();
+                                pbtn2.Text = prod.product_name.ToString();
                                 pbtn2.Height = panel11.Height / 8;
                                 pbtn2.Width = (panel11.Width / 4) - 6;
                                 panel11.Controls.Add(pbtn2);
@@ -583,11 +583,11 @@ namespace PointOfSales
                 // the next click.
                 List<product> prod_array = JsonConvert.DeserializeObject<List<product>>(prodcts_list);
 
-                foreach (product trans_asd in prod_array)
+                foreach (product prod in prod_array)
                 {
                     Button pbtn = (Button)sender;
 
-                    if (trans_asd.pr_id.ToString() == pbtn.Name)
+                    if (prod.pr_id.ToString() == pbtn.Name)
                     {
                         int flag = 0;
                         // RowTemplate only shapes rows added after it is set, so this must run
@@ -600,34 +600,34 @@ namespace PointOfSales
                             // The row has 36 cells to match the grid's columns. Index 1 is the
                             // name, 2 the basic rate, 3 the quantity, 27 the pr_id, 28 the
                             // category and 35 the zero-rate flag.
-                            row[1] = trans_asd.product_name.ToString();
-                            row[2] = trans_asd.basic_rate.ToString();
+                            row[1] = prod.product_name.ToString();
+                            row[2] = prod.basic_rate.ToString();
                             // Quantity starts at "1" as text; increments later store it as a
                             // number.
                             row[3] = "1";
                             row[4] = basic_sum.ToString();
-                            row[7] = trans_asd.basic_tax_percent.ToString();
-                            row[8] = trans_asd.basic_tax_amount.ToString();
-                            row[9] = trans_asd.sgst_tax.ToString();
-                            row[10] = trans_asd.sgst_tax_amount.ToString();
-                            row[11] = trans_asd.cgst_tax.ToString();
-                            row[12] = trans_asd.cgst_tax_amount.ToString();
-                            row[13] = trans_asd.price.ToString();
-                            row[14] = trans_asd.uom.ToString();
-                            row[15] = trans_asd.hsn_code.ToString();
-                            row[16] = trans_asd.discount_perc.ToString();
-                            row[27] = trans_asd.pr_id.ToString();
-                            row[28] = trans_asd.pr_cat_id.ToString();
-                            row[29] = trans_asd.branch.ToString();
-                            row[30] = trans_asd.token.ToString();
-                            row[31] = trans_asd.tokengroup.ToString();
-                            row[32] = trans_asd.product_stock.ToString();
-                            row[33] = trans_asd.sales_item_type.ToString();
-                            row[34] = trans_asd.product_no.ToString();
+                            row[7] = prod.basic_tax_percent.ToString();
+                            row[8] = prod.basic_tax_amount.ToString();
+                            row[9] = prod.sgst_tax.ToString();
+                            row[10] = prod.sgst_tax_amount.ToString();
+                            row[11] = prod.cgst_tax.ToString();
+                            row[12] = prod.cgst_tax_amount.ToString();
+                            row[13] = prod.price.ToString();
+                            row[14] = prod.uom.ToString();
+                            row[15] = prod.hsn_code.ToString();
+                            row[16] = prod.discount_perc.ToString();
+                            row[27] = prod.pr_id.ToString();
+                            row[28] = prod.pr_cat_id.ToString();
+                            row[29] = prod.branch.ToString();
+                            row[30] = prod.token.ToString();
+                            row[31] = prod.tokengroup.ToString();
+                            row[32] = prod.product_stock.ToString();
+                            row[33] = prod.sales_item_type.ToString();
+                            row[34] = prod.product_no.ToString();
                             // A basic rate that prints as "0" marks a zero-rate item. Column 35
                             // flags it with "1", and the panels and discount button are locked
                             // below.
-                            if (trans_asd.basic_rate.ToString() == "0")
+                            if (prod.basic_rate.ToString() == "0")
                             {
                                 row[35] = "1";
                             }
@@ -657,7 +657,7 @@ namespace PointOfSales
                             Cartdataview.Rows[Class1.last_grid].Cells[6].Style = st1;
                             // ADVANCE opens only the advance tab, disables the other four, and
                             // sets advancetypetrue.
-                            if (trans_asd.product_name.ToString() == "ADVANCE")
+                            if (prod.product_name.ToString() == "ADVANCE")
                             {
                                 tabControl1.Visible = true;
                                 // The picker shows only a time with up-down arrows, starting at
@@ -674,7 +674,7 @@ namespace PointOfSales
                                 advancetypetrue = 1;
                             }
                             richTextBox1.Text = "";
-                            if (trans_asd.basic_rate.ToString() == "0")
+                            if (prod.basic_rate.ToString() == "0")
                             {
 
                                 // A zero-rate item disables both layout panels and the discount
@@ -725,7 +725,7 @@ namespace PointOfSales
                                     // Marks the product as already in the cart so no new row is
                                     // added below.
                                     flag = 1;
-                                    if (trans_asd.basic_rate.ToString() == "0")
+                                    if (prod.basic_rate.ToString() == "0")
                                     {
                                         tableLayoutPanel4.Enabled = false;
                                         tableLayoutPanel9.Enabled = false;
@@ -754,7 +754,7 @@ namespace PointOfSales
                                 {
                                     // An ADVANCE item may only start an empty cart; here the cart
                                     // already has rows.
-                                    if (trans_asd.product_name == "ADVANCE" && Cartdataview.Rows.Count >= 1)
+                                    if (prod.product_name == "ADVANCE" && Cartdataview.Rows.Count >= 1)
                                     {
                                         MessageBox.Show(@"ADVANCE ITEM NOT ALLOWED");
                                     }
@@ -762,29 +762,29 @@ namespace PointOfSales
                                     {
                                         string[] row = new string[36];
                                         DataColumn column1 = new DataColumn();
-                                        row[1] = trans_asd.product_name.ToString();
-                                        row[2] = trans_asd.basic_rate.ToString();
+                                        row[1] = prod.product_name.ToString();
+                                        row[2] = prod.basic_rate.ToString();
                                         row[3] = "1";
                                         row[4] = basic_sum.ToString();
-                                        row[7] = trans_asd.basic_tax_percent.ToString();
-                                        row[8] = trans_asd.basic_tax_amount.ToString();
-                                        row[9] = trans_asd.sgst_tax.ToString();
-                                        row[10] = trans_asd.sgst_tax_amount.ToString();
-                                        row[11] = trans_asd.cgst_tax.ToString();
-                                        row[12] = trans_asd.cgst_tax_amount.ToString();
-                                        row[13] = trans_asd.price.ToString();
-                                        row[14] = trans_asd.uom.ToString();
-                                        row[15] = trans_asd.hsn_code.ToString();
-                                        row[16] = trans_asd.discount_perc.ToString();
-                                        row[27] = trans_asd.pr_id.ToString();
-                                        row[28] = trans_asd.pr_cat_id.ToString();
-                                        row[29] = trans_asd.branch.ToString();
-                                        row[30] = trans_asd.token.ToString();
-                                        row[31] = trans_asd.tokengroup.ToString();
-                                        row[32] = trans_asd.product_stock.ToString();
-                                        row[33] = trans_asd.sales_item_type.ToString();
-                                        row[34] = trans_asd.product_no.ToString();
-                                        if (trans_asd.basic_rate.ToString() == "0")
+                                        row[7] = prod.basic_tax_percent.ToString();
+                                        row[8] = prod.basic_tax_amount.ToString();
+                                        row[9] = prod.sgst_tax.ToString();
+                                        row[10] = prod.sgst_tax_amount.ToString();
+                                        row[11] = prod.cgst_tax.ToString();
+                                        row[12] = prod.cgst_tax_amount.ToString();
+                                        row[13] = prod.price.ToString();
+                                        row[14] = prod.uom.ToString();
+                                        row[15] = prod.hsn_code.ToString();
+                                        row[16] = prod.discount_perc.ToString();
+                                        row[27] = prod.pr_id.ToString();
+                                        row[28] = prod.pr_cat_id.ToString();
+                                        row[29] = prod.branch.ToString();
+                                        row[30] = prod.token.ToString();
+                                        row[31] = prod.tokengroup.ToString();
+                                        row[32] = prod.product_stock.ToString();
+                                        row[33] = prod.sales_item_type.ToString();
+                                        row[34] = prod.product_no.ToString();
+                                        if (prod.basic_rate.ToString() == "0")
                                         {
                                             row[35] = "1";
                                         }
@@ -806,7 +806,7 @@ namespace PointOfSales
                                         Cartdataview.Rows[Class1.last_grid].Cells[0].Style = st1;
                                         Cartdataview.Rows[Class1.last_grid].Cells[5].Style = st1;
                                         Cartdataview.Rows[Class1.last_grid].Cells[6].Style = st1;
-                                        if (trans_asd.product_name.ToString() == "ADVANCE")
+                                        if (prod.product_name.ToString() == "ADVANCE")
                                         {
                                             tabControl1.Visible = true;
                                             tabControl1.SelectTab(tabPage5);
@@ -818,7 +818,7 @@ namespace PointOfSales
                                             advancetypetrue = 1;
                                         }
                                         richTextBox1.Text = "";
-                                        if (trans_asd.basic_rate.ToString() == "0")
+                                        if (prod.basic_rate.ToString() == "0")
                                         {
                                             tableLayoutPanel4.Enabled = false;
                                             tableLayoutPanel9.Enabled = false;

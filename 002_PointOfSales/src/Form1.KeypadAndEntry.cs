@@ -1396,7 +1396,7 @@ namespace PointOfSales
                             server_db_name = dt.Rows[0][2].ToString();
                             server_user_name = dt.Rows[0][3].ToString();
                             server_db_password = dt.Rows[0][4].ToString();
-                            server_db_port = dt.Rows[0][5].ToString();
+                            server_db_host = dt.Rows[0][5].ToString();
                         }
                     }
                     cn.Close();

@@ -120,22 +120,22 @@ namespace PointOfSales
                                 myCommand.Parameters.Add(new SQLiteParameter("@fy_start", Class1.fy_start));
                                 myCommand.Parameters.Add(new SQLiteParameter("@fy_end", Class1.fy_end));
                             }
-                            DataTable ComputerName = new DataTable();
+                            DataTable max_in_no = new DataTable();
                             SQLiteDataAdapter da = new SQLiteDataAdapter(myCommand);
-                            da.Fill(ComputerName);
-                            if (ComputerName.Rows.Count > 0)
+                            da.Fill(max_in_no);
+                            if (max_in_no.Rows.Count > 0)
                             {
                                 in_no = 0;
                                 // MAX without GROUP BY always returns one row, holding NULL when
                                 // nothing matches. ToString turns that NULL into "", so the first
                                 // bill of a scope is numbered 1.
-                                if (ComputerName.Rows[0][0].ToString() == "")
+                                if (max_in_no.Rows[0][0].ToString() == "")
                                 {
                                     in_no = 0;
                                 }
                                 else
                                 {
-                                    in_no = Convert.ToInt32(ComputerName.Rows[0][0]);
+                                    in_no = Convert.ToInt32(max_in_no.Rows[0][0]);
                                 }
 
 
@@ -417,13 +417,13 @@ namespace PointOfSales
                                             cmd.Parameters.Add(new SQLiteParameter("@sales_type", "paid"));
                                         }
                                         cmd.Parameters.Add(new SQLiteParameter("@product_no", Cartdataview.Rows[j].Cells["product_no"].Value));
-                                        int looo = 0;
-                                        looo = cmd.ExecuteNonQuery();
+                                        int rows_inserted = 0;
+                                        rows_inserted = cmd.ExecuteNonQuery();
 
                                         // record_inserted2 is set once any item row goes in.
                                         // Together with record_inserted and record_inserted1 it
                                         // tells the catch block which tables received rows.
-                                        if (looo > 0)
+                                        if (rows_inserted > 0)
                                         {
                                             Class1.record_inserted2 = 1;
                                         }
@@ -431,17 +431,17 @@ namespace PointOfSales
                                         {
                                         }
                                         double prodstock = 0;
-                                        double quantt = 0;
+                                        double new_stock = 0;
                                         int prods = 0;
-                                        SQLiteCommand cinver1 = myconn.CreateCommand();
-                                        cinver1.CommandType = CommandType.Text;
-                                        cinver1.CommandText = @"select product_stock,sales_count from product where pr_id = @pr_id";
-                                        cinver1.Parameters.Add(new SQLiteParameter("@pr_id", Cartdataview.Rows[j].Cells["itemid"].Value));
-                                        cinver1.ExecuteNonQuery();
-                                        DataTable ComputerName1 = new DataTable();
-                                        SQLiteDataAdapter da1 = new SQLiteDataAdapter(cinver1);
-                                        da1.Fill(ComputerName1);
-                                        if (ComputerName1.Rows.Count != 0)
+                                        SQLiteCommand stock_select_cmd = myconn.CreateCommand();
+                                        stock_select_cmd.CommandType = CommandType.Text;
+                                        stock_select_cmd.CommandText = @"select product_stock,sales_count from product where pr_id = @pr_id";
+                                        stock_select_cmd.Parameters.Add(new SQLiteParameter("@pr_id", Cartdataview.Rows[j].Cells["itemid"].Value));
+                                        stock_select_cmd.ExecuteNonQuery();
+                                        DataTable stock_row = new DataTable();
+                                        SQLiteDataAdapter da1 = new SQLiteDataAdapter(stock_select_cmd);
+                                        da1.Fill(stock_row);
+                                        if (stock_row.Rows.Count != 0)
                                         {
                                             // sales_count rises by one per cart line, whatever the
                                             // quantity, while stock drops by the quantity.
@@ -450,16 +450,16 @@ namespace PointOfSales
                                             // compared with zero, so it can go negative. If no
                                             // product row matches, the line is billed with no
                                             // stock change.
-                                            prods = Convert.ToInt32(ComputerName1.Rows[0][1]) + 1;
-                                            prodstock = Convert.ToDouble(ComputerName1.Rows[0][0]);
-                                            quantt = prodstock - Convert.ToDouble(Cartdataview.Rows[j].Cells["quantity"].Value);
+                                            prods = Convert.ToInt32(stock_row.Rows[0][1]) + 1;
+                                            prodstock = Convert.ToDouble(stock_row.Rows[0][0]);
+                                            new_stock = prodstock - Convert.ToDouble(Cartdataview.Rows[j].Cells["quantity"].Value);
 
 
-                                            SQLiteCommand cinver = myconn.CreateCommand();
-                                            cinver.CommandType = CommandType.Text;
-                                            cinver.CommandText = @"update product set product_stock ='" + quantt.ToString() + "',sales_count='" + prods.ToString() + "' where pr_id = @pr_id";
-                                            cinver.Parameters.Add(new SQLiteParameter("@pr_id", Cartdataview.Rows[j].Cells["itemid"].Value));
-                                            cinver.ExecuteNonQuery();
+                                            SQLiteCommand stock_update_cmd = myconn.CreateCommand();
+                                            stock_update_cmd.CommandType = CommandType.Text;
+                                            stock_update_cmd.CommandText = @"update product set product_stock ='" + new_stock.ToString() + "',sales_count='" + prods.ToString() + "' where pr_id = @pr_id";
+                                            stock_update_cmd.Parameters.Add(new SQLiteParameter("@pr_id", Cartdataview.Rows[j].Cells["itemid"].Value));
+                                            stock_update_cmd.ExecuteNonQuery();
                                         }
                                     }
 
@@ -1007,14 +1007,14 @@ namespace PointOfSales
                             // The bill id to clean up is the one this call saved. If none was saved,
                             // it is read from the payments_details row at the connection's last
                             // inserted rowid. bill_id_det keeps its preset value when no such row exists.
-                            SQLiteCommand cinver = myconn.CreateCommand();
-                            cinver.CommandType = CommandType.Text;
-                            cinver.CommandText = @"select last_insert_rowid()";
-                            Int64 LastRowID64 = (Int64)cinver.ExecuteScalar();
+                            SQLiteCommand cleanup_cmd = myconn.CreateCommand();
+                            cleanup_cmd.CommandType = CommandType.Text;
+                            cleanup_cmd.CommandText = @"select last_insert_rowid()";
+                            Int64 LastRowID64 = (Int64)cleanup_cmd.ExecuteScalar();
                             last_insert_id = (int)LastRowID64;
 
-                            cinver.CommandText = "SELECT bill_id FROM payments_details WHERE rowid=" + last_insert_id.ToString();
-                            object da4 = cinver.ExecuteScalar();
+                            cleanup_cmd.CommandText = "SELECT bill_id FROM payments_details WHERE rowid=" + last_insert_id.ToString();
+                            object da4 = cleanup_cmd.ExecuteScalar();
                             int bill_id_det = Class1.bill_id != 0 ? Class1.bill_id : 48;
                             if (Class1.bill_id == 0 && da4 != null && da4 != DBNull.Value)
                             {
@@ -1025,22 +1025,22 @@ namespace PointOfSales
                             // invoice fields are cleared.
                             if (Class1.record_inserted2 == 1 && Class1.record_inserted == 1 && Class1.record_inserted1 == 1)
                             {
-                                cinver.CommandType = CommandType.Text;
-                                cinver.CommandText = @"UPDATE payments_details SET payment_date='0',payment_status='pending' where bill_id=" + bill_id_det.ToString();
-                                cinver.ExecuteNonQuery();
+                                cleanup_cmd.CommandType = CommandType.Text;
+                                cleanup_cmd.CommandText = @"UPDATE payments_details SET payment_date='0',payment_status='pending' where bill_id=" + bill_id_det.ToString();
+                                cleanup_cmd.ExecuteNonQuery();
 
-                                cinver.CommandType = CommandType.Text;
+                                cleanup_cmd.CommandType = CommandType.Text;
                                 // Setting in_no, invoice_no and invoice_date to '0' takes this
                                 // bill out of the max(in_no) lookup at the top of the method. The
                                 // next sale can therefore take the same invoice number again.
-                                cinver.CommandText = @"UPDATE product_billdetail SET in_no='0', invoice_no='0',invoice_date='0',sync_status='pending' where bill_id=" + bill_id_det.ToString();
-                                cinver.ExecuteNonQuery();
+                                cleanup_cmd.CommandText = @"UPDATE product_billdetail SET in_no='0', invoice_no='0',invoice_date='0',sync_status='pending' where bill_id=" + bill_id_det.ToString();
+                                cleanup_cmd.ExecuteNonQuery();
                             }
                             else if (Class1.record_inserted == 1)
                             {
-                                cinver.CommandType = CommandType.Text;
-                                cinver.CommandText = @"UPDATE product_billdetail SET in_no='0', invoice_no='0',invoice_date='0',sync_status='pending' where bill_id=" + bill_id_det.ToString();
-                                cinver.ExecuteNonQuery();
+                                cleanup_cmd.CommandType = CommandType.Text;
+                                cleanup_cmd.CommandText = @"UPDATE product_billdetail SET in_no='0', invoice_no='0',invoice_date='0',sync_status='pending' where bill_id=" + bill_id_det.ToString();
+                                cleanup_cmd.ExecuteNonQuery();
                             }
                         }
                         advancetypetrue = 0;

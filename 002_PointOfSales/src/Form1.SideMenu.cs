@@ -457,13 +457,13 @@ namespace PointOfSales
                     }
                     //sync pending login records to server
                     Ping myPing = new Ping();
-                    // server_db_port is used as the host name, both for the ping and as Data
+                    // server_db_host is used as the host name, both for the ping and as Data
                     // Source below. The port is fixed at 3306 in the connection string. If the
                     // host cannot be resolved, Send throws, so flag stays 0 and the outer catch
                     // logs the error.
-                    if (NetworkInterface.GetIsNetworkAvailable() && myPing.Send(server_db_port).Status == IPStatus.Success)
+                    if (NetworkInterface.GetIsNetworkAvailable() && myPing.Send(server_db_host).Status == IPStatus.Success)
                     {
-                        string conn1 = "Database='" + server_db_name + "';Port=" + "3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Preferred;Convert Zero Datetime=True; Connect Timeout=60";
+                        string conn1 = "Database='" + server_db_name + "';Port=" + "3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Preferred;Convert Zero Datetime=True; Connect Timeout=60";
                         MySqlConnection con1 = new MySqlConnection(conn1);
                         con1.Close();
                         con1.Open();

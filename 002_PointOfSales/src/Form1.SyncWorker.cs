@@ -50,7 +50,7 @@ namespace PointOfSales
                     // Each kind is sent only if it has a pending row and the server answers a ping at that moment.
                     if (count >= 1)
                     {
-                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_host).Status == IPStatus.Success)
                         {
                             synchData obj = new synchData();
                             obj.bill_details_synch();
@@ -58,7 +58,7 @@ namespace PointOfSales
                     }
                     if (itemcount >= 1)
                     {
-                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_host).Status == IPStatus.Success)
                         {
                             synchData obj = new synchData();
                             obj.bill_products_synch();
@@ -66,7 +66,7 @@ namespace PointOfSales
                     }
                     if (paymentdetails >= 1)
                     {
-                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_port).Status == IPStatus.Success)
+                        if (NetworkInterface.GetIsNetworkAvailable() && new Ping().Send(server_db_host).Status == IPStatus.Success)
                         {
                             synchData obj = new synchData();
                             obj.paymentdetails_synch();

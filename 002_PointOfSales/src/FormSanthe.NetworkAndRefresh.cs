@@ -16,7 +16,7 @@ namespace PointOfSales
             server_db_name = Form1.server_db_name;
             server_user_name = Form1.server_user_name;
             server_db_password = Form1.server_db_password;
-            server_db_port = Form1.server_db_port;
+            server_db_host = Form1.server_db_host;
         }
 
         /// <summary>

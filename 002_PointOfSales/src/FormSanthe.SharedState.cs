@@ -26,10 +26,7 @@ namespace PointOfSales
         public static string server_db_name = string.Empty;
         public static string server_user_name = string.Empty;
         public static string server_db_password = string.Empty;
-        /// <summary>
-        /// Kept as text, so parse it before any numeric use.
-        /// </summary>
-        public static string server_db_port = string.Empty;
+        public static string server_db_host = string.Empty;
         public static string login_branch_title = string.Empty;
         public static int cashierno = 0;
         public static int last_insert_id = 0;

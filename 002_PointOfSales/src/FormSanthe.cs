@@ -262,21 +262,21 @@ namespace PointOfSales
         /// </summary>
         private System.Drawing.Drawing2D.GraphicsPath GetRoundPath(System.Drawing.RectangleF Rect, int radius)
         {
-            float r12 = ((float)radius / 5f);
-            System.Drawing.Drawing2D.GraphicsPath GraPath = new System.Drawing.Drawing2D.GraphicsPath();
-            GraPath.AddArc(Rect.X, Rect.Y, (int)radius, (int)radius, 180, 90);
-            GraPath.AddLine(Rect.X + r12, Rect.Y, Rect.Width - r12, Rect.Y);
-            GraPath.AddArc(Rect.X + Rect.Width - radius, Rect.Y, (int)radius, (int)radius, 270, 90);
+            float r = radius / 5f;
+            System.Drawing.Drawing2D.GraphicsPath roundPath = new System.Drawing.Drawing2D.GraphicsPath();
+            roundPath.AddArc(Rect.X, Rect.Y, radius, radius, 180, 90);
+            roundPath.AddLine(Rect.X + r, Rect.Y, Rect.Width - r, Rect.Y);
+            roundPath.AddArc(Rect.X + Rect.Width - radius, Rect.Y, radius, radius, 270, 90);
             // The right and bottom edges use Rect.Width and Rect.Height directly. These equal X +
             // Width and Y + Height only when the rectangle starts at 0,0, as every call in the
             // constructor passes.
-            GraPath.AddLine(Rect.Width, Rect.Y + r12, Rect.Width, Rect.Height - r12);
-            GraPath.AddArc(Rect.X + Rect.Width - radius, Rect.Y + Rect.Height - radius, (int)radius, (int)radius, 0, 90);
-            GraPath.AddLine(Rect.Width - r12, Rect.Height, Rect.X + r12, Rect.Height);
-            GraPath.AddArc(Rect.X, Rect.Y + Rect.Height - radius, (int)radius, (int)radius, 90, 90);
-            GraPath.AddLine(Rect.X, Rect.Height - r12, Rect.X, Rect.Y + r12);
-            GraPath.CloseFigure();
-            return GraPath;
+            roundPath.AddLine(Rect.Width, Rect.Y + r, Rect.Width, Rect.Height - r);
+            roundPath.AddArc(Rect.X + Rect.Width - radius, Rect.Y + Rect.Height - radius, radius, radius, 0, 90);
+            roundPath.AddLine(Rect.Width - r, Rect.Height, Rect.X + r, Rect.Height);
+            roundPath.AddArc(Rect.X, Rect.Y + Rect.Height - radius, radius, radius, 90, 90);
+            roundPath.AddLine(Rect.X, Rect.Height - r, Rect.X, Rect.Y + r);
+            roundPath.CloseFigure();
+            return roundPath;
         }
 
         /// <summary>

@@ -42,21 +42,21 @@ namespace PointOfSales
                 // Any exception thrown during startup or while the sign-in form runs ends up here
                 // and marks the application offline.
                 Class1.IsConnected = 0;
-                var Chugitu = new Form();
+                var error_dialog = new Form();
                 var pb1 = new PictureBox();
                 pb1.Location = new Point(0, 0);
                 pb1.Size = new Size(297, 158);
                 pb1.Image = Image.FromFile(Application.StartupPath + @"/network_error.PNG");
                 pb1.Visible = true;
-                Chugitu.Controls.Add(pb1);
-                Chugitu.StartPosition = FormStartPosition.CenterScreen;
-                Chugitu.MinimizeBox = false;
-                Chugitu.MaximizeBox = false;
+                error_dialog.Controls.Add(pb1);
+                error_dialog.StartPosition = FormStartPosition.CenterScreen;
+                error_dialog.MinimizeBox = false;
+                error_dialog.MaximizeBox = false;
                 // The client area matches the 297×158 picture box, so the image fills the dialog
                 // exactly.
-                Chugitu.ClientSize = new Size(297, 158);
-                Chugitu.FormBorderStyle = FormBorderStyle.FixedDialog;
-                Chugitu.ShowDialog();
+                error_dialog.ClientSize = new Size(297, 158);
+                error_dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                error_dialog.ShowDialog();
             }
         }
     }

@@ -174,10 +174,10 @@ namespace Advance_Credit_Order.functions
                             if (Convert.ToInt32(fo.Cells["dataGridViewTextBoxColumn1"].Value) == Convert.ToInt32(dtable.Rows[k][25]))
                             {
                                 int productId = Convert.ToInt32(fo.Cells["dataGridViewTextBoxColumn1"].Value);
-                                int sqlite_kowtDeliveryId = Convert.ToInt32(dtable.Rows[k][0]);
+                                int bill_pr_id = Convert.ToInt32(dtable.Rows[k][0]);
                                 // Targets a single line by its own key from column 0. The key is
                                 // an integer parsed just above, so only digits reach the SQL text.
-                                String tb = "UPDATE billed_product SET product_name=@product_name,uom=@uom,quantity=@quantity,pc_qty=@pc_qty,basic_rate=@basic_rate,basic_price=@basic_price,price=@price,disc_per=@disc_per,disc_amount=@disc_amount,item_taxable_amt=@item_taxable_amt,tax_percentage=@tax_percentage,sgst_tax=@sgst_tax,cgst_tax=@cgst_tax,item_tax_amt=@item_tax_amt,sgst_base_tax_amt=@sgst_base_tax_amt,sgst_tax_amount=@sgst_tax_amount,cgst_base_tax_amt=@cgst_base_tax_amt,cgst_tax_amount=@cgst_tax_amount,total_price=@total_price,bill_status=@bill_status,pr_id=@pr_id,cat_name=@cat_name,bill_id=@bill_id,edit_status=@edit_status,disc_type=@disc_type,sd_status=@sd_status,hsn_code=@hsn_code,product_no=@product_no where bill_pr_id ='" + sqlite_kowtDeliveryId.ToString() + "'";
+                                String tb = "UPDATE billed_product SET product_name=@product_name,uom=@uom,quantity=@quantity,pc_qty=@pc_qty,basic_rate=@basic_rate,basic_price=@basic_price,price=@price,disc_per=@disc_per,disc_amount=@disc_amount,item_taxable_amt=@item_taxable_amt,tax_percentage=@tax_percentage,sgst_tax=@sgst_tax,cgst_tax=@cgst_tax,item_tax_amt=@item_tax_amt,sgst_base_tax_amt=@sgst_base_tax_amt,sgst_tax_amount=@sgst_tax_amount,cgst_base_tax_amt=@cgst_base_tax_amt,cgst_tax_amount=@cgst_tax_amount,total_price=@total_price,bill_status=@bill_status,pr_id=@pr_id,cat_name=@cat_name,bill_id=@bill_id,edit_status=@edit_status,disc_type=@disc_type,sd_status=@sd_status,hsn_code=@hsn_code,product_no=@product_no where bill_pr_id ='" + bill_pr_id.ToString() + "'";
                                 using (SQLiteCommand cmd1 = new SQLiteCommand(tb, connection))
                                 {
                                     double sd = 0;

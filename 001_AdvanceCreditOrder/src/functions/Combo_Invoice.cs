@@ -84,8 +84,8 @@ namespace Advance_Credit_Order.functions
                 DataTable table1 = new DataTable();
                 SQLiteDataAdapter ad1 = new SQLiteDataAdapter(cmd1);
                 ad1.Fill(table1);
-                SQLiteCommand docommandfb = db.CreateCommand();
-                docommandfb.CommandType = CommandType.Text;
+                SQLiteCommand max_in_no_cmd = db.CreateCommand();
+                max_in_no_cmd.CommandType = CommandType.Text;
                 // An empty or "0" customer GST value means the non-credit invoice series. Any
                 // other value means the CREDIT series. Each series is numbered separately within
                 // the financial year window from Class1.fy_start to Class1.fy_end.
@@ -93,21 +93,21 @@ namespace Advance_Credit_Order.functions
                 {
                     // invoice_date is compared as text, so the stored dates and the fy bounds must
                     // share the yyyy-MM-dd form used for invoice_date below.
-                    docommandfb.CommandText = "select max(in_no) from product_billdetail where mop!='CREDIT' and invoice_date BETWEEN @fy_start and @fy_end";
+                    max_in_no_cmd.CommandText = "select max(in_no) from product_billdetail where mop!='CREDIT' and invoice_date BETWEEN @fy_start and @fy_end";
                 }
                 else
                 {
-                    docommandfb.CommandText = "select max(in_no) from product_billdetail where mop='CREDIT' and invoice_date BETWEEN @fy_start and @fy_end";
+                    max_in_no_cmd.CommandText = "select max(in_no) from product_billdetail where mop='CREDIT' and invoice_date BETWEEN @fy_start and @fy_end";
                 }
-                docommandfb.Parameters.Add(new SQLiteParameter("@fy_start", Convert.ToString(Class1.fy_start)));
-                docommandfb.Parameters.Add(new SQLiteParameter("@fy_end", Convert.ToString(Class1.fy_end)));
-                DataTable tblfb = new DataTable();
-                SQLiteDataAdapter adfb = new SQLiteDataAdapter(docommandfb);
-                adfb.Fill(tblfb);
+                max_in_no_cmd.Parameters.Add(new SQLiteParameter("@fy_start", Convert.ToString(Class1.fy_start)));
+                max_in_no_cmd.Parameters.Add(new SQLiteParameter("@fy_end", Convert.ToString(Class1.fy_end)));
+                DataTable max_in_no_table = new DataTable();
+                SQLiteDataAdapter max_in_no_adapter = new SQLiteDataAdapter(max_in_no_cmd);
+                max_in_no_adapter.Fill(max_in_no_table);
 
                 // This is the first invoice of the series in this financial year. The non-credit
                 // number is prefix + fy + 000001. The credit number is prefix + "CR" + fy + 0001.
-                if (tblfb.Rows.Count == 0 || string.IsNullOrEmpty(tblfb.Rows[0][0].ToString()))
+                if (max_in_no_table.Rows.Count == 0 || string.IsNullOrEmpty(max_in_no_table.Rows[0][0].ToString()))
                 {
                     string invn = String.Empty;
                     if (frm.c_cust_gst.Text == "0" || frm.c_cust_gst.Text == "")
@@ -124,24 +124,24 @@ namespace Advance_Credit_Order.functions
                 }
                 else
                 {
-                    in_no = Convert.ToInt32(tblfb.Rows[0][0]) + 1;
-                    String innn = in_no.ToString();
-                    String zeross = "";
+                    in_no = Convert.ToInt32(max_in_no_table.Rows[0][0]) + 1;
+                    String in_no_text = in_no.ToString();
+                    String zero_pad = "";
 
                     if (frm.c_cust_gst.Text == "0" || frm.c_cust_gst.Text == "")
                     {
                         // This pads in_no to six digits. The loop adds (6 - digits) zeros: in_no
                         // 42 gives "0000" + "42" = "000042". From 1000000 upward no zeros are
                         // added and the number simply grows longer.
-                        for (int i = innn.Length; i <= 5; i++)
+                        for (int i = in_no_text.Length; i <= 5; i++)
                         {
-                            zeross += "0";
+                            zero_pad += "0";
 
                         }
 
                         string invn = String.Empty;
 
-                        invn = table1.Rows[0][0].ToString() + Class1.fy + zeross + in_no;
+                        invn = table1.Rows[0][0].ToString() + Class1.fy + zero_pad + in_no;
                         inv_num = invn.ToString();
 
 
@@ -150,15 +150,15 @@ namespace Advance_Credit_Order.functions
                     {
                         // The credit series pads to four digits instead: 42 gives "0042", and
                         // 12345 stays unpadded.
-                        for (int i = innn.Length; i <= 3; i++)
+                        for (int i = in_no_text.Length; i <= 3; i++)
                         {
-                            zeross += "0";
+                            zero_pad += "0";
 
                         }
 
                         string invn = String.Empty;
 
-                        invn = table1.Rows[0][0].ToString() + "CR" + Class1.fy + zeross + in_no;
+                        invn = table1.Rows[0][0].ToString() + "CR" + Class1.fy + zero_pad + in_no;
                         inv_num = invn.ToString();
 
 
@@ -166,7 +166,7 @@ namespace Advance_Credit_Order.functions
                     // This recomputes the same value set at the top of this branch. The stored
                     // in_no is the bare counter, while inv_num carries the formatted invoice
                     // number.
-                    in_no = Convert.ToInt32(tblfb.Rows[0][0]) + 1;
+                    in_no = Convert.ToInt32(max_in_no_table.Rows[0][0]) + 1;
 
                 }
 

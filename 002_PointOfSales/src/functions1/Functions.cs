@@ -183,7 +183,7 @@ namespace PointOfSales.functions1
                 frm.data_access();
                 // The server connection string is built from the Form1 server fields, which are
                 // loaded by frm.data_access() on the line above.
-                MySqlConnection mysqlConnection = new MySqlConnection("Database='" + Form1.server_db_name + "';Port=3306;Data Source='" + Form1.server_db_port + "';User Id='" + Form1.server_user_name + "';Password='" + Form1.server_db_password + "';SslMode=Required;Convert Zero Datetime=True; " + " Connect Timeout=60");
+                MySqlConnection mysqlConnection = new MySqlConnection("Database='" + Form1.server_db_name + "';Port=3306;Data Source='" + Form1.server_db_host + "';User Id='" + Form1.server_user_name + "';Password='" + Form1.server_db_password + "';SslMode=Required;Convert Zero Datetime=True; " + " Connect Timeout=60");
                 {
                     using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                     {
@@ -327,7 +327,7 @@ namespace PointOfSales.functions1
 
             string dDate = DateTime.Today.ToString("yyyy-MM-dd");
             frm.data_access();
-            MySqlConnection mysqlConnection = new MySqlConnection("Database='" + Form1.server_db_name + "';Port=3306;Data Source='" + Form1.server_db_port + "';User Id='" + Form1.server_user_name + "';Password='" + Form1.server_db_password + "';SslMode=Required;Convert Zero Datetime=True; " + " Connect Timeout=60");
+            MySqlConnection mysqlConnection = new MySqlConnection("Database='" + Form1.server_db_name + "';Port=3306;Data Source='" + Form1.server_db_host + "';User Id='" + Form1.server_user_name + "';Password='" + Form1.server_db_password + "';SslMode=Required;Convert Zero Datetime=True; " + " Connect Timeout=60");
             {
                   using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                {

@@ -20,10 +20,10 @@ namespace PointOfSales.functions1
                 // later than today stays pending and is skipped until that day arrives on the
                 // till's clock.
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
-                // Port is fixed at 3306 and the host comes from server_db_port. SSL is required,
+                // Port is fixed at 3306 and the host comes from server_db_host. SSL is required,
                 // so the connection fails if the server cannot negotiate TLS. Zero dates are
                 // converted so that filling the DataTable does not throw on them.
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
                 // The local SQLite connection string is read from the "localdatabase" entry in the
                 // application configuration. If that entry is missing the indexer returns null,
                 // and the NullReferenceException falls outside the inner catches and is not a
@@ -166,7 +166,7 @@ namespace PointOfSales.functions1
             {
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
                 // The connection settings match those used in loadappsetting.
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
                 using (SQLiteConnection connw = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     //connect db
@@ -285,7 +285,7 @@ namespace PointOfSales.functions1
             try
             {
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
                 using (SQLiteConnection connw = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     //connect db
@@ -397,7 +397,7 @@ namespace PointOfSales.functions1
             {
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
                 // The connection settings match those of the other loaders.
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
                 using (SQLiteConnection connw = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     //connect db
@@ -538,7 +538,7 @@ namespace PointOfSales.functions1
             {
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
                 // The connection settings match those of the other loaders.
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
                 using (SQLiteConnection connw = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     //connect db
@@ -682,7 +682,7 @@ namespace PointOfSales.functions1
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
                 // The connection settings match the others; the extra space before Connect Timeout
                 // is tolerated by the connection string parser.
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + ";  Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + ";  Connect Timeout=20");
                 using (SQLiteConnection connw = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     //connect db
@@ -932,7 +932,7 @@ namespace PointOfSales.functions1
             {
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
                 // The connection settings match those of the other loaders.
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
                 using (SQLiteConnection connw = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     //connect db
@@ -1051,7 +1051,7 @@ namespace PointOfSales.functions1
             {
                 string t6 = DateTime.Now.ToString("yyyy-MM-dd");
                 // The connection settings match those of the other loaders.
-                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_port + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
+                MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "'" + ";Port=3306" + ";Data Source='" + server_db_host + "';User Id='" + server_user_name + "'" + ";Password='" + server_db_password + "'" + ";SslMode=Required" + ";Convert Zero Datetime=True" + "; Connect Timeout=20");
                 using (SQLiteConnection connw = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                 {
                     //connect db

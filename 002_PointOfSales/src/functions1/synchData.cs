@@ -10,7 +10,7 @@ using System.Configuration;
 namespace PointOfSales.functions1
 {
     /// <summary>
-    /// This class inherits from Form1. server_db_name, server_db_port, server_user_name,
+    /// This class inherits from Form1. server_db_name, server_db_host, server_user_name,
     /// server_db_password and global_outno all come from that base and are read only after
     /// data_access() has run.
     /// </summary>
@@ -35,7 +35,7 @@ namespace PointOfSales.functions1
                 try
                 {
                     data_access();
-                    MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "';Port=3306;Data Source='" + server_db_port + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Required;Convert Zero Datetime=True; Connect Timeout=20");
+                    MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "';Port=3306;Data Source='" + server_db_host + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Required;Convert Zero Datetime=True; Connect Timeout=20");
                     using (var localconn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                     {
                         // Calling Close on a connection that has not been opened has no effect.
@@ -461,7 +461,7 @@ namespace PointOfSales.functions1
                 try
                 {
                     data_access();
-                    MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "';Port=3306;Data Source='" + server_db_port + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Required;Convert Zero Datetime=True; Connect Timeout=20");
+                    MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "';Port=3306;Data Source='" + server_db_host + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Required;Convert Zero Datetime=True; Connect Timeout=20");
                     using (var localconn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                     {
                         conn.Close();
@@ -499,14 +499,14 @@ namespace PointOfSales.functions1
                                     {
                                     string synch_date = DateTime.Now.ToString("yyyy-MM-dd");
                                     string synch_time = DateTime.Now.ToString("hh:mm tt");
-                                    MySqlCommand checkScrutinise = conn.CreateCommand();
-                                    checkScrutinise.CommandType = CommandType.Text;
+                                    MySqlCommand payment_check_cmd = conn.CreateCommand();
+                                    payment_check_cmd.CommandType = CommandType.Text;
                                     // The server lookup by payment_id decides between update and
                                     // insert.
-                                    checkScrutinise.CommandText = "SELECT * FROM payments_details" + global_outno + "  where payment_id='" + map.payment_id.ToString() + "'";
+                                    payment_check_cmd.CommandText = "SELECT * FROM payments_details" + global_outno + "  where payment_id='" + map.payment_id.ToString() + "'";
                                     DataTable datacheck = new DataTable();
-                                    MySqlDataAdapter createkScrutinise = new MySqlDataAdapter(checkScrutinise);
-                                    createkScrutinise.Fill(datacheck);
+                                    MySqlDataAdapter payment_check_adapter = new MySqlDataAdapter(payment_check_cmd);
+                                    payment_check_adapter.Fill(datacheck);
                                     // A payment already on the server is rewritten and marked
                                     // synched, but no payment_track row is added for it. The
                                     // running total therefore moves only on first insert.
@@ -670,7 +670,7 @@ namespace PointOfSales.functions1
                 try
                 {
                     data_access();
-                    MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "';Port=3306;Data Source='" + server_db_port + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Required;Convert Zero Datetime=True; Connect Timeout=20");
+                    MySqlConnection conn = new MySqlConnection("Database='" + server_db_name + "';Port=3306;Data Source='" + server_db_host + "';User Id='" + server_user_name + "';Password='" + server_db_password + "';SslMode=Required;Convert Zero Datetime=True; Connect Timeout=20");
                     using (var localconn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
                     {
                         conn.Close();
@@ -728,15 +728,15 @@ namespace PointOfSales.functions1
                                     {
                                     string synch_date = DateTime.Now.ToString("yyyy-MM-dd");
                                     string synch_time = DateTime.Now.ToString("hh:mm tt");
-                                    MySqlCommand checkkScrutinise = conn.CreateCommand();
-                                    checkkScrutinise.CommandType = CommandType.Text;
+                                    MySqlCommand item_check_cmd = conn.CreateCommand();
+                                    item_check_cmd.CommandType = CommandType.Text;
                                     // The server lookup by bill_pr_id decides between update and
                                     // insert.
-                                    checkkScrutinise.CommandText = "SELECT * FROM billed_product" + global_outno + "  where bill_pr_id='" + map.bill_pr_id.ToString() + "'";
-                                    DataTable datacecks = new DataTable();
-                                    MySqlDataAdapter createkScrutiniseks = new MySqlDataAdapter(checkkScrutinise);
-                                    createkScrutiniseks.Fill(datacecks);
-                                    if (datacecks.Rows.Count > 0)
+                                    item_check_cmd.CommandText = "SELECT * FROM billed_product" + global_outno + "  where bill_pr_id='" + map.bill_pr_id.ToString() + "'";
+                                    DataTable item_check = new DataTable();
+                                    MySqlDataAdapter item_check_adapter = new MySqlDataAdapter(item_check_cmd);
+                                    item_check_adapter.Fill(item_check);
+                                    if (item_check.Rows.Count > 0)
                                     {
                                         MySqlCommand cmd = conn.CreateCommand();
                                         cmd.CommandType = CommandType.Text;
