@@ -199,7 +199,7 @@ namespace Advance_Credit_Order
             }
         }
 
-        private static double percent(string text)
+        private static double number_or_zero(string text)
         {
             double d;
             return double.TryParse(text, out d) ? d : 0;
@@ -214,19 +214,19 @@ namespace Advance_Credit_Order
                 using (SQLiteCommand cmd = new SQLiteCommand("select discount_perc from product where pr_id=@pr_id", conn))
                 {
                     cmd.Parameters.Add(new SQLiteParameter("@pr_id", Convert.ToString(pr_id)));
-                    return percent(Convert.ToString(cmd.ExecuteScalar()));
+                    return number_or_zero(Convert.ToString(cmd.ExecuteScalar()));
                 }
             }
         }
 
         public void Custom_Grid_Discount()
         {
-            grid_discount(row => percent(cust_combo.Text));
+            grid_discount(row => number_or_zero(cust_combo.Text));
         }
 
         public void Flat_Grid_Discount()
         {
-            grid_discount(row => percent(flat_combo.Text));
+            grid_discount(row => number_or_zero(flat_combo.Text));
         }
 
         /// <summary>The sum of one column of an order grid.</summary>
@@ -235,7 +235,7 @@ namespace Advance_Credit_Order
             double sum = 0;
             foreach (DataGridViewRow row in grid.Rows)
             {
-                sum += percent(Convert.ToString(row.Cells[column].Value));
+                sum += number_or_zero(Convert.ToString(row.Cells[column].Value));
             }
             return sum;
         }
@@ -248,7 +248,7 @@ namespace Advance_Credit_Order
             Total_taxableAmt.Text = Math.Round(column_sum(dataGridView1, "Column38"), 2).ToString();
             Total_taxAmt.Text = Math.Round(column_sum(dataGridView1, "Column40"), 2).ToString();
             textBox4.Text = Math.Round(column_sum(dataGridView1, "Column43")).ToString();
-            textBox65.Text = (percent(textBox4.Text) - percent(textBox77.Text)).ToString();
+            textBox65.Text = (number_or_zero(textBox4.Text) - number_or_zero(textBox77.Text)).ToString();
         }
 
         /// <summary>Category discount on the advance tab: each product's own percent, or none.</summary>
@@ -288,10 +288,10 @@ namespace Advance_Credit_Order
             double tax_tot = 0;
             foreach (DataGridViewRow row in dataGridView2.Rows)
             {
-                double basic = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn4"].Value));
-                double qty = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn5"].Value));
-                double tax = percent(Convert.ToString(row.Cells["dataGridViewTextBoxColumn7"].Value));
-                double disc = cr_custom.Checked ? percent(cr_ComboCustom.Text) : cr_cat.Checked ? product_discount(row.Cells["dataGridViewTextBoxColumn1"].Value) : cr_flat.Checked ? percent(cr_comboFlat.Text) : 0;
+                double basic = number_or_zero(Convert.ToString(row.Cells["dataGridViewTextBoxColumn4"].Value));
+                double qty = number_or_zero(Convert.ToString(row.Cells["dataGridViewTextBoxColumn5"].Value));
+                double tax = number_or_zero(Convert.ToString(row.Cells["dataGridViewTextBoxColumn7"].Value));
+                double disc = cr_custom.Checked ? number_or_zero(cr_ComboCustom.Text) : cr_cat.Checked ? product_discount(row.Cells["dataGridViewTextBoxColumn1"].Value) : cr_flat.Checked ? number_or_zero(cr_comboFlat.Text) : 0;
                 double disc_amt = Math.Round(basic * qty * disc / 100);
                 double taxable = Math.Round(basic * qty - disc_amt, 2);
                 basic_tot += basic * qty;
@@ -335,7 +335,7 @@ namespace Advance_Credit_Order
             tot_taxable.Text = Math.Round(column_sum(dataGridView4, "Column17"), 2).ToString();
             tot_tax.Text = Math.Round(column_sum(dataGridView4, "Column19"), 2).ToString();
             textBox82.Text = Math.Round(column_sum(dataGridView4, "Column21")).ToString();
-            textBox24.Text = (percent(textBox82.Text) - percent(textBox80.Text)).ToString();
+            textBox24.Text = (number_or_zero(textBox82.Text) - number_or_zero(textBox80.Text)).ToString();
         }
 
         /// <summary>The chosen combination: its id is the order type, its categories fill catCombo.</summary>
@@ -443,12 +443,12 @@ namespace Advance_Credit_Order
             {
                 return;
             }
-            double basic = percent(p["basic_rate"].ToString());
-            double tax = percent(p["basic_tax_percent"].ToString());
+            double basic = number_or_zero(p["basic_rate"].ToString());
+            double tax = number_or_zero(p["basic_tax_percent"].ToString());
             dataGridView1.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), basic.ToString(), "1", basic, tax.ToString(), Math.Round(basic * tax / 100, 2),
                 p["price"].ToString(), Math.Round(basic + basic * tax / 100), p["pr_cat_id"].ToString(), new Bitmap(Application.StartupPath + "/remove.png"), tax / 2, tax / 2,
                 Math.Round(basic * tax / 200, 3), Math.Round(basic * tax / 200, 3), 0, basic, 0, 0, 0, 0, p["pr_cat_id"].ToString(), 0, basic, p["hsn_code"].ToString(), p["product_no"].ToString());
-            grid_discount(row => cat_disc.Checked ? product_discount(row.Cells["Column1"].Value) : Flat_disc.Checked ? percent(flat_combo.Text) : Custom_disc.Checked ? percent(cust_combo.Text) : 0);
+            grid_discount(row => cat_disc.Checked ? product_discount(row.Cells["Column1"].Value) : Flat_disc.Checked ? number_or_zero(flat_combo.Text) : Custom_disc.Checked ? number_or_zero(cust_combo.Text) : 0);
             finalcalculation();
         }
 
@@ -578,7 +578,7 @@ namespace Advance_Credit_Order
         public void advance_invoice()
         {
             string today = DateTime.Now.ToString("yyyy-MM-dd");
-            double bal = percent(Balance.Text);
+            double bal = number_or_zero(Balance.Text);
             string mode = "";
             if (bal > 0)
             {
@@ -634,7 +634,7 @@ namespace Advance_Credit_Order
         /// <summary>One payments_details row of a hand-over, in the mode paid; a part of nothing is not stored.</summary>
         private void advance_payment(SQLiteConnection conn, string today, string payment_type, string amount, int pm_no)
         {
-            if (percent(amount) == 0)
+            if (number_or_zero(amount) == 0)
             {
                 return;
             }
@@ -666,8 +666,8 @@ namespace Advance_Credit_Order
             {
                 return;
             }
-            double basic = percent(p["basic_rate"].ToString());
-            double tax = percent(p["basic_tax_percent"].ToString());
+            double basic = number_or_zero(p["basic_rate"].ToString());
+            double tax = number_or_zero(p["basic_tax_percent"].ToString());
             double half = Math.Round(basic * tax / 200, 3);
             dataGridView4.Rows.Add(p["pr_id"].ToString(), p["product_name"].ToString(), p["uom"].ToString(), "1", new Bitmap(Application.StartupPath + "/remove.png"), p["pr_cat_id"].ToString(), basic,
                 basic, tax, Math.Round(basic * tax / 100, 2), tax / 2, tax / 2, half, half, half, half, basic, Math.Round(basic + basic * tax / 100, 2), p["hsn_code"].ToString(), p["product_no"].ToString());
@@ -677,16 +677,16 @@ namespace Advance_Credit_Order
         /// <summary>The advance of a combo order: paid so far (textBox84) plus this advance is textBox80, the rest the balance.</summary>
         private void CAdvance_TextChanged(object sender, EventArgs e)
         {
-            textBox80.Text = (percent(textBox84.Text) + percent(CAdvance.Text)).ToString();
-            textBox24.Text = (percent(textBox82.Text) - percent(textBox80.Text)).ToString();
+            textBox80.Text = (number_or_zero(textBox84.Text) + number_or_zero(CAdvance.Text)).ToString();
+            textBox24.Text = (number_or_zero(textBox82.Text) - number_or_zero(textBox80.Text)).ToString();
             combo_check_negetive();
-            tableLayoutPanel14.Enabled = percent(CAdvance.Text) != 0;
+            tableLayoutPanel14.Enabled = number_or_zero(CAdvance.Text) != 0;
         }
 
         /// <summary>What is paid of a combo order (textBox80, also as an order is loaded) leaves the rest as its balance.</summary>
         private void textBox80_TextChanged(object sender, EventArgs e)
         {
-            textBox24.Text = (percent(textBox82.Text) - percent(textBox80.Text)).ToString();
+            textBox24.Text = (number_or_zero(textBox82.Text) - number_or_zero(textBox80.Text)).ToString();
         }
 
         /// <summary>

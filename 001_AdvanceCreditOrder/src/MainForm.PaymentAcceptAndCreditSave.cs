@@ -515,7 +515,7 @@ namespace Advance_Credit_Order
                         }
                     }               
                 FlushMemory();
-                dispose();
+                collect_garbage();
             }
         }
 
@@ -1062,7 +1062,7 @@ namespace Advance_Credit_Order
             }
             catch { }
             FlushMemory();
-            dispose();
+            collect_garbage();
         }
         }
 

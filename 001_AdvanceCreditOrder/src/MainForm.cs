@@ -568,7 +568,7 @@ namespace Advance_Credit_Order
         /// Forces a full collection and waits for finalizers. This blocks the UI thread while it
         /// runs.
         /// </summary>
-        public void dispose()
+        public void collect_garbage()
         {
             GC.Collect();
             GC.WaitForPendingFinalizers();

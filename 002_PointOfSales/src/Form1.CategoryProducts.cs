@@ -433,7 +433,7 @@ namespace PointOfSales
                 }
                 richTextBox1.Text = "";
                 richTextBox1.Focus();
-                dispose();
+                collect_garbage();
             }
             catch
             {

@@ -234,7 +234,7 @@ namespace PointOfSales
             try
             {
                 FlushMemory();
-                dispose();
+                collect_garbage();
                 // flagSwiggy is read here before it is cleared further down. Moving the reset
                 // above this check would skip the category reload.
                 if (flagSwiggy == 1)

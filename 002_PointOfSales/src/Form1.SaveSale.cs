@@ -1045,7 +1045,7 @@ namespace PointOfSales
                         }
                         advancetypetrue = 0;
                         cleardata();
-                        dispose();
+                        collect_garbage();
                         FlushMemory();
                     }
                     myconn.Close();

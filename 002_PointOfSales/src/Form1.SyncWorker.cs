@@ -15,7 +15,7 @@ namespace PointOfSales
         /// Data_synch_module's worker (the pending bills, billed lines and payments sent to the head office), then,
         /// on the UI thread once Form1_Load has set the financial year, the purge of the synched bills.
         /// </summary>
-        private void join_workers()
+        private void wire_sync_worker()
         {
             backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
             backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);

@@ -434,7 +434,7 @@ namespace PointOfSales
         /// Lower-case name, so this is not Form.Dispose and frees nothing itself. It forces a full
         /// collection and waits for pending finalizers, and it blocks the UI thread while it runs.
         /// </summary>
-        public void dispose()
+        public void collect_garbage()
         {
             try
             {
@@ -466,7 +466,7 @@ namespace PointOfSales
         {
             
             InitializeComponent();
-            join_workers();
+            wire_sync_worker();
             getbranchname = LoginForm.branch_names;
             login_user_name = LoginForm.login_user_name;
             user_mobile_no = LoginForm.mobile;

@@ -713,7 +713,6 @@ namespace PointOfSales
                 {
                     if (sumtaotatal.Text != "0")
                     {
-                        #region part12 changes
                         // Discount and split-payment fields are reset, so only one payment mode
                         // carries values into the bill.
                         multipanel.Visible = false;
@@ -732,7 +731,6 @@ namespace PointOfSales
                         multi_card.Text = "0";
                         multi_paytm.Text = "0";
                         multi_balance.Text = "0";
-                        #endregion
                     }
                 }
                 else
@@ -762,7 +760,6 @@ namespace PointOfSales
         {
             try
             {
-                #region part12 changes
                 if (sumtaotatal.Text != "0")
                 {
                     printbuttons.Enabled = true;
@@ -794,7 +791,6 @@ namespace PointOfSales
                         }
                     }
                 }
-                #endregion
             }
             catch { }
         }
@@ -972,7 +968,6 @@ namespace PointOfSales
         /// </summary>
         private void button20_Click(object sender, EventArgs e)
         {
-            #region part12 changes
             try
             {
                 disc_panels.Visible = true;
@@ -989,7 +984,6 @@ namespace PointOfSales
                 }
             }
             catch { }
-            #endregion
         }
 
         private void print_button_Click(object sender, EventArgs e)
@@ -1110,7 +1104,6 @@ namespace PointOfSales
         {
             try
             {
-                #region part12 changes
                 tabControl1.Visible = false;
                 nc_accept.Enabled = false;
                 radioButton3.Checked = false;
@@ -1119,7 +1112,6 @@ namespace PointOfSales
                 nc_cust_phone.Text = "";
                 nc_approved_by.Text = "";
                 nc_type.Text = "";
-                #endregion
             }
             catch { }
         }
@@ -1131,7 +1123,6 @@ namespace PointOfSales
         {
             try
             {
-                #region part12 changes
                 tabControl1.Visible = false;
                 foreach (RadioButton r in tableLayoutPanel4.Controls.OfType<RadioButton>())
                 {
@@ -1147,7 +1138,6 @@ namespace PointOfSales
                 multi_paytm.Text = "0";
                 multi_balance.Text = "0";
                 printbuttons.Enabled = false;
-                #endregion
             }
             catch { }
         }
@@ -1195,7 +1185,6 @@ namespace PointOfSales
             {
                 tabControl1.Visible = false;
 
-                #region part12 changes
                 if (nc_approved_by.Text == "")
                 {
                     printbuttons.Enabled = false;
@@ -1218,7 +1207,6 @@ namespace PointOfSales
                         }
                     }
                 }
-                #endregion
             }
             catch { }
         }

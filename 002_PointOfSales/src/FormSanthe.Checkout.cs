@@ -477,7 +477,7 @@ namespace PointOfSales
                     advancetypetrue = 0;
                     cleardata();
 
-                    dispose();
+                    collect_garbage();
                     FlushMemory();
                     conn.Close();
 
@@ -563,7 +563,7 @@ namespace PointOfSales
             try
             {
                 FlushMemory();
-                dispose();
+                collect_garbage();
                 flagbtnswiggy = 0;
                 tabControl1.Visible = false;
                 flagdiscount = 0;

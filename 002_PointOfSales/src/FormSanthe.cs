@@ -221,7 +221,7 @@ namespace PointOfSales
         /// Lowercase dispose is separate from Form.Dispose. It only forces a full garbage
         /// collection and waits for finalizers, and it releases nothing of the form itself.
         /// </summary>
-        public void dispose()
+        public void collect_garbage()
         {
             try
             {
