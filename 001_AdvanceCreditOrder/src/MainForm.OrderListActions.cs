@@ -1188,7 +1188,7 @@ namespace Advance_Credit_Order
                                                 // ISO-8859-1, so characters outside that set are
                                                 // lost.
                                                 string sendsms = (Class1.advanceOrder_invoice_msg_link + "&to=" + row.Cells[3].Value.ToString() + "&message=" + HttpUtility.UrlEncode(msg, System.Text.Encoding.GetEncoding("ISO-8859-1")));
-                                                string tranguidref = client.DownloadString(sendsms);
+                                                client.DownloadString(sendsms);
                                             }
                                         }
                                         catch
