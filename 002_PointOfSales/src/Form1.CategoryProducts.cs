@@ -214,6 +214,23 @@ namespace PointOfSales
         }
 
         /// <summary>
+        /// Empties a product panel and disposes its buttons and their images, so that repeated
+        /// category taps do not pile them up.
+        /// </summary>
+        internal static void clear_product_buttons(Control panel)
+        {
+            var oldButtons = panel.Controls.Cast<Control>().ToList();
+            panel.Controls.Clear();
+            foreach (Control old in oldButtons)
+            {
+                Button oldButton = old as Button;
+                if (oldButton != null && oldButton.Image != null) oldButton.Image.Dispose();
+                if (old.BackgroundImage != null) old.BackgroundImage.Dispose();
+                old.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Shows the products of the clicked category, social or normal according to flagSwiggy.
         /// </summary>
         public void btn_Click(object sender, EventArgs e)
@@ -223,15 +240,7 @@ namespace PointOfSales
                 richTextBox1.Text = "";
                 if (Class1.category_section == 1)
                 {
-                    var oldButtons = panel11.Controls.Cast<Control>().ToList();
-                    panel11.Controls.Clear();
-                    foreach (Control old in oldButtons)
-                    {
-                        Button oldButton = old as Button;
-                        if (oldButton != null && oldButton.Image != null) oldButton.Image.Dispose();
-                        if (old.BackgroundImage != null) old.BackgroundImage.Dispose();
-                        old.Dispose();
-                    }
+                    clear_product_buttons(panel11);
                 }
 
                 List<product> prod_array = JsonConvert.DeserializeObject<List<product>>(prodcts_list);

@@ -536,15 +536,7 @@ namespace PointOfSales
 
 
 
-                var oldButtons = panel10.Controls.Cast<Control>().ToList();
-                panel10.Controls.Clear();
-                foreach (Control old in oldButtons)
-                {
-                    Button oldButton = old as Button;
-                    if (oldButton != null && oldButton.Image != null) oldButton.Image.Dispose();
-                    if (old.BackgroundImage != null) old.BackgroundImage.Dispose();
-                    old.Dispose();
-                }
+                Form1.clear_product_buttons(panel10);
                 var prodcts = JsonConvert.DeserializeObject<List<product>>(prodcts_list);
                 foreach (var item in prodcts)
                 {

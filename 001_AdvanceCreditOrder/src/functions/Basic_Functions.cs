@@ -673,5 +673,19 @@ namespace Advance_Credit_Order.functions
             }
 
         }
+
+        /// <summary>The amounts of one payment group (column 3) whose payment type (column 2) is <paramref name="type"/>, added up.</summary>
+        internal static double GroupAmountOfType(DataTable group, string type)
+        {
+            double sum = 0;
+            foreach (DataRow r in group.Rows)
+            {
+                if (r[2].ToString() == type)
+                {
+                    sum += Convert.ToDouble(r[3]);
+                }
+            }
+            return sum;
+        }
     }
 }

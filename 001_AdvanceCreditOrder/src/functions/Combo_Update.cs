@@ -150,10 +150,10 @@ namespace Advance_Credit_Order.functions
                         // payment group back out of the stored split totals. Each dt row is
                         // matched by its payment type (card, cash, paytm or phonepe), and a type
                         // with no row in that group takes out nothing.
-                        double card_amt = Convert.ToDouble(dt1.Rows[0][0]) - GroupAmountOfType(dt, "CARD");
-                        double cash_amt = Convert.ToDouble(dt1.Rows[0][1]) - GroupAmountOfType(dt, "CASH");
-                        double paytm_amt = Convert.ToDouble(dt1.Rows[0][2]) - GroupAmountOfType(dt, "PAYTM");
-                        double phonepe_amt = Convert.ToDouble(dt1.Rows[0][3]) - GroupAmountOfType(dt, "PHONEPE");
+                        double card_amt = Convert.ToDouble(dt1.Rows[0][0]) - Basic_Functions.GroupAmountOfType(dt, "CARD");
+                        double cash_amt = Convert.ToDouble(dt1.Rows[0][1]) - Basic_Functions.GroupAmountOfType(dt, "CASH");
+                        double paytm_amt = Convert.ToDouble(dt1.Rows[0][2]) - Basic_Functions.GroupAmountOfType(dt, "PAYTM");
+                        double phonepe_amt = Convert.ToDouble(dt1.Rows[0][3]) - Basic_Functions.GroupAmountOfType(dt, "PHONEPE");
 
                         c_card_amt = card_amt;
                         c_cash_amt = cash_amt;
@@ -175,12 +175,15 @@ namespace Advance_Credit_Order.functions
                         }
                         else
                         {
-                            neftamt = (Class1.c_neft_payment_val == "" || Class1.c_neft_payment_val == "0") ? 0 : Convert.ToDouble(Class1.c_neft_payment_val);
-                            // The loaded value is only converted when it is neither empty nor
-                            // "0"; otherwise the typed amount is taken below.
+                            // The loaded value is used unless it is empty or "0"; then the typed
+                            // amount is taken.
                             if (Class1.c_neft_payment_val == "" || Class1.c_neft_payment_val == "0")
                             {
                                 neftamt = Convert.ToDouble(frm.c_neft_amt.Text);
+                            }
+                            else
+                            {
+                                neftamt = Convert.ToDouble(Class1.c_neft_payment_val);
                             }
                         }
                     }
@@ -907,19 +910,6 @@ namespace Advance_Credit_Order.functions
                 MessageBox.Show(ac.ToString());
             }
 
-        }
-
-        private static double GroupAmountOfType(DataTable group, string type)
-        {
-            double sum = 0;
-            foreach (DataRow r in group.Rows)
-            {
-                if (r[2].ToString() == type)
-                {
-                    sum += Convert.ToDouble(r[3]);
-                }
-            }
-            return sum;
         }
     }
 }

@@ -138,18 +138,10 @@ namespace Advance_Credit_Order.functions
                 {
                     // Each row of the latest group has its column 3 amount subtracted from the
                     // stored card, cash, paytm or phonepe total matching its payment type.
-                    var a = Convert.ToDouble(dt5.Rows[0][0]);
-                    var b = Convert.ToDouble(dt5.Rows[0][1]);
-                    var c = Convert.ToDouble(dt5.Rows[0][2]);
-                    var d = Convert.ToDouble(dt5.Rows[0][3]);
-                    foreach (DataRow Dr in dt1.Rows)
-                    {
-                        string type = Dr[2].ToString();
-                        if (type == "CARD") a -= Convert.ToDouble(Dr[3]);
-                        else if (type == "CASH") b -= Convert.ToDouble(Dr[3]);
-                        else if (type == "PAYTM") c -= Convert.ToDouble(Dr[3]);
-                        else if (type == "PHONEPE") d -= Convert.ToDouble(Dr[3]);
-                    }
+                    var a = Convert.ToDouble(dt5.Rows[0][0]) - Basic_Functions.GroupAmountOfType(dt1, "CARD");
+                    var b = Convert.ToDouble(dt5.Rows[0][1]) - Basic_Functions.GroupAmountOfType(dt1, "CASH");
+                    var c = Convert.ToDouble(dt5.Rows[0][2]) - Basic_Functions.GroupAmountOfType(dt1, "PAYTM");
+                    var d = Convert.ToDouble(dt5.Rows[0][3]) - Basic_Functions.GroupAmountOfType(dt1, "PHONEPE");
                     multi_card_a = (a);
                     multi_cash_a = (b);
                     multi_paytm_a = (c);

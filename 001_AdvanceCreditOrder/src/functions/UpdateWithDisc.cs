@@ -146,10 +146,10 @@ namespace Advance_Credit_Order.functions
                 }
                 else if (Class1.ExPayment == "MULTI" && Class1.presentPayment != "MULTI" && frm.Advance.Text == "0" && Class1.multiPayment_changed == 0)
                 {
-                    Double multi_card_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][0]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "CARD").Sum(r => Convert.ToDouble(r[3]));
-                    Double multi_cash_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][1]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "CASH").Sum(r => Convert.ToDouble(r[3]));
-                    Double multi_paytm_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][2]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "PAYTM").Sum(r => Convert.ToDouble(r[3]));
-                    Double multi_phonepe_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][3]) - dtpayment_from_DB.Rows.Cast<DataRow>().Where(r => r[2].ToString() == "PHONEPE").Sum(r => Convert.ToDouble(r[3]));
+                    Double multi_card_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][0]) - Basic_Functions.GroupAmountOfType(dtpayment_from_DB, "CARD");
+                    Double multi_cash_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][1]) - Basic_Functions.GroupAmountOfType(dtpayment_from_DB, "CASH");
+                    Double multi_paytm_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][2]) - Basic_Functions.GroupAmountOfType(dtpayment_from_DB, "PAYTM");
+                    Double multi_phonepe_new = Convert.ToDouble(dtpaymode_from_DB.Rows[0][3]) - Basic_Functions.GroupAmountOfType(dtpayment_from_DB, "PHONEPE");
 
                     multi_card = multi_card_new;
                     multi_cash = multi_cash_new;
