@@ -175,8 +175,6 @@ namespace Advance_Credit_Order.functions
                         }
                         else
                         {
-                            // The loaded value is used unless it is empty or "0"; then the typed
-                            // amount is taken.
                             if (Class1.c_neft_payment_val == "" || Class1.c_neft_payment_val == "0")
                             {
                                 neftamt = Convert.ToDouble(frm.c_neft_amt.Text);

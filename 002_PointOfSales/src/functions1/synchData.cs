@@ -620,12 +620,12 @@ namespace PointOfSales.functions1
                                         }
                                     }
                                     }
-                                    catch (System.Exception ex)
+                                    catch (Exception ex)
                                     {
                                         // One row that fails is left pending for the next run; the rest are still sent.
                                         using (System.IO.StreamWriter sw = System.IO.File.AppendText(System.Windows.Forms.Application.StartupPath + "/ErrorLog.txt"))
                                         {
-                                            sw.WriteLine(ex.ToString() + "-PAYMENT_SYNCH-" + System.DateTime.Now.ToString() + "-" + System.Windows.Forms.SystemInformation.ComputerName.ToString());
+                                            sw.WriteLine(ex.ToString() + "-PAYMENT_SYNCH-" + DateTime.Now.ToString() + "-" + System.Windows.Forms.SystemInformation.ComputerName.ToString());
                                         }
                                     }
                                 }
@@ -839,12 +839,12 @@ namespace PointOfSales.functions1
                                         }
                                     }
                                     }
-                                    catch (System.Exception ex)
+                                    catch (Exception ex)
                                     {
                                         // One row that fails is left pending for the next run; the rest are still sent.
                                         using (System.IO.StreamWriter sw = System.IO.File.AppendText(System.Windows.Forms.Application.StartupPath + "/ErrorLog.txt"))
                                         {
-                                            sw.WriteLine(ex.ToString() + "-ITEM_SYNCH-" + System.DateTime.Now.ToString() + "-" + System.Windows.Forms.SystemInformation.ComputerName.ToString());
+                                            sw.WriteLine(ex.ToString() + "-ITEM_SYNCH-" + DateTime.Now.ToString() + "-" + System.Windows.Forms.SystemInformation.ComputerName.ToString());
                                         }
                                     }
                                 }
