@@ -771,7 +771,7 @@ namespace Advance_Credit_Order
                                     tabControl1.SelectTab("tabPage1");
                                     tabPage1.Focus();
                                     Class1.bill_id = Convert.ToInt32(row.Cells[7].Value);
-                                    if (tbl.Rows[0][80].ToString() != "HOLD")
+                                    if (tbl.Rows[0][58].ToString() != "HOLD")
                                     {
                                         button29.Visible = true;
                                         button29.Enabled = true;
@@ -1277,11 +1277,11 @@ namespace Advance_Credit_Order
                                         Total_taxableAmt.Text = "0";
                                         Total_taxAmt.Text = "0";
                                         textBox65.Text = Balance.Text = Convert.ToDouble(tbl.Rows[0][27]).ToString();
-                                        if (tbl.Rows[0][39].ToString() == "NC")
+                                        if (tbl.Rows[0][31].ToString() == "NC")
                                         {
-                                            textBox12.Text = tbl.Rows[0][49].ToString();
-                                            textBox14.Text = tbl.Rows[0][51].ToString();
-                                            if (tbl.Rows[0][53].ToString() == "CEO")
+                                            textBox12.Text = tbl.Rows[0][37].ToString();
+                                            textBox14.Text = tbl.Rows[0][38].ToString();
+                                            if (tbl.Rows[0][39].ToString() == "CEO")
                                             {
                                                 radioButton15.Checked = true;
                                             }
@@ -1290,24 +1290,24 @@ namespace Advance_Credit_Order
                                                 radioButton16.Checked = true;
                                             }
                                         }
-                                        else if (tbl.Rows[0][39].ToString() == "MULTI")
+                                        else if (tbl.Rows[0][31].ToString() == "MULTI")
                                         {
-                                            multi_cash.Text = tbl.Rows[0][42].ToString();
-                                            multi_card.Text = tbl.Rows[0][44].ToString();
-                                            multi_paytm.Text = tbl.Rows[0][46].ToString();
+                                            multi_cash.Text = tbl.Rows[0][35].ToString();
+                                            multi_card.Text = tbl.Rows[0][34].ToString();
+                                            multi_paytm.Text = tbl.Rows[0][33].ToString();
                                         }
-                                        else if (tbl.Rows[0][39].ToString() == "CHEQUE")
+                                        else if (tbl.Rows[0][31].ToString() == "CHEQUE")
                                         {
-                                            textBox29.Text = tbl.Rows[0][55].ToString();
-                                            dateTimePicker4.Text = tbl.Rows[0][57].ToString();
-                                            textBox27.Text = tbl.Rows[0][59].ToString();
+                                            textBox29.Text = tbl.Rows[0][40].ToString();
+                                            dateTimePicker4.Text = tbl.Rows[0][41].ToString();
+                                            textBox27.Text = tbl.Rows[0][42].ToString();
 
                                         }
-                                        else if (tbl.Rows[0][39].ToString() == "NEFT")
+                                        else if (tbl.Rows[0][31].ToString() == "NEFT")
                                         {
-                                            textBox28.Text = tbl.Rows[0][61].ToString();
-                                            dateTimePicker3.Text = tbl.Rows[0][63].ToString();
-                                            textBox26.Text = tbl.Rows[0][65].ToString();
+                                            textBox28.Text = tbl.Rows[0][43].ToString();
+                                            dateTimePicker3.Text = tbl.Rows[0][44].ToString();
+                                            textBox26.Text = tbl.Rows[0][45].ToString();
 
 
                                         }
@@ -1509,7 +1509,7 @@ namespace Advance_Credit_Order
                                 }
                                 catch (Exception ex)
                                 {
-                                    ex.ToString();
+                                    MessageBox.Show(ex.ToString());
                                 }
                             }
                         }

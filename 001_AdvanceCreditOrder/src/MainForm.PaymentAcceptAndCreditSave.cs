@@ -930,12 +930,12 @@ namespace Advance_Credit_Order
         public void check_negetive()
         {
 
-            if ((Convert.ToDouble(textBox65.Text) >= 0))
+            if ((Convert.ToDouble(textBox4.Text) - Convert.ToDouble(textBox76.Text) - Convert.ToDouble(Advance.Text) >= 0))
             {
-                // Checked against the balance from before this update. For example, textBox4 =
+                // Checked against the balance this advance leaves. For example, textBox4 =
                 // 5000, textBox76 = 1000 and Advance = 1500 give a paid total of 2500 and a
-                // balance of 2500. A balance that is already negative resets the advance to "0"
-                // instead.
+                // balance of 2500. An advance that would make the balance negative is reset to
+                // "0" instead.
                 textBox77.Text = (Convert.ToDouble(textBox76.Text) + Convert.ToDouble(Advance.Text)).ToString();
                 double baltotal = Convert.ToDouble(textBox4.Text) - Convert.ToDouble(textBox77.Text);
                 textBox65.Text = baltotal.ToString();
@@ -951,9 +951,9 @@ namespace Advance_Credit_Order
         public void combo_check_negetive()
         {
 
-            // Only the reset of CAdvance when textBox25 is negative is acted on. A zero or
-            // positive balance changes nothing.
-            if ((Convert.ToDouble(textBox25.Text) >= 0))
+            // Only the reset of CAdvance when the balance it leaves (textBox24) is negative is
+            // acted on. A zero or positive balance changes nothing.
+            if ((Convert.ToDouble(textBox24.Text) >= 0))
             {
 
             }

@@ -368,7 +368,7 @@ namespace Advance_Credit_Order
                     this.cr_totalPrice.Text = tot.ToString("#.##");
                 }
                 catch
-                { }
+                { cr_totalPrice.Text = ""; }
             }
             else
             {
@@ -464,11 +464,12 @@ namespace Advance_Credit_Order
                         textBox41.Text = "0";
                         cr_category.Text = "";
                         // Unchecking cr_custom fires checkBox2_CheckedChanged, which resets
-                        // discounts and calls Remove_CRDiscount. So CRfinalcalculation is only
-                        // called directly when that reset does not run.
+                        // discounts and calls Remove_CRDiscount only when the server answers, so
+                        // the totals are worked out again here as well.
                         if (cr_custom.Checked)
                         {
                             cr_custom.Checked = false;
+                            CRfinalcalculation();
                         }
                         else
                         {

@@ -99,7 +99,7 @@ namespace Advance_Credit_Order
                 // handlers but Name in the CheckedChanged handlers, so both columns must hold the
                 // same mode codes ("NC", "MULTI", "NEFT", "CHEQUE") for the panels to open and
                 // clear correctly.
-                string query1 = "select * from application_setting where setting_access='1' and setting_type='Payment' or setting_type='APayment'";
+                string query1 = "select * from application_setting where setting_access='1' and (setting_type='Payment' or setting_type='APayment')";
 
                 using (SQLiteCommand command = new SQLiteCommand(query1, conn))
                 {
@@ -149,7 +149,7 @@ namespace Advance_Credit_Order
             using (SQLiteConnection conn = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
             {
                 conn.Open();
-                string query1 = "select * from application_setting where setting_access='1' and setting_type='Payment' or setting_type='APayment'";
+                string query1 = "select * from application_setting where setting_access='1' and (setting_type='Payment' or setting_type='APayment')";
 
                 using (SQLiteCommand command = new SQLiteCommand(query1, conn))
                 {
@@ -273,7 +273,7 @@ namespace Advance_Credit_Order
                             // For NEFT the amount follows the same advance rule as MULTI. A
                             // billflag of 1 with a non-zero Balance overrides it last, so the
                             // balance wins whenever both conditions hold.
-                            if (Class1.editflag == 1 && Convert.ToInt32(Advance.Text) <= 0)
+                            if (Class1.editflag == 1 && Convert.ToDouble(Advance.Text) <= 0)
                             {
                                 textBox26.Text = lp_advance.Text;
                             }
@@ -298,7 +298,7 @@ namespace Advance_Credit_Order
                             tabPage6.Enabled = true;
                             // In edit mode with no new advance, the existing cheque number and
                             // bank are kept. Otherwise both fields are blanked for fresh entry.
-                            if (Class1.editflag == 1 && Convert.ToInt32(Advance.Text) <= 0)
+                            if (Class1.editflag == 1 && Convert.ToDouble(Advance.Text) <= 0)
                             {
 
                             }
@@ -345,6 +345,7 @@ namespace Advance_Credit_Order
                             tabPage16.Enabled = false;
                             tabPage17.Enabled = false;
                             tabPage18.Enabled = false;
+                            tabPage19.Enabled = true;
                             tabControl5.SelectTab("tabPage19");
                             tabPage19.Focus();
                         }
@@ -354,6 +355,7 @@ namespace Advance_Credit_Order
                             tabPage17.Enabled = false;
                             tabPage18.Enabled = false;
                             tabPage19.Enabled = false;
+                            tabPage16.Enabled = true;
                             tabControl5.SelectTab("tabPage16");
                             tabPage16.Focus();
                             // When combo_bill is not 1, the split amount is the combo advance. In
@@ -393,7 +395,7 @@ namespace Advance_Credit_Order
                             tabPage19.Enabled = false;
                             tabPage18.Enabled = false;
                             tabPage17.Enabled = true;
-                            if (Class1.combo_edit == 1 && Convert.ToInt32(CAdvance.Text) <= 0)
+                            if (Class1.combo_edit == 1 && Convert.ToDouble(CAdvance.Text) <= 0)
                             {
                                 c_neft_amt.Text = c_last_paid_advance.Text;
                             }

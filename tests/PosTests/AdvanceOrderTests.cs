@@ -206,6 +206,82 @@ namespace PosTests
         }
 
         [Fact]
+        public void Hand_over_shows_the_parts_of_a_split_advance()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Customer(form, "Ravi Kumar", "9000000003");
+                Ui.Pick(form, "Category", "BAKERY");
+                Ui.Pick(form, "Product", "PLUM CAKE");
+                form.Advance.Text = "300";
+                Pay(form, "MULTI");
+                form.multi_card.Text = "100";
+                form.multi_cash.Text = "200";
+                Ui.Click(form, "button6");
+                Ui.Click(form, "save_update");
+                form.Close();
+                // The order screen opened afresh, as on the day of delivery.
+                form = Open();
+                ListAction(form, 11);
+                Assert.Equal("200", form.multi_cash.Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void A_hand_over_that_cannot_be_loaded_says_so()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Place(form, "100");
+                TestDb.Execute("delete from product where pr_id=2");
+                Ui.Messages.Clear();
+                ListAction(form, 11);
+                Assert.Contains(Ui.Messages, m => m.Contains("Exception"));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void An_advance_beyond_the_balance_is_taken_back_and_a_held_order_reopens_without_its_bill_button()
+        {
+            Outlet();
+            var form = Open();
+            try
+            {
+                Customer(form, "Ravi Kumar", "9000000003");
+                Ui.Pick(form, "Category", "BAKERY");
+                Ui.Pick(form, "Product", "PLUM CAKE");
+                form.Advance.Text = "500";
+                Assert.Equal("0|420", form.Advance.Text + "|" + form.textBox65.Text);
+                Place(form, "100");
+                TestDb.Execute("update product_billdetail set status='HOLD'");
+                ListAction(form, 10);
+                Assert.Equal(1, Class1.editflag);
+                Assert.False(form.button29.Visible);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Payment_modes_switched_off_in_the_settings_get_no_button()
+        {
+            Outlet("INSERT INTO application_setting VALUES(6,'NEFT',0,'APayment','NEFT','Active','Jayanagar')");
+            var form = Open();
+            try
+            {
+                Assert.DoesNotContain("NEFT", form.tableLayoutPanel1.Controls.OfType<RadioButton>().Select(r => r.Text));
+                Assert.DoesNotContain("NEFT", form.tableLayoutPanel14.Controls.OfType<RadioButton>().Select(r => r.Text));
+                Assert.Contains("MULTI", form.tableLayoutPanel14.Controls.OfType<RadioButton>().Select(r => r.Text));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Discounts_come_off_the_basic_price_before_tax()
         {
             Outlet();

@@ -56,5 +56,39 @@ namespace PosTests
             }
             finally { form.Close(); }
         }
+
+        [Fact]
+        public void Combo_payment_pages_open_for_the_mode_picked_last_and_take_a_part_rupee_advance()
+        {
+            AdvanceOrderTests.Outlet("INSERT INTO application_setting VALUES(6,'NEFT',1,'APayment','NEFT','Active','Jayanagar')");
+            var form = AdvanceOrderTests.Open();
+            try
+            {
+                form.tabControl1.SelectedTab = form.tabPage15;
+                Application.DoEvents();
+                Ui.Pick(form, "Combo", "TEA TIME COMBO");
+                Ui.Pick(form, "catCombo", "BAKERY");
+                Ui.Pick(form, "pr_Combo", "VEG PUFF");
+                Ui.Pick(form, "pr_Combo", "PLUM CAKE");
+                form.CAdvance.Text = "500";
+                Assert.Equal("0", form.CAdvance.Text);
+                form.CAdvance.Text = "100";
+                Pay(form, "NEFT");
+                Pay(form, "MULTI");
+                Assert.True(form.tabPage16.Enabled);
+                form.c_cust_name.Text = "Meena";
+                form.c_cust_mbl.Text = "9000000004";
+                form.c_delivery_time.Text = "06:00 PM";
+                form.c_ord_tkn_edited.Text = "asha";
+                Pay(form, "CASH");
+                Ui.Click(form, "c_save");
+                AdvanceOrderTests.ListAction(form, 10);
+                form.CAdvance.Text = "50.5";
+                Pay(form, "NEFT");
+                Assert.Equal("50.5", form.c_neft_amt.Text);
+                Assert.Same(form.tabPage17, form.tabControl5.SelectedTab);
+            }
+            finally { form.Close(); }
+        }
     }
 }

@@ -47,6 +47,37 @@ namespace PosTests
         }
     
         [Fact]
+        public void A_line_with_an_unreadable_quantity_is_not_added_and_one_added_offline_counts_in_the_total()
+        {
+            AdvanceOrderTests.Outlet();
+            var form = AdvanceOrderTests.Open();
+            try
+            {
+                form.tabControl1.SelectedTab = form.tabPage2;
+                Application.DoEvents();
+                Ui.Pick(form, "cr_custName", "Green Leaf Hotel");
+                Ui.Pick(form, "cr_category", "BAKERY");
+                Ui.Pick(form, "cr_product", "PLUM CAKE");
+                foreach (string typed in new[] { "1", "1.", "1..", "1..5" }) form.cr_QTY.Text = typed;
+                form.bunifuImageButton4.PerformClick();
+                Assert.Equal(0, form.dataGridView2.Rows.Count);
+                form.cr_QTY.Text = "1";
+                form.bunifuImageButton4.PerformClick();
+                Assert.Equal("420", form.cr_grandTot.Text);
+                form.cr_custom.Checked = true;
+                Ui.Pick(form, "cr_category", "BAKERY");
+                Ui.Pick(form, "cr_product", "VEG PUFF");
+                form.cr_QTY.Text = "1";
+                // The server this till checks with stops answering before the line is added.
+                Class1.primary_system = "no-such-till.invalid";
+                Ui.Answer(form.bunifuImageButton4.PerformClick);
+                Assert.Equal(2, form.dataGridView2.Rows.Count);
+                Assert.Equal("441", form.cr_grandTot.Text);
+            }
+            finally { Class1.primary_system = Environment.MachineName; form.Close(); }
+        }
+
+        [Fact]
         public void Credit_order_found_by_phone_is_edited_under_its_number()
         {
             AdvanceOrderTests.Outlet();
