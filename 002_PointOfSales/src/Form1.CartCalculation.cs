@@ -554,10 +554,10 @@ namespace PointOfSales
                             }
                             else
                             {
-                                if (flatdiscflag == 1)
+                                if (flatdiscflag == 1 && comboBoxdiscpercent.Text != "")
                                 {
                                     // The flat percentage replaces cell 16 on every row, whatever
-                                    // that cell held before.
+                                    // that cell held before. An empty box leaves the rows as they are.
                                     Cartdataview.Rows[i].Cells[16].Value = comboBoxdiscpercent.Text;
                                     disc = (Convert.ToDouble(Cartdataview.Rows[i].Cells[16].Value));
                                     if (comboBoxdiscpercent.Text != "")

@@ -566,13 +566,13 @@ namespace PointOfSales
                     }
                     else
                     {
-                        panel11.Controls.Clear();
+                        clear_product_buttons(panel11);
                         default_Cat_Product_load();
                     }
                 }
                 else
                 {
-                    panel11.Controls.Clear();
+                    clear_product_buttons(panel11);
                     default_Cat_Product_load();
                 }
 

@@ -33,7 +33,7 @@ namespace PointOfSales
                 {
                     // When category_section is 1 the panel is emptied first; otherwise new buttons
                     // are appended to those already shown.
-                    panel11.Controls.Clear();
+                    clear_product_buttons(panel11);
                 }
                 string pr_cat_id_local = string.Empty;
 
@@ -214,8 +214,8 @@ namespace PointOfSales
         }
 
         /// <summary>
-        /// Empties a product panel and disposes its buttons and their images, so that repeated
-        /// category taps do not pile them up.
+        /// Empties a product or category panel and disposes its buttons and their images, so that
+        /// repeated redraws do not pile them up.
         /// </summary>
         internal static void clear_product_buttons(Control panel)
         {
@@ -530,7 +530,7 @@ namespace PointOfSales
                 // this block clears nothing.
                 if (InvokeRequired)
                 {
-                    Invoke(new MethodInvoker(panel11.Controls.Clear));
+                    Invoke(new MethodInvoker(() => clear_product_buttons(panel11)));
                 }
 
                 // Runs after both success and failure, so the top-sales view is always redrawn

@@ -87,8 +87,7 @@ namespace PointOfSales
                                 {
                                     // The first cart row decides. An ADVANCE row goes straight to
                                     // print_insert with placeholder customer details. A null item
-                                    // cell throws here, and the outer catch ends the click
-                                    // silently.
+                                    // cell throws here, and the outer catch shows the error.
                                     if (dataGridViewRow.Cells["item"].Value.ToString() != "ADVANCE")
                                     {
                                         
@@ -154,7 +153,7 @@ namespace PointOfSales
                         }
                         else
                         {
-                            panel11.Controls.Clear();
+                            clear_product_buttons(panel11);
                             default_Cat_Product_load();
                         }
                         // When cashier entry is on, the cashier prompt opens after each bill and
@@ -178,9 +177,9 @@ namespace PointOfSales
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.ToString());
             }
         }
         /// <summary>
@@ -248,7 +247,7 @@ namespace PointOfSales
                     }
                     else
                     {
-                        panel11.Controls.Clear();
+                        clear_product_buttons(panel11);
                     }
                 }
                 advancetypetrue = 0;
@@ -772,10 +771,10 @@ namespace PointOfSales
                 {
                     if (Class1.PODUCT_DISP == 1)
                     {
-                        panel11.Controls.Clear();
+                        clear_product_buttons(panel11);
                     }
                 }
-                catdisplay.Controls.Clear();
+                clear_product_buttons(catdisplay);
               
                 // normal_category must have filled normal_list before this runs. A null string
                 // makes DeserializeObject throw, and by then the grid has already been cleared, so
@@ -998,9 +997,9 @@ namespace PointOfSales
                 int k = 0;
                 if (Class1.category_section == 1)
                 {
-                    panel11.Controls.Clear();
+                    clear_product_buttons(panel11);
                 }
-                catdisplay.Controls.Clear();
+                clear_product_buttons(catdisplay);
               
                 // other_category must have run first. A null other_list throws after the grid has
                 // been cleared.

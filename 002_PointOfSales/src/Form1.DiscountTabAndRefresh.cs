@@ -221,7 +221,7 @@ namespace PointOfSales
                         flagSwiggy = 0;
                         Class1.IsSocial_order = 0;
                         normal_category();
-                        catdisplay.Controls.Clear();
+                        clear_product_buttons(catdisplay);
                         normal_category_Load();
                         // Up to 6 buttons give 1 row at 11%, and 7 to 12 give 2 rows at 22%; 9
                         // categories, for example, give 2 rows. With more than 12, the row count
@@ -274,7 +274,7 @@ namespace PointOfSales
                         {
                             // panel11 is emptied first so the default products are not added next
                             // to the old ones.
-                            panel11.Controls.Clear();
+                            clear_product_buttons(panel11);
                             default_Cat_Product_load();
                         }
                     }
@@ -283,7 +283,7 @@ namespace PointOfSales
                         flagSwiggy = 0;
                         Class1.IsSocial_order = 0;
                         cleardata();
-                        panel11.Controls.Clear();
+                        clear_product_buttons(panel11);
                         default_Cat_Product_load();
                         if (cashierno == 1)
                         {

@@ -105,8 +105,9 @@ namespace PointOfSales
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.ToString());
             }
             finally
             {
@@ -121,7 +122,7 @@ namespace PointOfSales
                     // which blocks until the UI thread has done it.
                     if (this.InvokeRequired)
                     {
-                        this.Invoke(new MethodInvoker(panel11.Controls.Clear));
+                        this.Invoke(new MethodInvoker(() => clear_product_buttons(panel11)));
                     }
                     // topsales_display marshals itself onto the UI thread, so it can be called
                     // directly from any thread.
@@ -190,8 +191,9 @@ namespace PointOfSales
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.ToString());
             }
             finally
             {
@@ -202,7 +204,7 @@ namespace PointOfSales
                 {
                     if (this.InvokeRequired)
                     {
-                        this.Invoke(new MethodInvoker(panel11.Controls.Clear));
+                        this.Invoke(new MethodInvoker(() => clear_product_buttons(panel11)));
                     }
                     topsales_display();
                 }
@@ -215,7 +217,7 @@ namespace PointOfSales
         public void swiggy_display()
         {
             richTextBox1.Text = "";
-            panel11.Controls.Clear();
+            clear_product_buttons(panel11);
             string tax_type = string.Empty;
             using (SQLiteConnection con = new SQLiteConnection(ConfigurationManager.ConnectionStrings["localdatabase"].ConnectionString))
             {
@@ -598,7 +600,7 @@ namespace PointOfSales
                 if (Convert.ToInt32(this.topsales.Count) > 0)
                 {
                     List<topsales> products = Newtonsoft.Json.JsonConvert.DeserializeObject<List<topsales>>(topsales_list);
-                    panel11.Controls.Clear();
+                    clear_product_buttons(panel11);
                     var panelsize = panel11.Size;
                     // Records how many best-seller buttons are being drawn.
                     Class1.items_disp_count = products.Count;

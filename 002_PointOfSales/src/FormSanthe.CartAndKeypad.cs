@@ -130,7 +130,9 @@ namespace PointOfSales
             double sales_amounts = 0;
             double total_qantity = 0;
 
-            // With no rows the loop body never runs, and every label keeps its previous text.
+            // An empty cart, or one of free rows alone, totals 0.
+            sumqty.Text = total_basic_sum.Text = sumbasic.Text = total_tax_amount.Text = sumtax.Text = "0";
+            total_cgst_amount.Text = total_sgst_amount.Text = total_sales_amount_nodiscount.Text = sumtaotatal.Text = "0";
             for (l=0; l < Cartdataview.Rows.Count; l++)
             {
                 try
@@ -528,7 +530,7 @@ namespace PointOfSales
                     if (c.Text == "PAID BISCUITS")
                     {
                         c.Enabled = true;
-                        panel10.Controls.Clear();
+                        Form1.clear_product_buttons(panel10);
                     }
             }
             foreach (Control c in catdisplay.Controls)
@@ -536,7 +538,7 @@ namespace PointOfSales
                 if (c.Text == "FREE BISCUITS")
                 {
                     c.Enabled = false;
-                    panel10.Controls.Clear();
+                    Form1.clear_product_buttons(panel10);
                 }
             }
         tableLayoutPanel4.Enabled = false;
@@ -582,7 +584,7 @@ namespace PointOfSales
                         if (c.Text == "FREE BISCUITS")
                         {
                             c.Enabled = true;
-                            panel10.Controls.Clear();
+                            Form1.clear_product_buttons(panel10);
                         }
                     }
                     foreach (Control c in catdisplay.Controls)
@@ -590,7 +592,7 @@ namespace PointOfSales
                         if (c.Text == "PAID BISCUITS")
                         {
                             c.Enabled = false;
-                            panel10.Controls.Clear();
+                            Form1.clear_product_buttons(panel10);
                         }
                     }
                     tableLayoutPanel4.Enabled = false;
@@ -603,7 +605,7 @@ namespace PointOfSales
                         if (c.Text == "PAID BISCUITS")
                         {
                             c.Enabled = true;
-                            panel10.Controls.Clear();
+                            Form1.clear_product_buttons(panel10);
                         }
                     }
 
@@ -612,7 +614,7 @@ namespace PointOfSales
                         if (c.Text == "FREE BISCUITS")
                         {
                             c.Enabled = false;
-                            panel10.Controls.Clear();
+                            Form1.clear_product_buttons(panel10);
                         }
                     }
                     tableLayoutPanel4.Enabled = true;
@@ -668,7 +670,7 @@ namespace PointOfSales
                     if (c.Text == "PAID BISCUITS")
                     {
                         c.Enabled = true;
-                        panel10.Controls.Clear();
+                        Form1.clear_product_buttons(panel10);
                     }
                 }
                 foreach (Control c in catdisplay.Controls)
@@ -676,7 +678,7 @@ namespace PointOfSales
                     if (c.Text == "FREE BISCUITS")
                     {
                         c.Enabled = false;
-                        panel10.Controls.Clear();
+                        Form1.clear_product_buttons(panel10);
                     }
                 }
                 tableLayoutPanel4.Enabled = false;
@@ -827,7 +829,7 @@ namespace PointOfSales
                     if (c.Text == "PAID BISCUITS")
                     {
                         c.Enabled = true;
-                        panel10.Controls.Clear();
+                        Form1.clear_product_buttons(panel10);
                     }
                 }
                 foreach (Control c in catdisplay.Controls)
@@ -835,7 +837,7 @@ namespace PointOfSales
                     if (c.Text == "FREE BISCUITS")
                     {
                         c.Enabled = false;
-                        panel10.Controls.Clear();
+                        Form1.clear_product_buttons(panel10);
                     }
                 }
                 // If emptyCart.png is missing this throws, and the catch then skips the button
@@ -937,7 +939,7 @@ namespace PointOfSales
         {
             try
             {
-                if (sumtaotatal.Text != "0")
+                if (sumtaotatal.Text != "0" && ((RadioButton)sender).Checked)
                 {
                     printbuttons.Enabled = true;
                     foreach (RadioButton r in tableLayoutPanel4.Controls.OfType<RadioButton>())

@@ -490,7 +490,7 @@ namespace PointOfSales
                         if (control.Text == "PAID BISCUITS")
                         {
                             control.Enabled = true;
-                            panel10.Controls.Clear();
+                            Form1.clear_product_buttons(panel10);
                         }
 
                     }
@@ -499,7 +499,7 @@ namespace PointOfSales
                         if (control.Text == "FREE BISCUITS")
                         {
                             control.Enabled = false;
-                            panel10.Controls.Clear();
+                            Form1.clear_product_buttons(panel10);
                         }
                     }
 
@@ -578,7 +578,7 @@ namespace PointOfSales
                     panel10.Enabled = true;
                 if (flagnofooter == 1)
                 {
-                    panel10.Controls.Clear();
+                    Form1.clear_product_buttons(panel10);
                 }
                 Cartdataview.Rows.Clear();
                 sumbasic.Text = "0";

@@ -290,7 +290,7 @@ namespace PointOfSales
                 int count = 0;
 
                 // The panel is cleared first so that repeated loads do not stack buttons.
-                catdisplay.Controls.Clear();
+                Form1.clear_product_buttons(catdisplay);
                 var procats = JsonConvert.DeserializeObject<List<category>>(normal_list);
                 foreach (var cat in procats)
                 {

@@ -743,7 +743,7 @@ namespace PointOfSales
                     if (ctrl.Text == "PAID BISCUITS")
                     {
                         ctrl.Enabled = true;
-                        panel10.Controls.Clear();
+                        Form1.clear_product_buttons(panel10);
                     }
                 }
                 foreach (Control ctrls in catdisplay.Controls)
@@ -751,7 +751,7 @@ namespace PointOfSales
                     if (ctrls.Text == "FREE BISCUITS")
                     {
                         ctrls.Enabled = false;
-                        panel10.Controls.Clear();
+                        Form1.clear_product_buttons(panel10);
                     }
                 }
             }

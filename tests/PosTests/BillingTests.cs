@@ -231,7 +231,10 @@ namespace PosTests
                 Press(Product(till, "VEG PUFF"));
                 var since = DateTime.UtcNow;
                 string invoice = "JN" + Shared("fy") + "000001";
+                var categories = till.catdisplay.Controls.Cast<Control>().ToList();
                 Ui.Click(till, "print_button");
+                // The category buttons are built again after the print, and the old ones released.
+                Assert.All(categories, c => Assert.True(c.IsDisposed));
                 Assert.Equal(invoice + "|1|84.0|CASH|closed|MEENA|9000000004|11", Row("select invoice_no||'|'||in_no||'|'||total_amount||'|'||mop||'|'||status||'|'||cust_name||'|'||cust_phone||'|'||user_id from product_billdetail"));
                 Assert.Equal("MASALA DOSA|1.0|63.0;VEG PUFF|1.0|21.0", Row("select group_concat(product_name||'|'||quantity||'|'||total_price,';') from billed_product"));
                 Assert.Equal("CASH|84.0", Row("select payment_types||'|'||multi_payment from payments_details"));
@@ -365,6 +368,15 @@ namespace PosTests
                 Assert.Equal(total, Text(till, "sumtaotatal"));
                 Assert.Equal(perLine, string.Join("|", till.Cartdataview.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["disc_amt"].Value)));
             }
+            finally { till.Close(); }
+        }
+
+        [Fact]
+        public void A_product_row_that_cannot_be_read_is_reported_when_the_products_load()
+        {
+            Ui.Messages.Clear();
+            var till = Till("insert into product(pr_id,product_name,product_status,pr_cat_id,social_order) values(99,'LOOSE TEA','Active',1,'0')");
+            try { Assert.Contains(Ui.Messages, m => m.Contains("InvalidCastException")); }
             finally { till.Close(); }
         }
 

@@ -129,13 +129,19 @@ namespace PosTests
             LoginForm login = FreshTill();
             Bill(1, "closed", "pending", "running");
             Bill(2, "closed", "pending", "running");
+            Bill(3, "closed", "pending", "running");
+            Bill(4, "closed", "pending", "running");
             TestDb.Execute("update product_billdetail set invoice_time='x' where bill_id=1");
             TestDb.Execute("update payments_details set multi_payment=10.5 where payment_id=1");
+            // Remarks longer than the server keeps: that bill alone stays behind.
+            TestDb.Execute("update product_billdetail set remarks=@r where bill_id=3", new SQLiteParameter("@r", new string('x', 250)));
             SignIn(login);
-            WaitFor(() => (string)TestDb.Scalar("select payment_status from payments_details where payment_id=2") == "synched");
+            WaitFor(() => (string)TestDb.Scalar("select payment_status from payments_details where payment_id=4") == "synched");
             Close(login);
             Assert.Equal("0", SignInTests.Server("select datetime from product_billdetail1 where bill_id=1"));
             Assert.Equal("synched", SignInTests.Server("select sync_status from product_billdetail1 where bill_id=2"));
+            Assert.Equal("synched", SignInTests.Server("select sync_status from product_billdetail1 where bill_id=4"));
+            Assert.Equal("pending", TestDb.Scalar("select sync_status from product_billdetail where bill_id=3"));
             Assert.Equal("Add", SignInTests.Server("select status from payment_track1 where paytrack_id=1"));
         }
 

@@ -109,6 +109,11 @@ namespace PosTests
             RemoveLine(cart, 1);
             Assert.Equal(new[] { "MARIE BISCUIT", "MARIE BISCUIT FREE" }, cart.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["item"].Value.ToString()));
             Assert.Equal("84", Find<Control>(santhe, "sumtaotatal").Text);
+            // A cart of free biscuits alone, then an empty one, costs nothing.
+            RemoveLine(cart, 0);
+            Assert.Equal("0", Find<Control>(santhe, "sumtaotatal").Text);
+            RemoveLine(cart, 0);
+            Assert.Equal("0", Find<Control>(santhe, "sumqty").Text);
             CloseAll();
         }
 

@@ -132,6 +132,8 @@ namespace PointOfSales.functions1
 
                                 foreach (var map in con)
                                 {
+                                    try
+                                    {
                                     // Both stamps are taken again for each bill. The time uses a
                                     // 12-hour clock with an AM/PM marker, for example "02:05 PM",
                                     // while the date is ISO, for example "2024-03-09".
@@ -417,6 +419,15 @@ namespace PointOfSales.functions1
                                             {
                                                 localcmd.ExecuteNonQuery();
                                             }
+                                        }
+                                    }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        // One bill that fails is left pending for the next run; the rest are still sent.
+                                        using (System.IO.StreamWriter sw = System.IO.File.AppendText(System.Windows.Forms.Application.StartupPath + "/ErrorLog.txt"))
+                                        {
+                                            sw.WriteLine(ex.ToString() + "-BILL_SYNCH-" + DateTime.Now.ToString() + "-" + System.Windows.Forms.SystemInformation.ComputerName.ToString());
                                         }
                                     }
                                 }                               
