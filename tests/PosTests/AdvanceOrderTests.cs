@@ -159,7 +159,7 @@ namespace PosTests
         }
     
         [Fact]
-        public void Multi_advance_is_split_into_a_payment_row_per_mode_only_when_the_parts_add_up()
+        public void Multi_advance_is_split_into_a_payment_row_per_mode_only_when_the_parts_add_up_and_shown_at_hand_over()
         {
             Outlet();
             var form = Open();
@@ -179,6 +179,11 @@ namespace PosTests
                 Ui.Click(form, "save_update");
                 Assert.Equal("MULTI|100.0|200.0|0.0|0.0|120.0", TestDb.Scalar("select mop||'|'||multi_card||'|'||multi_cash||'|'||multi_paytm||'|'||multi_phonepay||'|'||balance_amount from product_billdetail"));
                 Assert.Equal("CARD 100.0;CASH 200.0", TestDb.Scalar("select group_concat(payment_types||' '||multi_payment,';') from payments_details"));
+                form.Close();
+                // The order screen opened afresh, as on the day of delivery.
+                form = Open();
+                ListAction(form, 11);
+                Assert.Equal("200", form.multi_cash.Text);
             }
             finally { form.Close(); }
         }
@@ -201,31 +206,6 @@ namespace PosTests
                 Ui.Click(form, "save_update");
                 Assert.Equal("MULTI|20.0|30.0|150.0", TestDb.Scalar("select mop||'|'||multi_card||'|'||multi_cash||'|'||advance_amount from product_billdetail"));
                 Assert.Equal("CASH 100.0;CARD 20.0;CASH 30.0", TestDb.Scalar("select group_concat(payment_types||' '||multi_payment,';') from (select * from payments_details order by payment_id)"));
-            }
-            finally { form.Close(); }
-        }
-
-        [Fact]
-        public void Hand_over_shows_the_parts_of_a_split_advance()
-        {
-            Outlet();
-            var form = Open();
-            try
-            {
-                Customer(form, "Ravi Kumar", "9000000003");
-                Ui.Pick(form, "Category", "BAKERY");
-                Ui.Pick(form, "Product", "PLUM CAKE");
-                form.Advance.Text = "300";
-                Pay(form, "MULTI");
-                form.multi_card.Text = "100";
-                form.multi_cash.Text = "200";
-                Ui.Click(form, "button6");
-                Ui.Click(form, "save_update");
-                form.Close();
-                // The order screen opened afresh, as on the day of delivery.
-                form = Open();
-                ListAction(form, 11);
-                Assert.Equal("200", form.multi_cash.Text);
             }
             finally { form.Close(); }
         }

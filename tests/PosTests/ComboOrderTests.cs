@@ -14,6 +14,17 @@ namespace PosTests
             Application.DoEvents();
         }
 
+        /// <summary>The combo tab with TEA TIME COMBO of a VEG PUFF and a PLUM CAKE picked.</summary>
+        static void Start(MainForm form)
+        {
+            form.tabControl1.SelectedTab = form.tabPage15;
+            Application.DoEvents();
+            Ui.Pick(form, "Combo", "TEA TIME COMBO");
+            Ui.Pick(form, "catCombo", "BAKERY");
+            Ui.Pick(form, "pr_Combo", "VEG PUFF");
+            Ui.Pick(form, "pr_Combo", "PLUM CAKE");
+        }
+
         [Fact]
         public void Combo_order_is_placed_edited_and_invoiced_at_hand_over()
         {
@@ -21,12 +32,7 @@ namespace PosTests
             var form = AdvanceOrderTests.Open();
             try
             {
-                form.tabControl1.SelectedTab = form.tabPage15;
-                Application.DoEvents();
-                Ui.Pick(form, "Combo", "TEA TIME COMBO");
-                Ui.Pick(form, "catCombo", "BAKERY");
-                Ui.Pick(form, "pr_Combo", "VEG PUFF");
-                Ui.Pick(form, "pr_Combo", "PLUM CAKE");
+                Start(form);
                 form.c_cust_name.Text = "Meena";
                 form.c_cust_mbl.Text = "9000000004";
                 form.c_delivery_time.Text = "06:00 PM";
@@ -64,12 +70,7 @@ namespace PosTests
             var form = AdvanceOrderTests.Open();
             try
             {
-                form.tabControl1.SelectedTab = form.tabPage15;
-                Application.DoEvents();
-                Ui.Pick(form, "Combo", "TEA TIME COMBO");
-                Ui.Pick(form, "catCombo", "BAKERY");
-                Ui.Pick(form, "pr_Combo", "VEG PUFF");
-                Ui.Pick(form, "pr_Combo", "PLUM CAKE");
+                Start(form);
                 form.CAdvance.Text = "500";
                 Assert.Equal("0", form.CAdvance.Text);
                 form.CAdvance.Text = "100";

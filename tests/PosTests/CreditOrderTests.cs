@@ -8,13 +8,19 @@ namespace PosTests
 {
     public class CreditOrderTests
     {
-        static void Place(MainForm form)
+        /// <summary>The credit tab with Green Leaf Hotel and a PLUM CAKE picked.</summary>
+        static void Start(MainForm form)
         {
             form.tabControl1.SelectedTab = form.tabPage2;
             Application.DoEvents();
             Ui.Pick(form, "cr_custName", "Green Leaf Hotel");
             Ui.Pick(form, "cr_category", "BAKERY");
             Ui.Pick(form, "cr_product", "PLUM CAKE");
+        }
+
+        static void Place(MainForm form)
+        {
+            Start(form);
             form.cr_QTY.Text = "2";
             form.bunifuImageButton4.PerformClick();
             form.cr_deliveryTime.Text = "05:00 PM";
@@ -53,11 +59,7 @@ namespace PosTests
             var form = AdvanceOrderTests.Open();
             try
             {
-                form.tabControl1.SelectedTab = form.tabPage2;
-                Application.DoEvents();
-                Ui.Pick(form, "cr_custName", "Green Leaf Hotel");
-                Ui.Pick(form, "cr_category", "BAKERY");
-                Ui.Pick(form, "cr_product", "PLUM CAKE");
+                Start(form);
                 foreach (string typed in new[] { "1", "1.", "1..", "1..5" }) form.cr_QTY.Text = typed;
                 form.bunifuImageButton4.PerformClick();
                 Assert.Equal(0, form.dataGridView2.Rows.Count);
